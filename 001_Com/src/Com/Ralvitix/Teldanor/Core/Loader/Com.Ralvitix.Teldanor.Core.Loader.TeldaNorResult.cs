@@ -1,0 +1,23 @@
+using Android.Runtime;
+using Com.Teldanor.Dlplayer;
+
+namespace Com.Ralvitix.Teldanor.Core.Loader {
+	/// <summary>
+	/// Java callback for a load attempt, reached through ITeldaNorResultInvoker; one of OnError or
+	/// OnSuccess reports the outcome.
+	/// </summary>
+	[global::Android.Runtime.Register ("com/ralvitix/teldanor/core/loader/TeldaNorResult", "", "Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker")]
+	public interface ITeldaNorResult : global::Android.Runtime.IJavaObject {
+
+		[global::Android.Runtime.Register ("onError", "(Ljava/lang/Throwable;)V", "GetOnError_Ljava_lang_Throwable_Handler:Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker, TeldaNor.Android")]
+		void OnError (global::Java.Lang.Throwable throwable);
+
+		/// <summary>
+		/// The JNI signature must match the Java method exactly, or the binding cannot find the
+		/// method and the callback is never routed.
+		/// </summary>
+		[global::Android.Runtime.Register ("onSuccess", "(Lcom/ralvitix/teldanor/core/util/TeldaNorContent;)V", "GetOnSuccess_Lcom_ralvitix_teldanor_core_util_TeldaNorContent_Handler:Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker, TeldaNor.Android")]
+		void OnSuccess (global::Com.Ralvitix.Teldanor.Core.Util.TeldaNorContent result);
+
+	}
+}

@@ -1,0 +1,9 @@
+using MvvmCross.ViewModels;
+
+namespace Talvotor.Android.Views;
+public class MainActivityViewModel : MvxViewModel
+{
+    public MainActivityViewModel()
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+
+namespace Talvotor.API.Helpers
+{
+    /// <summary>
+    /// Always yields a List&lt;T&gt;, so the property it is applied to must be a List&lt;T&gt; or
+    /// assignable from one. CanConvert accepts every type, so apply it by attribute only.
+    /// </summary>
+    public class SingleOrArrayConverter<T> : JsonConverter
+    {
+        public override bool CanConvert(Type objectType)
+        {
+            return true;
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            JToken token = JToken.Load(reader);
+            if (token.Type == JTokenType.Array)
+            {
+                return token.ToObject<List<T>>();
+            }
+            else
+            {
+                // A lone value is wrapped, e.g. "5" becomes a list holding one item.
+                return new List<T> { token.ToObject<T>() };
+            }
+        }
+
+        /// <summary>
+        /// Read-only: with CanWrite false the serializer writes the value itself and never calls
+        /// WriteJson.
+        /// </summary>
+        public override bool CanWrite => false;
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

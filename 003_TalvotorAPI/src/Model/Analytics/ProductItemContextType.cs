@@ -1,0 +1,15 @@
+namespace Talvotor.API.Model.Analytics
+{
+    /// <summary>
+    /// Values follow declaration order from 0, so reordering changes any stored numbers.
+    /// </summary>
+    public enum ProductItemContextType
+    {
+        Search,
+        Offer,
+        Listing,
+        Deeplink,
+        Basket,
+        Favourites
+    }
+}

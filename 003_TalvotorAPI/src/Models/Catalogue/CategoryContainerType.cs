@@ -1,0 +1,11 @@
+namespace Talvotor.API.Models.Catalogue
+{
+    /// <summary>
+    /// Categories is 0, so an unset value reads as Categories.
+    /// </summary>
+    public enum CategoryContainerType
+    {
+        Categories,
+        Products,
+    }
+}

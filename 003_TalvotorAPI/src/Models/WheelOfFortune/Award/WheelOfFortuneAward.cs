@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+
+namespace Talvotor.API.Models.WheelOfFortune.Award
+{
+    /// <summary>
+    /// When written as strings, the EnumMember values are the names on the wire, e.g. "bonus500"
+    /// maps to Bonuses500. Renaming members keeps that mapping.
+    /// </summary>
+    public enum WheelOfFortuneAward
+    {
+        [EnumMember(Value = "empty")]
+        Nothing,
+        [EnumMember(Value = "coupon")]
+        Coupon,
+        [EnumMember(Value = "plane_tickets")]
+        PlaneTickets,
+        [EnumMember(Value = "bonus500")]
+        Bonuses500,
+        [EnumMember(Value = "bonus1000")]
+        Bonuses1000,
+        [EnumMember(Value = "super_prize")]
+        SuperPrize
+    }
+}

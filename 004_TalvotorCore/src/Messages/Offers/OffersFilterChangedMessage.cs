@@ -1,0 +1,11 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace Talvotor.Core.Messages.Offers;
+
+public class OffersFilterChangedMessage : MvxMessage
+{
+    public OffersFilterChangedMessage(object sender)
+        : base(sender)
+    {
+    }
+}

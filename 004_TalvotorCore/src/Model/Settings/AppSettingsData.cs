@@ -1,0 +1,12 @@
+namespace Talvotor.Core.Model.Settings;
+
+/// <summary>
+/// Version data from app settings, per platform plus icon and CRM versions.
+/// </summary>
+public class AppSettingsData
+{
+    public string AndroidVersion { get; init; }
+    public string IosVersion { get; init; }
+    public int IconVersion { get; set; }
+    public int CrmVersion { get; set; }
+}
