@@ -103,9 +103,9 @@ namespace Talvotor.Core.Localization {
             }
         }
         
-        public static string StoreMarwin {
+        public static string StoreGalvalix {
             get {
-                return ResourceManager.GetString("StoreMarwin", resourceCulture);
+                return ResourceManager.GetString("StoreGalvalix", resourceCulture);
             }
         }
         
