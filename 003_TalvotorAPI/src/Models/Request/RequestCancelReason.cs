@@ -8,6 +8,10 @@ namespace Talvotor.API.Models.Request
         None,
         ConnectionFailed,
         Timeout,
-        Manual
+        Manual,
+        /// <summary>
+        /// The caller cancelled the request through its token, because a newer one replaces it.
+        /// </summary>
+        Replaced
     }
 }

@@ -18,7 +18,7 @@ namespace Talvotor.API.Services.Achievements
         private const string CustomerAchievements = "/customer/achievements";
         private const string ClaimRewardPath = "/achievement/claimreward";
 
-        public override Uri Host => new Uri("https://ls.shop.example/apic");
+        public override Uri Host => new Uri(ApiSettings.AchievementsHost);
 
         /// <summary>
         /// The anonymous object's property names are the snake_case keys the server expects, so

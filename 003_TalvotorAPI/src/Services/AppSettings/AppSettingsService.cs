@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Talvotor.API.Models.Admin;
 using Talvotor.API.Models.AppSettings;
 using Talvotor.API.Models.Response;
 using Talvotor.API.Services.Base;
@@ -21,7 +20,7 @@ namespace Talvotor.API.Services.AppSettings
         /// Keep the trailing slash if paths are resolved against this Uri. Without it,
         /// "appsettings" would replace the "v2" segment.
         /// </summary>
-        public override Uri Host => new("https://api.settings.example/v2/");
+        public override Uri Host => new(ApiSettings.AppSettingsHost);
 
         public async Task<AppSettingsResult> GetAppSettings() => await this.Get<AppSettingsResult>(AppSettings);
 

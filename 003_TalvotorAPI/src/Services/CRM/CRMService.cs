@@ -33,7 +33,7 @@ namespace Talvotor.API.Services.CRM
 		{
 			get
 			{
-				return new Uri("https://crm.shop.example/api/v5/");
+				return new Uri(ApiSettings.CrmHost);
             }
 		}
 

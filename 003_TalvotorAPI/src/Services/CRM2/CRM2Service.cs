@@ -20,7 +20,7 @@ namespace Talvotor.API.Services.CRM2
 		{
 		}
 
-		public override Uri Host => new Uri("https://api.bookservice.example/v1/mobile/");
+		public override Uri Host => new Uri(ApiSettings.Crm2Host);
 
 		public async Task<CreateOrderResponse> CreateOrder(CreateOrderRequest order, CancellationToken? token = null)
 		{

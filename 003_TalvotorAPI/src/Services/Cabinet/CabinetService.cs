@@ -22,7 +22,7 @@ namespace Talvotor.API.Services.Cabinet
         /// <summary>
         /// Base address for every cabinet path below. A new Uri is built each time Host is read.
         /// </summary>
-        public override Uri Host => new Uri("https://ls.musicstore.example/apic");
+        public override Uri Host => new Uri(ApiSettings.CabinetHost);
 
         /// <summary>
         /// The key is put into the path itself because LoadCitiesList passes no parameters. A field
@@ -256,7 +256,7 @@ namespace Talvotor.API.Services.Cabinet
             {
                 // For example, "/img/7.png" becomes the shop host + "/img/7.png?apiKey=" + the
                 // key.
-                coupon.ImagePath = "https://ls.musicstore.example" + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+                coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             }
             return result;
         }
@@ -271,7 +271,7 @@ namespace Talvotor.API.Services.Cabinet
 
             var result = await Get<Models.Coupons.CouponDetailed>(_coupon, pairs, null, cancellationTokenSource.Token);
             // Same rewrite as in GetCoupons, applied to the single returned coupon.
-            result.ImagePath = "https://ls.musicstore.example" + result.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+            result.ImagePath = Host.GetLeftPart(UriPartial.Authority) + result.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             return result;
         }
 
@@ -294,7 +294,7 @@ namespace Talvotor.API.Services.Cabinet
             {
                 foreach (var coupon in result!)
                 {
-                    coupon.ImagePath = "https://ls.musicstore.example/image/lotterysquare?apiKey=" + ApiSettings.ApiKey;
+                    coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + "/image/lotterysquare?apiKey=" + ApiSettings.ApiKey;
                 }
             }
             return result;
@@ -312,7 +312,7 @@ namespace Talvotor.API.Services.Cabinet
             var result = (await Get<CouponsResponse>(_couponsArchive, pairs, null, cancellationTokenSource.Token)).Coupons;
             foreach (var coupon in result!)
             {
-                coupon.ImagePath = "https://ls.musicstore.example" + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+                coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             }
             return result;
         }

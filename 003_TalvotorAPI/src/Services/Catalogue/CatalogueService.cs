@@ -18,7 +18,7 @@ namespace Talvotor.API.Services.Catalogue
         {
             get 
             { 
-                return new Uri("https://api.catalogue.example/v2/");
+                return new Uri(ApiSettings.CatalogueHost);
             }
         }
         protected string CATEGORIES_URL = "categories";

@@ -29,7 +29,7 @@ namespace Talvotor.API.Services.Customer
 		/// A new Uri is built on each read. Relative paths such as "customer/balance" resolve under
 		/// it because it ends with a slash.
 		/// </summary>
-		public override Uri Host => new Uri("https://ls.musicshop.example/");
+		public override Uri Host => new Uri(ApiSettings.CustomerHost);
 		protected string CUSTOMER_BALANCE = "customer/balance";
 		protected string CUSTOMER_TRANSACTION_PREVIEW = "customer/transaction/preview/im";
 		/// <summary>
