@@ -14,6 +14,8 @@ namespace Talvotor.API.Exceptions
         public ConnectionException(RequestResult result)
         {
             RequestResult = result;
+            // The text for the user: the server's answer, or the transport error when none came.
+            LocalizedMessage = result?.Exception?.Message ?? result?.ResponseContent?.ReadAsStringAsync().GetAwaiter().GetResult();
         }
     }
 }

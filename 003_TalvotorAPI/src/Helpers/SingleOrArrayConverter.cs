@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Talvotor.API.Helpers
 {
     /// <summary>
-    /// Always yields a List&lt;T&gt;, so the property it is applied to must be a List&lt;T&gt; or
+    /// Yields a List&lt;T&gt; (null for a JSON null or ""), so the property must be a List&lt;T&gt; or
     /// assignable from one. CanConvert accepts every type, so apply it by attribute only.
     /// </summary>
     public class SingleOrArrayConverter<T> : JsonConverter
@@ -19,7 +19,12 @@ namespace Talvotor.API.Helpers
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             JToken token = JToken.Load(reader);
-            if (token.Type == JTokenType.Array)
+            // A null or an empty string (an empty element of XML-derived JSON) holds no item.
+            if (token.Type == JTokenType.Null || (token.Type == JTokenType.String && (string)token == string.Empty))
+            {
+                return null;
+            }
+            else if (token.Type == JTokenType.Array)
             {
                 return token.ToObject<List<T>>();
             }

@@ -10,6 +10,13 @@ namespace Talvotor.API.Model.Analytics
         Listing,
         Deeplink,
         Basket,
-        Favourites
+        Favourites,
+        Catalogue,
+        /// <summary>
+        /// The same contexts under the names the view models use.
+        /// </summary>
+        CatalogSearch = Search,
+        Promotion = Offer,
+        FROM_BASKET = Basket
     }
 }

@@ -7,5 +7,9 @@ namespace Talvotor.API.Models.Catalogue
     {
         Categories,
         Products,
+        /// <summary>
+        /// A container of categories, shown as a folder.
+        /// </summary>
+        Category = Categories,
     }
 }

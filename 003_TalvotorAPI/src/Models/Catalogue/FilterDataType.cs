@@ -10,6 +10,7 @@ namespace Talvotor.API.Models.Catalogue
         Date,
         Number,
         Text,
-        Boolean
+        Boolean,
+        MinMax
     }
 }

@@ -12,6 +12,8 @@ namespace Talvotor.API.Models.Catalogue
         Picker,
         OneSelection,
         MultiSelection,
-        Switch
+        Switch,
+        Checkbox,
+        MultipleSelect = MultiSelection
     }
 }

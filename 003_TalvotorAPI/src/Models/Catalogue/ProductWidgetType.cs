@@ -14,6 +14,8 @@ namespace Talvotor.API.Models.Catalogue
         MultiSelection,
         Switch,
         MultilineText,
-        Transition
+        Transition,
+        Balance,
+        ExpectedDate
     }
 }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace Talvotor.API.Models.Catalogue
@@ -5,9 +6,9 @@ namespace Talvotor.API.Models.Catalogue
     public class SearchResult
     {
         /// <summary>
-        /// Starts with three empty strings; Newtonsoft reuses this list by default, so deserialized
-        /// entries follow them.
+        /// Starts with three empty strings; a list read from JSON replaces them.
         /// </summary>
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<string> Categories { get; set; } = new List<string>() { "", "", "" };
         public bool IsCategory { get; set; }
         public CategoryContainerType ContainerType { get; set; }

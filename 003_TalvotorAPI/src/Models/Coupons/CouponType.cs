@@ -7,6 +7,16 @@ namespace Talvotor.API.Models.Coupons
         /// </summary>
         OneTime = 1,
         MultiTime,
-        Group
+        Group,
+        /// <summary>
+        /// Kinds the app shows, mapped from the coupon's CouponType text.
+        /// </summary>
+        Promo,
+        Contest,
+        Gift,
+        Universal,
+        Coupon,
+        Discount,
+        PhysicalGift
     }
 }

@@ -55,16 +55,16 @@ namespace Talvotor.API.Services.CRM
 
             if (!string.IsNullOrEmpty(customerId))
             {
-                customerFilter = $"filter[externalIds][]={customerId}";
+                customerFilter = $"filter[externalIds][]={Uri.EscapeDataString(customerId)}";
             }
             else if (!string.IsNullOrEmpty(phone))
             {
                 // The phone number is matched through the name filter, not a phone-specific one.
-                customerFilter = $"filter[name]={phone}";
+                customerFilter = $"filter[name]={Uri.EscapeDataString(phone)}";
             }
             else if (!string.IsNullOrEmpty(email))
             {
-                customerFilter = $"filter[email]={email}";
+                customerFilter = $"filter[email]={Uri.EscapeDataString(email)}";
             }
             else
             {

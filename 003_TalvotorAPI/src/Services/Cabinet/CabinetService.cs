@@ -176,11 +176,8 @@ namespace Talvotor.API.Services.Cabinet
             return await Post<CustomerInfo>(_edit, pairs, null, cancellationTokenSource.Token);
         }
 
-        /// <summary>
-        /// deviceId and customerToken are inserted into the path as-is, without escaping.
-        /// </summary>
         public async Task<Options?> OptionsGet(string deviceId, string customerToken, CancellationTokenSource cancellationTokenSource) =>
-            await Get<Options?>(_options + $"&deviceId={deviceId}&customerToken={customerToken}", null, null, cancellationTokenSource.Token);
+            await Get<Options?>(_options, new { apiKey = ApiSettings.ApiKey, deviceId, customerToken }.ToDictionary(), null, cancellationTokenSource.Token);
 
         /// <summary>
         /// Each channel switch sets both its balance flag and its offers flag, so this method
@@ -226,13 +223,12 @@ namespace Talvotor.API.Services.Cabinet
                 null, cancellationToken))?.Transactions ?? new List<Transaction>();
 
         /// <summary>
-        /// Only a null Details value falls back to an empty list. The response object is
-        /// dereferenced directly.
+        /// A missing response or a null Details value falls back to an empty list.
         /// </summary>
         public async Task<List<TransactionDetailsItem>> GetTransactionHistoryDetails(string customerToken, string deviceId, long transactionId, CancellationToken? cancellationToken = null) =>
             (await Get<TransactionDetailsResponse>(_historyDetails,
                 new { apiKey = ApiSettings.ApiKey, customerToken, deviceId, transactionId }.ToDictionary(),
-                null, cancellationToken)).Details ?? new List<TransactionDetailsItem>();
+                null, cancellationToken))?.Details ?? new List<TransactionDetailsItem>();
 
         public async Task<WheelOfFortuneTransactionDetails?> GetWheelOfFortuneTransactionHistoryDetails(string customerToken, string deviceId, long transactionId, CancellationToken? cancellationToken = null) =>
             await Get<WheelOfFortuneTransactionDetails>(_lotteryHistoryDetails,
@@ -251,8 +247,8 @@ namespace Talvotor.API.Services.Cabinet
                 {"deviceId", deviceId }
             };
             var result = (await Get<CouponsResponse>(_coupons, pairs, null, cancellationTokenSource.Token))
-                .Coupons;
-            foreach (var coupon in result!)
+                ?.Coupons;
+            foreach (var coupon in result ?? Enumerable.Empty<Models.Coupons.Coupon>())
             {
                 // For example, "/img/7.png" becomes the shop host + "/img/7.png?apiKey=" + the
                 // key.
@@ -309,8 +305,8 @@ namespace Talvotor.API.Services.Cabinet
                 {"deviceId", deviceId }
             };
             // Same image rewrite as in GetCoupons, applied to archived coupons.
-            var result = (await Get<CouponsResponse>(_couponsArchive, pairs, null, cancellationTokenSource.Token)).Coupons;
-            foreach (var coupon in result!)
+            var result = (await Get<CouponsResponse>(_couponsArchive, pairs, null, cancellationTokenSource.Token))?.Coupons;
+            foreach (var coupon in result ?? Enumerable.Empty<Models.Coupons.Coupon>())
             {
                 coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             }

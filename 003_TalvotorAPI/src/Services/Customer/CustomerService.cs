@@ -68,8 +68,8 @@ namespace Talvotor.API.Services.Customer
 <Quantity>{item.Quantity}</Quantity>
 <Total>{Convert.ToInt64(item.Price * (int)(item.Quantity + 0.5f))}</Total>
 <Type>Item</Type>
-<KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value}</KIM>
-<Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value)}</Brand>
+<KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value}</KIM>
+<Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value)}</Brand>
 </Item>"))}
 </Sale>", Encoding.UTF8, "application/xml");
 
@@ -129,8 +129,8 @@ namespace Talvotor.API.Services.Customer
                     <Quantity>{item.Quantity}</Quantity>
                     <Total>{Convert.ToInt64(item.Price * (int)(item.Quantity + 0.5f))}</Total>
                     <Type>Item</Type>
-                    <KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value}</KIM>
-                    <Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value)}</Brand>
+                    <KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value}</KIM>
+                    <Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value)}</Brand>
                 </Item>"));
 		}
 
@@ -178,8 +178,8 @@ namespace Talvotor.API.Services.Customer
 					Quantity = ((int)(item.Quantity + 0.5f)).ToString(),
 					UnitText = "шт",
 					ProductName = item.Name,
-					KIM = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value,
-					Brand = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value
+					KIM = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value,
+					Brand = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value
 				}))
 			});
 

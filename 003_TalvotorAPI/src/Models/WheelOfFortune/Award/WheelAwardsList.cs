@@ -9,6 +9,6 @@ namespace Talvotor.API.Models.WheelOfFortune.Award
         /// The key is singular, "award", but it holds a list.
         /// </summary>
         [JsonProperty("award")]
-        public List<WheelAwardModel> Awards { get; init; }
+        public List<WheelAwardModel> Awards { get; set; }
     }
 }

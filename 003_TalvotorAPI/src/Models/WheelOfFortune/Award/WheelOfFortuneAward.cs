@@ -19,6 +19,24 @@ namespace Talvotor.API.Models.WheelOfFortune.Award
         [EnumMember(Value = "bonus1000")]
         Bonuses1000,
         [EnumMember(Value = "super_prize")]
-        SuperPrize
+        SuperPrize,
+        [EnumMember(Value = "promocode")]
+        Promocode,
+        [EnumMember(Value = "bonus")]
+        Bonus,
+        [EnumMember(Value = "bonus_permanent")]
+        BonusPermanent,
+        [EnumMember(Value = "discount_code")]
+        DiscountCode,
+        [EnumMember(Value = "gift_code")]
+        GiftCode,
+        [EnumMember(Value = "points")]
+        Points,
+        [EnumMember(Value = "keyset_points")]
+        KeysetPoints,
+        [EnumMember(Value = "coupon_for_bonus")]
+        CouponForBonus,
+        [EnumMember(Value = "discount")]
+        Discount
     }
 }

@@ -9,6 +9,6 @@ namespace Talvotor.API.Models.WheelOfFortune.History
         /// HistoryItems is null, not empty, when "LotteryRequests" is absent.
         /// </summary>
         [JsonProperty("LotteryRequests")]
-        public List<WheelHistoryItem> HistoryItems { get; init; }
+        public List<WheelHistoryItem> HistoryItems { get; set; }
     }
 }
