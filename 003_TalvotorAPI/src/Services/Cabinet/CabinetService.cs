@@ -22,7 +22,7 @@ namespace Talvotor.API.Services.Cabinet
         /// <summary>
         /// Base address for every cabinet path below. A new Uri is built each time Host is read.
         /// </summary>
-        public override Uri Host => new Uri("https://ls.musicstore.example/apic");
+        public override Uri Host => new Uri(ApiSettings.CabinetHost);
 
         /// <summary>
         /// The key is put into the path itself because LoadCitiesList passes no parameters. A field
@@ -176,11 +176,8 @@ namespace Talvotor.API.Services.Cabinet
             return await Post<CustomerInfo>(_edit, pairs, null, cancellationTokenSource.Token);
         }
 
-        /// <summary>
-        /// deviceId and customerToken are inserted into the path as-is, without escaping.
-        /// </summary>
         public async Task<Options?> OptionsGet(string deviceId, string customerToken, CancellationTokenSource cancellationTokenSource) =>
-            await Get<Options?>(_options + $"&deviceId={deviceId}&customerToken={customerToken}", null, null, cancellationTokenSource.Token);
+            await Get<Options?>(_options, new { apiKey = ApiSettings.ApiKey, deviceId, customerToken }.ToDictionary(), null, cancellationTokenSource.Token);
 
         /// <summary>
         /// Each channel switch sets both its balance flag and its offers flag, so this method
@@ -226,13 +223,12 @@ namespace Talvotor.API.Services.Cabinet
                 null, cancellationToken))?.Transactions ?? new List<Transaction>();
 
         /// <summary>
-        /// Only a null Details value falls back to an empty list. The response object is
-        /// dereferenced directly.
+        /// A missing response or a null Details value falls back to an empty list.
         /// </summary>
         public async Task<List<TransactionDetailsItem>> GetTransactionHistoryDetails(string customerToken, string deviceId, long transactionId, CancellationToken? cancellationToken = null) =>
             (await Get<TransactionDetailsResponse>(_historyDetails,
                 new { apiKey = ApiSettings.ApiKey, customerToken, deviceId, transactionId }.ToDictionary(),
-                null, cancellationToken)).Details ?? new List<TransactionDetailsItem>();
+                null, cancellationToken))?.Details ?? new List<TransactionDetailsItem>();
 
         public async Task<WheelOfFortuneTransactionDetails?> GetWheelOfFortuneTransactionHistoryDetails(string customerToken, string deviceId, long transactionId, CancellationToken? cancellationToken = null) =>
             await Get<WheelOfFortuneTransactionDetails>(_lotteryHistoryDetails,
@@ -251,12 +247,12 @@ namespace Talvotor.API.Services.Cabinet
                 {"deviceId", deviceId }
             };
             var result = (await Get<CouponsResponse>(_coupons, pairs, null, cancellationTokenSource.Token))
-                .Coupons;
-            foreach (var coupon in result!)
+                ?.Coupons;
+            foreach (var coupon in result ?? Enumerable.Empty<Models.Coupons.Coupon>())
             {
                 // For example, "/img/7.png" becomes the shop host + "/img/7.png?apiKey=" + the
                 // key.
-                coupon.ImagePath = "https://ls.musicstore.example" + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+                coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             }
             return result;
         }
@@ -271,7 +267,7 @@ namespace Talvotor.API.Services.Cabinet
 
             var result = await Get<Models.Coupons.CouponDetailed>(_coupon, pairs, null, cancellationTokenSource.Token);
             // Same rewrite as in GetCoupons, applied to the single returned coupon.
-            result.ImagePath = "https://ls.musicstore.example" + result.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+            result.ImagePath = Host.GetLeftPart(UriPartial.Authority) + result.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             return result;
         }
 
@@ -294,7 +290,7 @@ namespace Talvotor.API.Services.Cabinet
             {
                 foreach (var coupon in result!)
                 {
-                    coupon.ImagePath = "https://ls.musicstore.example/image/lotterysquare?apiKey=" + ApiSettings.ApiKey;
+                    coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + "/image/lotterysquare?apiKey=" + ApiSettings.ApiKey;
                 }
             }
             return result;
@@ -309,10 +305,10 @@ namespace Talvotor.API.Services.Cabinet
                 {"deviceId", deviceId }
             };
             // Same image rewrite as in GetCoupons, applied to archived coupons.
-            var result = (await Get<CouponsResponse>(_couponsArchive, pairs, null, cancellationTokenSource.Token)).Coupons;
-            foreach (var coupon in result!)
+            var result = (await Get<CouponsResponse>(_couponsArchive, pairs, null, cancellationTokenSource.Token))?.Coupons;
+            foreach (var coupon in result ?? Enumerable.Empty<Models.Coupons.Coupon>())
             {
-                coupon.ImagePath = "https://ls.musicstore.example" + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
+                coupon.ImagePath = Host.GetLeftPart(UriPartial.Authority) + coupon.ImagePath + "?apiKey=" + ApiSettings.ApiKey;
             }
             return result;
         }

@@ -29,7 +29,7 @@ namespace Talvotor.API.Services.Customer
 		/// A new Uri is built on each read. Relative paths such as "customer/balance" resolve under
 		/// it because it ends with a slash.
 		/// </summary>
-		public override Uri Host => new Uri("https://ls.musicshop.example/");
+		public override Uri Host => new Uri(ApiSettings.CustomerHost);
 		protected string CUSTOMER_BALANCE = "customer/balance";
 		protected string CUSTOMER_TRANSACTION_PREVIEW = "customer/transaction/preview/im";
 		/// <summary>
@@ -68,8 +68,8 @@ namespace Talvotor.API.Services.Customer
 <Quantity>{item.Quantity}</Quantity>
 <Total>{Convert.ToInt64(item.Price * (int)(item.Quantity + 0.5f))}</Total>
 <Type>Item</Type>
-<KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value}</KIM>
-<Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value)}</Brand>
+<KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value}</KIM>
+<Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value)}</Brand>
 </Item>"))}
 </Sale>", Encoding.UTF8, "application/xml");
 
@@ -129,8 +129,8 @@ namespace Talvotor.API.Services.Customer
                     <Quantity>{item.Quantity}</Quantity>
                     <Total>{Convert.ToInt64(item.Price * (int)(item.Quantity + 0.5f))}</Total>
                     <Type>Item</Type>
-                    <KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value}</KIM>
-                    <Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value)}</Brand>
+                    <KIM>{item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value}</KIM>
+                    <Brand>{SecurityElement.Escape(item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value)}</Brand>
                 </Item>"));
 		}
 
@@ -178,8 +178,8 @@ namespace Talvotor.API.Services.Customer
 					Quantity = ((int)(item.Quantity + 0.5f)).ToString(),
 					UnitText = "шт",
 					ProductName = item.Name,
-					KIM = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value,
-					Brand = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault().Values?.FirstOrDefault()?.Value
+					KIM = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("full_kim", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value,
+					Brand = item.Parameters?.FirstOrDefault(kv => kv.Key.Equals("brand", StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault()?.Values?.FirstOrDefault()?.Value
 				}))
 			});
 
