@@ -1,0 +1,34 @@
+// Stand-in for MvvmCross (not served here): the app start that the host runs once to show the first view model.
+using MvvmCross.Navigation;
+
+namespace MvvmCross.ViewModels
+{
+    public interface IMvxAppStart
+    {
+        bool IsStarted { get; }
+        Task StartAsync(object hint = null);
+    }
+
+    public abstract class MvxAppStart : IMvxAppStart
+    {
+        protected readonly IMvxNavigationService NavigationService;
+
+        protected MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
+        {
+            NavigationService = navigationService;
+        }
+
+        public bool IsStarted { get; private set; }
+
+        /// <summary>
+        /// Navigates to the first view model; the host passes what it was started with as the hint.
+        /// </summary>
+        public async Task StartAsync(object hint = null)
+        {
+            await NavigateToFirstViewModel(hint);
+            IsStarted = true;
+        }
+
+        protected abstract Task NavigateToFirstViewModel(object hint = null);
+    }
+}
