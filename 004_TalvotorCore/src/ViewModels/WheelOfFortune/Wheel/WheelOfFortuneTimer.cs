@@ -1,6 +1,6 @@
 using MvvmCross.ViewModels;
 using System;
-using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace Talvotor.Core.ViewModels.WheelOfFortune.Wheel;
 

@@ -1,0 +1,9 @@
+namespace Talvotor.Core.ViewModels.Achievements.Items;
+
+public enum AchievementItemStatus
+{
+    NotStarted,
+    InProgress,
+    NotCollected,
+    Collected
+}

@@ -1,0 +1,7 @@
+namespace Talvotor.Core.ViewModels.Basket.Enumerations;
+
+public enum DeliveryEntityMode
+{
+    Adding,
+    Editing
+}

@@ -1,0 +1,7 @@
+namespace Talvotor.Core.ViewModels.Basket.Enumerations;
+
+public enum DeliveryType
+{
+    Pickup,
+    Courier
+}
