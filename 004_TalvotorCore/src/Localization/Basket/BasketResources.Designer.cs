@@ -156,5 +156,29 @@ namespace Talvotor.Core.Localization.Basket {
                 return ResourceManager.GetString("ChooseThisPickup", resourceCulture);
             }
         }
+        
+        public static string PaymentType {
+            get {
+                return ResourceManager.GetString("PaymentType", resourceCulture);
+            }
+        }
+        
+        public static string PaymentCash {
+            get {
+                return ResourceManager.GetString("PaymentCash", resourceCulture);
+            }
+        }
+        
+        public static string PaymentOnline {
+            get {
+                return ResourceManager.GetString("PaymentOnline", resourceCulture);
+            }
+        }
+        
+        public static string PaymentFailed {
+            get {
+                return ResourceManager.GetString("PaymentFailed", resourceCulture);
+            }
+        }
     }
 }

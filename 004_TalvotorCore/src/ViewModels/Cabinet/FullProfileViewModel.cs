@@ -161,10 +161,10 @@ namespace Talvotor.Core.ViewModels.Cabinet
 
                 if (!string.IsNullOrEmpty(_phoneNumber))
                 {
-                    // The phone is valid when it is at most 18 characters with at least 11 digits,
-                    // e.g. "+7 (912) 345-67-89" is 18 characters with 11 digits. An empty value
+                    // As on the other phone screens, the phone is valid when it is longer than 18
+                    // characters or has at least 11 digits, e.g. "+ 7 (912) 345-67-89". An empty value
                     // counts as valid here, but CheckNextEnabled still requires a non-empty phone.
-                    if (_phoneNumber?.Length > 18 || !(_phoneNumber?.AllNumbersFromString()?.Length >= 11))
+                    if (!(_phoneNumber?.Length > 18 || _phoneNumber?.AllNumbersFromString()?.Length >= 11))
                     {
                         _phoneValid = false;
                     }
@@ -209,7 +209,7 @@ namespace Talvotor.Core.ViewModels.Cabinet
 
         private async Task OnNotifications()
         {
-            await NavigationService.Navigate<Notifications.NotificationsViewModel>();
+            await NavigationService.Navigate<ViewModels.Notifications.NotificationsViewModel>();
         }
 
         private async Task OnHelp()

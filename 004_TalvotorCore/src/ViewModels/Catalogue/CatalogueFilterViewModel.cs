@@ -8,7 +8,7 @@ using Talvotor.Core.Model.Navigation.Parameters;
 using Talvotor.Core.Model.Navigation.Results;
 using Talvotor.Core.Services.Catalogue;
 using Talvotor.Core.Localization.Catalogue;
-
+using MvvmCross.ViewModels;
 using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.ViewModels.Base.ResultSetting;
 

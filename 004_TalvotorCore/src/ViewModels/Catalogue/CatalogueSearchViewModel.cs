@@ -27,7 +27,7 @@ namespace Talvotor.Core.ViewModels.Catalogue;
 public abstract class CatalogueSearchViewModel : BaseViewModel, ICatalogueSearchViewModel, ICatalogueBasketViewModel
 {
     private MvxSubscriptionToken? _productQuantityChangedToken;
-    private readonly Stopwatch stopwatch = new Stopwatch();
+    private readonly Stopwatch stopwatch = Stopwatch.StartNew();
     private CancellationTokenSource searchCTS = new CancellationTokenSource();
     /// <summary>
     /// Used twice, in milliseconds: as the window for cancelling a pending search, and as the wait

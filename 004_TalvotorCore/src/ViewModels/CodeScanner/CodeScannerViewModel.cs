@@ -1,7 +1,7 @@
 using Talvotor.Core.Services.Catalogue;
 using Talvotor.Core.ViewModels.Catalogue;
-
-
+using MvvmCross.ViewModels;
+using Microsoft.Maui.ApplicationModel;
 
 namespace Talvotor.Core.ViewModels.CodeScanner;
 

@@ -10,7 +10,7 @@ using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.ViewModels.Coupons.Pages;
 using Talvotor.Core.ViewModels.Coupons.Pages.Abstract;
 
-using Localization = Talvotor.Core.Localization.Coupons;
+using CouponsLocalization = Talvotor.Core.Localization.Coupons;
 
 namespace Talvotor.Core.ViewModels.Coupons
 {
@@ -55,7 +55,7 @@ namespace Talvotor.Core.ViewModels.Coupons
 
         public CouponsBaseViewModel()
         {
-            Title = Localization.CouponsResources.Title;
+            Title = CouponsLocalization.CouponsResources.Title;
 
             // BackgroundInitialize reads Pages[0] as the active tab and Pages[1] as the archive,
             // so reordering this list swaps what each index loads.

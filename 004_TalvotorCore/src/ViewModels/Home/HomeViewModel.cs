@@ -290,7 +290,7 @@ namespace Talvotor.Core.ViewModels.Home
                 WheelOfFortuneTimer.StartWheelOfFortuneCountdown(nextAllowedRequestTime);
             }
 
-            Bonuses = data.Bonuses;
+            Bonuses = data?.Bonuses ?? Bonuses;
         }
 
         public override void ViewAppearing()

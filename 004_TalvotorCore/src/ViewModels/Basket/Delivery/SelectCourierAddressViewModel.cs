@@ -20,7 +20,7 @@ namespace Talvotor.Core.ViewModels.Basket.Delivery;
 public class SelectCourierAddressViewModel : BaseViewModel<AddressEntityBundle>, IResultSettingViewModel<AddressEntityBundle>
 {
     private const int SearchDelay = 512;
-    private readonly Stopwatch _stopwatch = new();
+    private readonly Stopwatch _stopwatch = Stopwatch.StartNew();
     private readonly YandexGeocoder _geocoder = new("YOUR_YANDEX_GEOCODER_API_KEY");
     private CancellationTokenSource _searchCTS = new();
 
@@ -187,6 +187,7 @@ public class SelectCourierAddressViewModel : BaseViewModel<AddressEntityBundle>,
             Latitude = obj[0],
             Longitude = obj[1],
             StreetAndBuilding = address.Address,
+            City = address.City,
             Title = address.Address
         };
 

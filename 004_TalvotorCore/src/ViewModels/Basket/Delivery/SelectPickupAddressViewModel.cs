@@ -141,9 +141,9 @@ public class SelectPickupAddressViewModel : BaseViewModel<AddressEntityBundle>, 
 
         if (status != PermissionStatus.Granted)
         {
-            await MainThread.InvokeOnMainThreadAsync(() =>
+            await MainThread.InvokeOnMainThreadAsync(async () =>
             {
-                Permissions.RequestAsync<Permissions.LocationWhenInUse>();
+                await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
             });
         }
         
@@ -207,9 +207,10 @@ public class SelectPickupAddressViewModel : BaseViewModel<AddressEntityBundle>, 
     private async Task OnSaveAddress()
     {
         await NavigationService.CloseSettingResult(this,
-            new()
+            new AddressEntityBundle()
             {
                 DeliveryAddressItem = _addressEntityParameter.DeliveryAddressItem,
+                OriginalEntityIndex = _addressEntityParameter.OriginalEntityIndex,
                 AddressEntity = SelectedAddress,
                 DeliveryType = _addressEntityParameter.DeliveryType,
                 DeliveryEntityMode = _addressEntityParameter.DeliveryEntityMode
@@ -227,9 +228,10 @@ public class SelectPickupAddressViewModel : BaseViewModel<AddressEntityBundle>, 
         }
         
         await NavigationService.CloseSettingResult(this,
-            new()
+            new AddressEntityBundle()
             {
                 DeliveryAddressItem = _addressEntityParameter.DeliveryAddressItem,
+                OriginalEntityIndex = _addressEntityParameter.OriginalEntityIndex,
                 AddressEntity = selectedAddressItem.PickupPointItem,
                 DeliveryType = _addressEntityParameter.DeliveryType,
                 DeliveryEntityMode = _addressEntityParameter.DeliveryEntityMode

@@ -3,9 +3,9 @@ using Talvotor.Core.Services.Coupons;
 using Talvotor.Core.ViewModels.Coupons.Items;
 using Talvotor.Core.Attributes;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
-
+using MvvmCross.ViewModels;
 using Talvotor.Core.Localization.Coupons;
-
+using MvvmCross;
 using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.Model.Bundle;
 using MvvmCross.Navigation;

@@ -8,7 +8,8 @@ using Talvotor.API.Extensions;
 using Talvotor.Core.Model.Navigation.Hints;
 using Talvotor.Core.Localization.Coupons;
 using Talvotor.Core.ViewModels.Coupons.Items;
-
+using MvvmCross;
+using MvvmCross.ViewModels;
 using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.Model.Bundle;
 

@@ -4,7 +4,7 @@ using Talvotor.Core.Extensions;
 using Talvotor.Core.ViewModels.Coupons.Items;
 using Talvotor.Core.ViewModels.Coupons.Pages.Abstract;
 
-using Localization = Talvotor.Core.Localization.Coupons;
+using CouponsLocalization = Talvotor.Core.Localization.Coupons;
 using MvvmCross.ViewModels;
 
 namespace Talvotor.Core.ViewModels.Coupons.Pages
@@ -17,7 +17,7 @@ namespace Talvotor.Core.ViewModels.Coupons.Pages
         public CouponsActivePageViewModel()
             : base()
         {
-            Title = Localization.CouponsResources.Active;
+            Title = CouponsLocalization.CouponsResources.Active;
         }
 
         public override async Task LoadCoupons()

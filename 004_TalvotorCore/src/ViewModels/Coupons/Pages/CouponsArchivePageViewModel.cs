@@ -4,7 +4,7 @@ using Talvotor.Core.Extensions;
 using Talvotor.Core.ViewModels.Coupons.Items;
 using Talvotor.Core.ViewModels.Coupons.Pages.Abstract;
 
-using Localization = Talvotor.Core.Localization.Coupons;
+using CouponsLocalization = Talvotor.Core.Localization.Coupons;
 
 namespace Talvotor.Core.ViewModels.Coupons.Pages
 {
@@ -13,7 +13,7 @@ namespace Talvotor.Core.ViewModels.Coupons.Pages
         public CouponsArchivePageViewModel()
             : base()
         {
-            Title = Localization.CouponsResources.Acrhived;
+            Title = CouponsLocalization.CouponsResources.Acrhived;
         }
 
         /// <summary>

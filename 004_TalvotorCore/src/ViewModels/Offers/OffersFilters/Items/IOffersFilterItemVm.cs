@@ -8,7 +8,9 @@ namespace Talvotor.Core.ViewModels.Offers.OffersFilters.Items
     /// </summary>
     public interface IOffersFilterItemVm
     {
-        public IEnumerable Values { get; }
+        public string Title { get; }
+
+        public IList Values { get; }
 
         /// <summary>
         /// Null or empty means no restriction on the query.
