@@ -93,7 +93,8 @@ namespace Talvotor.Core
                 typeof(TransactionsResources),
                 typeof(FavouritesResources),
                 typeof(WheelOfFortuneResources),
-                typeof(BasketResources)
+                typeof(BasketResources),
+                typeof(Localization.CommonResources)
             );
             localizationService.SetCurrentUICulture(System.Globalization.CultureInfo.CurrentUICulture);
             Mvx.IoCProvider?.RegisterSingleton((ILocalizationService) localizationService);
@@ -103,7 +104,7 @@ namespace Talvotor.Core
             viewModelLookupService.RegisterDeeplink(typeof(OffersListViewModel));
             viewModelLookupService.RegisterDeeplink(typeof(ProductsListingViewModel));
             viewModelLookupService.RegisterDeeplink(typeof(OfferProductDetailsViewModel));
-            viewModelLookupService.RegisterDeeplink(typeof(CouponsInnerViewModel));
+            viewModelLookupService.RegisterDeeplink(typeof(CouponsRootViewModel));
             viewModelLookupService.RegisterDeeplink(typeof(CouponDetailsViewModel));
             viewModelLookupService.RegisterDeeplink(typeof(CouponGiftDetailsViewModel));
             viewModelLookupService.RegisterDeeplink(typeof(FullProfileViewModel));

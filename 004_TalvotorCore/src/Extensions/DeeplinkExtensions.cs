@@ -28,9 +28,8 @@ namespace Talvotor.Core.Extensions
             var urlScheme = schemeDelimiterPosition == -1
                 ? deeplink
                 : deeplink.Substring(0, deeplink.IndexOf("://", StringComparison.Ordinal));
-            // With no "://" the index is -1, so this skips the first two characters: "abc=1" gives
-            // routing string "c=1".
-            var routingString = deeplink.Substring(schemeDelimiterPosition + 3);
+            // With no "://" there is nothing after the scheme, so the routing string is empty.
+            var routingString = schemeDelimiterPosition == -1 ? string.Empty : deeplink.Substring(schemeDelimiterPosition + 3);
             var routing = routingString.Contains("/") ? routingString.Split('/').ToList() : new List<string>();
 
             // Query pairs are read from the last segment, or from the whole routing string when

@@ -7,6 +7,6 @@ namespace Talvotor.Core.ValueConverters
     public class EqualsToValueConverter : MvxValueConverter
     {
         public override object Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
-            => value == parameter;
+            => Equals(value, parameter);
     }
 }

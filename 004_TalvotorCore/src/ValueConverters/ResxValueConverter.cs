@@ -12,7 +12,7 @@ namespace Talvotor.Core.ValueConverters
         {
             var localizationService = Mvx.IoCProvider?.Resolve<ILocalizationService>();
             var result = parameter is null
-                ? localizationService?.GetLocalizableString(null, value!)
+                ? localizationService?.GetLocalizableString("Common", value!)
                 : localizationService?.GetLocalizableString(parameter as string, value!);
             return result ?? string.Empty;
         }

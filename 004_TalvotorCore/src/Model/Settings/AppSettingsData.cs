@@ -1,3 +1,5 @@
+using Talvotor.API.Models.AppSettings;
+
 namespace Talvotor.Core.Model.Settings;
 
 /// <summary>
@@ -5,6 +7,14 @@ namespace Talvotor.Core.Model.Settings;
 /// </summary>
 public class AppSettingsData
 {
+    public AppSettingsData(AppSettingsResult result)
+    {
+        AndroidVersion = result.AndroidVersion;
+        IosVersion = result.IosVersion;
+        IconVersion = result.IconVersion;
+        CrmVersion = result.CrmVersion;
+    }
+
     public string AndroidVersion { get; init; }
     public string IosVersion { get; init; }
     public int IconVersion { get; set; }

@@ -25,8 +25,6 @@ public class CRMVmService : BaseVMService, ICRMVmService
             {
                 cResponce = await this.ApiService.GetCustomer(phone: phone);
 
-                cResponce = await this.ApiService.GetCustomer(customerId: customerId);
-
                 // Email is only tried when it is given and the lookup before it found nothing.
                 if (!string.IsNullOrEmpty(email))
                 {

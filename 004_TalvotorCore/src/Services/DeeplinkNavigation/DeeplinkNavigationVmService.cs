@@ -21,7 +21,8 @@ public class DeeplinkNavigationVmService : IDeeplinkNavigationVmService
 
     public async Task NavigateTo(string deeplink)
     {
-        // Every exception is swallowed. A null parse result or an unregistered key also ends
+        // Every exception is swallowed. A null parse result, an unregistered key or a refused
+        // CanNavigate also ends
         // without navigating, so callers cannot tell whether navigation happened.
         try
         {
@@ -33,6 +34,10 @@ public class DeeplinkNavigationVmService : IDeeplinkNavigationVmService
                 {
                     Type viewModelType = LookupService.ResolveDeeplink(deeplinkTuple.Item1);
                     var canNavigate = NavigationService.CanNavigate(viewModelType).Result;
+                    if (!canNavigate)
+                    {
+                        return;
+                    }
 
                     // Polls AppSettings.AppReady in 100 ms steps for up to 5000 ms, which is 50
                     // checks. If it never becomes true, the link is dropped.

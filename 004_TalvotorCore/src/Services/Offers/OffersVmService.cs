@@ -9,6 +9,7 @@ using Talvotor.API.Models.Catalogue;
 using Talvotor.API.Models.Customer;
 using Talvotor.API.Models.Posts;
 using Talvotor.API.Models.Products;
+using Product = Talvotor.API.Models.Products.Product;
 using Talvotor.API.Services.Customer;
 using Talvotor.API.Services.Products;
 using Talvotor.Core.Extensions;

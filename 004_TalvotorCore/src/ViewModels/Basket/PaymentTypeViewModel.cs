@@ -10,6 +10,7 @@ using Talvotor.Core.Model.Bundle;
 using Talvotor.Core.Model.Order;
 using Talvotor.Core.Model.Order.Delivery;
 using Talvotor.Core.Services;
+using Talvotor.Core.Extensions;
 using Talvotor.Core.Services.Basket;
 using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.ViewModels.Basket.Payment;

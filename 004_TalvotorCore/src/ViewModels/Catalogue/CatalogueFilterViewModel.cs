@@ -1,4 +1,5 @@
 using Geocoding;
+using Talvotor.Core.Extensions;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using Talvotor.API.Models.Catalogue;

@@ -1,0 +1,6 @@
+namespace Talvotor.Core.Services.DeeplinkNavigation;
+
+public interface IDeeplinkNavigationVmService
+{
+    Task NavigateTo(string deeplink);
+}

@@ -1,0 +1,9 @@
+namespace Talvotor.Core.Services.UserDialogs;
+
+public enum PositiveButtonLocation
+{
+    Undefined,
+    Left,
+    Right,
+    AndroidRightIosLeft
+}
