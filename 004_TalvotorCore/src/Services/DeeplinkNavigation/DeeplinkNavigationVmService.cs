@@ -22,8 +22,8 @@ public class DeeplinkNavigationVmService : IDeeplinkNavigationVmService
     public async Task NavigateTo(string deeplink)
     {
         // Every exception is swallowed. A null parse result, an unregistered key or a refused
-        // CanNavigate also ends
-        // without navigating, so callers cannot tell whether navigation happened.
+        // CanNavigate also ends without navigating, so callers cannot tell whether navigation
+        // happened.
         try
         {
             var deeplinkTuple = deeplink.ParseDeeplink();

@@ -10,7 +10,7 @@ namespace Talvotor.Core.ViewModels.Base
     /// <summary>
     /// Screen model that receives a typed navigation parameter through Prepare.
     /// </summary>
-    public abstract class BaseViewModel<TParameter> : BaseViewModel, IMvxViewModel<TParameter>
+    public abstract partial class BaseViewModel<TParameter> : BaseViewModel, IMvxViewModel<TParameter>
     {
         public abstract void Prepare(TParameter parameter);
     }

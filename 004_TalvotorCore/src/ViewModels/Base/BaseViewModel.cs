@@ -11,7 +11,7 @@ namespace Talvotor.Core.ViewModels.Base;
 /// Base view model; it resolves navigation, messenger and dialogs from the MvvmCross IoC container,
 /// so those services must be registered before any view model is built.
 /// </summary>
-public class BaseViewModel : MvxViewModel, IBaseViewModel
+public partial class BaseViewModel : MvxViewModel, IBaseViewModel
 {
     private string _title;
     protected INavigationService NavigationService { get; init; }
