@@ -5,7 +5,6 @@ namespace MvvmCross.ViewModels
 {
     public interface IMvxAppStart
     {
-        bool IsStarted { get; }
         Task StartAsync(object hint = null);
     }
 
@@ -18,16 +17,10 @@ namespace MvvmCross.ViewModels
             NavigationService = navigationService;
         }
 
-        public bool IsStarted { get; private set; }
-
         /// <summary>
         /// Navigates to the first view model; the host passes what it was started with as the hint.
         /// </summary>
-        public async Task StartAsync(object hint = null)
-        {
-            await NavigateToFirstViewModel(hint);
-            IsStarted = true;
-        }
+        public Task StartAsync(object hint = null) => NavigateToFirstViewModel(hint);
 
         protected abstract Task NavigateToFirstViewModel(object hint = null);
     }

@@ -13,7 +13,7 @@ namespace MvvmCross.Views
             Presenter = presenter;
         }
 
-        public IMvxViewPresenter Presenter { get; }
+        protected IMvxViewPresenter Presenter { get; }
 
         public Task<bool> ShowViewModel(MvxViewModelRequest request) => Presenter.Show(request);
 
