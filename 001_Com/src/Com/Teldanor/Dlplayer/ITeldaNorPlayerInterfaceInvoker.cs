@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Teldanor.Dlplayer {
 	[global::Android.Runtime.RegisterAttribute ("com/teldanor/dlplayer/TeldaNorPlayerInterface", DoNotGenerateAcw=true)]

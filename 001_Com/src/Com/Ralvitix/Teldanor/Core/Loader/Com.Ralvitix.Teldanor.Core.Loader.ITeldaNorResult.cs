@@ -7,7 +7,6 @@ using Java.Interop;
 namespace Com.Ralvitix.Teldanor.Core.Loader
 {
 	[global::Android.Runtime.Register ("com/ralvitix/teldanor/core/loader/TeldaNorResult", "", typeof (global::Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker))]
-	[global::System.Diagnostics.DebuggerTypeProxy (typeof (global::Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker.ITeldaNorResultInvokerProxy))]
 	public partial interface ITeldaNorResult : IJavaObject, IJavaPeerable {
 
 		/// <summary>
@@ -18,12 +17,10 @@ namespace Com.Ralvitix.Teldanor.Core.Loader
 		[global::Android.Runtime.Register ("onError", "(Ljava/lang/Throwable;)V", "GetOnError_Ljava_lang_Throwable_Handler:Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker, TeldaNor.Android")]
 		void OnError (global::Java.Lang.Throwable throwable);
 
-		[global::Android.Runtime.Register ("onSuccess", "(Lcom/ralvitix/teldanor/core/util/TeldaNorContent;)V", "GetOnSuccess_Lcom_ralvitix_teldanor_core_util_TeldaNorContent_Handler:Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker, TeldaNor.Android")]
-		void OnSuccess (global::Com.Ralvitix.Teldanor.Core.Util.TeldaNorContent result);
-
 	}
 
 	[global::Android.Runtime.Register ("com/ralvitix/teldanor/core/loader/TeldaNorResult", DoNotGenerateAcw=true)]
+	[global::System.Diagnostics.DebuggerTypeProxy (typeof (global::Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker.ITeldaNorResultInvokerProxy))]
 	internal partial class ITeldaNorResultInvoker : global::Java.Lang.Object, global::Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResult {
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/ralvitix/teldanor/core/loader/TeldaNorResult", typeof (ITeldaNorResultInvoker));
 

@@ -6,11 +6,7 @@ namespace Com.Ralvitix.Teldanor.Core.Loader {
 	/// Java callback for a load attempt, reached through ITeldaNorResultInvoker; one of OnError or
 	/// OnSuccess reports the outcome.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/ralvitix/teldanor/core/loader/TeldaNorResult", "", "Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker")]
-	public interface ITeldaNorResult : global::Android.Runtime.IJavaObject {
-
-		[global::Android.Runtime.Register ("onError", "(Ljava/lang/Throwable;)V", "GetOnError_Ljava_lang_Throwable_Handler:Com.Ralvitix.Teldanor.Core.Loader.ITeldaNorResultInvoker, TeldaNor.Android")]
-		void OnError (global::Java.Lang.Throwable throwable);
+	public partial interface ITeldaNorResult : global::Android.Runtime.IJavaObject {
 
 		/// <summary>
 		/// The JNI signature must match the Java method exactly, or the binding cannot find the

@@ -1,0 +1,43 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Teldanor.Dlplayer {
+
+	/// <summary>
+	/// Marker argument of the TeldaNorPlayer constructor that makes a player without a native object.
+	/// </summary>
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.teldanor.dlplayer']/class[@name='NoPointer']"
+	[global::Android.Runtime.Register ("com/teldanor/dlplayer/NoPointer", DoNotGenerateAcw=true)]
+	public sealed partial class NoPointer : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/teldanor/dlplayer/NoPointer", typeof (NoPointer));
+
+		internal static IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal NoPointer (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+}
