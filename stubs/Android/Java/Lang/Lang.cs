@@ -32,6 +32,60 @@ namespace Java.Lang
         }
     }
 
+    public class Exception : Throwable
+    {
+        public Exception()
+        {
+        }
+
+        public Exception(string? message) : base(message)
+        {
+        }
+    }
+
+    public class RuntimeException : Exception
+    {
+        public RuntimeException(string? message) : base(message)
+        {
+        }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException(string? message) : base(message)
+        {
+        }
+    }
+
+    public interface ICharSequence : IJavaObject
+    {
+    }
+
+    public class UnsupportedOperationException : RuntimeException
+    {
+        public UnsupportedOperationException(string? message) : base(message)
+        {
+        }
+    }
+
+    public sealed class String : Object, ICharSequence
+    {
+        readonly string _value;
+
+        public String(string value) => _value = value;
+
+        public override string ToString() => _value;
+    }
+
+    public sealed class Class : Object
+    {
+        Class(Type type) => Type = type;
+
+        public Type Type { get; }
+
+        public static Class FromType(Type type) => new Class(type);
+    }
+
     public abstract class Number : Object
     {
         public abstract long LongValue();
@@ -83,8 +137,20 @@ namespace Java.Lang
 
         public Float(float value) => _value = value;
 
+        public static Float ValueOf(float f) => new Float(f);
+
         public float FloatValue() => _value;
 
         public override long LongValue() => (long)_value;
+
+        public override string ToString() => _value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+    }
+}
+
+namespace Java.Lang
+{
+    public interface IRunnable : Android.Runtime.IJavaObject
+    {
+        void Run();
     }
 }

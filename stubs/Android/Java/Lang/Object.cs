@@ -32,6 +32,8 @@ namespace Java.Lang
         // A throwable seen as a plain Java object: a peer of the same handle.
         public static explicit operator Object?(Throwable? value) => value == null ? null : new Object(value.Handle, JniHandleOwnership.DoNotTransfer);
 
+        public static explicit operator float(Object value) => ((Float)value).FloatValue();
+
         public void Dispose()
         {
             Dispose(true);

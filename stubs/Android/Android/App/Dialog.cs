@@ -1,0 +1,117 @@
+// Stand-in for Android.App dialogs (Mono.Android): a dialog keeps its title, message, buttons and content views; pressing a button (GetButton(which).PerformClick()) runs its handler and dismisses it; nothing is drawn.
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public enum DialogButtonType
+    {
+        Positive = -1,
+        Negative = -2,
+        Neutral = -3,
+    }
+
+    public class Dialog : Java.Lang.Object, IDialogInterface
+    {
+        readonly FrameLayout _content;
+        readonly Dictionary<int, Button> _buttons = new();
+        bool _created;
+
+        public Dialog(Context context) : this(context, 0)
+        {
+        }
+
+        public Dialog(Context context, int themeResId)
+        {
+            Context = context;
+            ThemeResId = themeResId;
+            _content = new FrameLayout(context);
+        }
+
+        // The dialogs on screen, the last one on top.
+        public static List<Dialog> Showing { get; } = new();
+
+        public Context Context { get; }
+
+        public int ThemeResId { get; }
+
+        public bool IsShowing { get; private set; }
+
+        public string? Title { get; protected set; }
+
+        public string? Message { get; protected set; }
+
+        public void SetContentView(int layoutResID)
+        {
+            _content.RemoveAllViews();
+            LayoutInflater.From(Context).Inflate(layoutResID, _content, true);
+        }
+
+        public T? FindViewById<T>(int id) where T : View => _content.FindViewById<T>(id);
+
+        public Button? GetButton(int whichButton) => _buttons.GetValueOrDefault(whichButton);
+
+        public void Create()
+        {
+            if (_created)
+                return;
+            _created = true;
+            OnCreate(null);
+        }
+
+        public void Show()
+        {
+            Create();
+            if (IsShowing)
+                return;
+            IsShowing = true;
+            Showing.Add(this);
+        }
+
+        public virtual void Dismiss()
+        {
+            IsShowing = false;
+            Showing.Remove(this);
+        }
+
+        protected virtual void OnCreate(Bundle? savedInstanceState)
+        {
+        }
+
+        internal void SetButton(DialogButtonType which, string? text, EventHandler<DialogClickEventArgs>? handler)
+        {
+            var button = new Button(Context) { Text = text };
+            button.Click += (_, _) =>
+            {
+                handler?.Invoke(this, new DialogClickEventArgs((int)which));
+                Dismiss();
+            };
+            _buttons[(int)which] = button;
+        }
+    }
+
+    // Its positive button sets the date in the picker (UpdateDate first to pick another one).
+    public class DatePickerDialog : Dialog
+    {
+        public DatePickerDialog(Context context, int themeResId, EventHandler<DateSetEventArgs>? callBack, int year, int monthOfYear, int dayOfMonth)
+            : base(context, themeResId)
+        {
+            DatePicker = new DatePicker(context);
+            DatePicker.UpdateDate(year, monthOfYear, dayOfMonth);
+            SetButton(DialogButtonType.Positive, "OK", (_, _) =>
+                callBack?.Invoke(this, new DateSetEventArgs(new DateTime(DatePicker.Year, DatePicker.Month + 1, DatePicker.DayOfMonth))));
+            SetButton(DialogButtonType.Negative, "Cancel", null);
+        }
+
+        public DatePicker DatePicker { get; }
+
+        public class DateSetEventArgs : EventArgs
+        {
+            public DateSetEventArgs(DateTime date) => Date = date;
+
+            public DateTime Date { get; }
+        }
+    }
+}

@@ -1,7 +1,0 @@
-// Stand-in for Android.Content.Context (Mono.Android).
-namespace Android.Content
-{
-    public abstract class Context : Java.Lang.Object
-    {
-    }
-}

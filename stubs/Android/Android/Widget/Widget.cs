@@ -1,0 +1,250 @@
+// Stand-in for Android.Widget (Mono.Android): widgets keep their text, images and state; events fire when raised; nothing is drawn.
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        string? _text;
+
+        public TextView(Context? context) : base(context)
+        {
+        }
+
+        public TextView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+
+        public string? Text
+        {
+            get => _text;
+            set
+            {
+                if (_text == value)
+                    return;
+                _text = value;
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
+            }
+        }
+
+        public string? Hint { get; set; }
+
+        public Color TextColor { get; private set; }
+
+        public Color HintTextColor { get; private set; }
+
+        public Typeface? Typeface { get; private set; }
+
+        public PaintFlags PaintFlags { get; set; }
+
+        public int Lines { get; private set; }
+
+        public event EventHandler<AfterTextChangedEventArgs>? AfterTextChanged;
+
+        public void SetTextColor(Color color) => TextColor = color;
+
+        public void SetHintTextColor(Color color) => HintTextColor = color;
+
+        public void SetTypeface(Typeface? tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
+
+        public void SetLines(int lines) => Lines = lines;
+
+        public class AfterTextChangedEventArgs : EventArgs
+        {
+        }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context? context) : base(context)
+        {
+        }
+
+        public EditText(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context? context) : base(context)
+        {
+        }
+
+        public Button(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class ImageView : View
+    {
+        public ImageView(Context? context) : base(context)
+        {
+        }
+
+        public ImageView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+
+        public Drawable? Drawable { get; private set; }
+
+        public void SetImageDrawable(Drawable? drawable) => Drawable = drawable;
+
+        public void SetImageResource(int resId) => Drawable = Context?.Resources?.GetDrawable(resId, null);
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context? context) : base(context)
+        {
+        }
+
+        public ImageButton(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context? context) : base(context)
+        {
+        }
+
+        public FrameLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context? context) : base(context)
+        {
+        }
+
+        public LinearLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    public class HorizontalScrollView : FrameLayout
+    {
+        public HorizontalScrollView(Context? context) : base(context)
+        {
+        }
+
+        public HorizontalScrollView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    // The query is the text of the edit field it holds; submitting and changing it raise the events and the listener.
+    public class SearchView : LinearLayout
+    {
+        readonly EditText _queryText;
+        IOnQueryTextListener? _listener;
+
+        public SearchView(Context? context) : this(context, null)
+        {
+        }
+
+        public SearchView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+            _queryText = new EditText(context);
+            AddView(_queryText);
+        }
+
+        public string Query => _queryText.Text ?? string.Empty;
+
+        public event EventHandler<QueryTextChangeEventArgs>? QueryTextChange;
+
+        public event EventHandler<QueryTextSubmitEventArgs>? QueryTextSubmit;
+
+        public void SetQueryHint(string? hint) => _queryText.Hint = hint;
+
+        public void SetOnQueryTextListener(IOnQueryTextListener? listener) => _listener = listener;
+
+        public void SetQuery(string? query, bool submit)
+        {
+            _queryText.Text = query;
+            var changed = new QueryTextChangeEventArgs(Query);
+            QueryTextChange?.Invoke(this, changed);
+            if (!changed.Handled)
+                _listener?.OnQueryTextChange(Query);
+            if (!submit)
+                return;
+            var submitted = new QueryTextSubmitEventArgs(Query);
+            QueryTextSubmit?.Invoke(this, submitted);
+            if (!submitted.Handled)
+                _listener?.OnQueryTextSubmit(Query);
+        }
+
+        public interface IOnQueryTextListener : IJavaObject
+        {
+            bool OnQueryTextChange(string newText);
+
+            bool OnQueryTextSubmit(string query);
+        }
+
+        public class QueryTextChangeEventArgs : EventArgs
+        {
+            public QueryTextChangeEventArgs(string newText) => NewText = newText;
+
+            public string NewText { get; }
+
+            public bool Handled { get; set; }
+        }
+
+        public class QueryTextSubmitEventArgs : EventArgs
+        {
+            public QueryTextSubmitEventArgs(string query) => Query = query;
+
+            public string Query { get; }
+
+            public bool Handled { get; set; }
+        }
+    }
+
+    // A list of single-choice items; clicking an item checks it and runs the click handler.
+    public class ListView : ViewGroup
+    {
+        public ListView(Context? context) : base(context)
+        {
+        }
+
+        public int CheckedItemPosition { get; set; } = -1;
+
+        internal event EventHandler<int>? ItemClick;
+
+        public bool PerformItemClick(View? view, int position, long id)
+        {
+            CheckedItemPosition = position;
+            ItemClick?.Invoke(this, position);
+            return true;
+        }
+    }
+
+    public class DatePicker : FrameLayout
+    {
+        public DatePicker(Context? context) : base(context)
+        {
+        }
+
+        public long MaxDate { get; set; } = long.MaxValue;
+
+        public int Year { get; private set; }
+        public int Month { get; private set; }
+        public int DayOfMonth { get; private set; }
+
+        public void UpdateDate(int year, int month, int dayOfMonth)
+        {
+            Year = year;
+            Month = month;
+            DayOfMonth = dayOfMonth;
+        }
+    }
+}

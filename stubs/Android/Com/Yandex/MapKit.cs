@@ -1,0 +1,258 @@
+// Stand-in for the Yandex MapKit binding: a map keeps its camera position, placemarks and tap listeners; taps reach the listeners when raised; nothing is drawn.
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Util;
+using Com.Yandex.Mapkit.Geometry;
+using Com.Yandex.Mapkit.Layers;
+using Com.Yandex.Runtime.Image;
+
+namespace Com.Yandex.Mapkit
+{
+    public sealed class MapKit : Java.Lang.Object
+    {
+        public bool IsStarted { get; private set; }
+
+        public void OnStart() => IsStarted = true;
+
+        public void OnStop() => IsStarted = false;
+    }
+
+    public static class MapKitFactory
+    {
+        static string? _apiKey;
+
+        public static MapKit? Instance { get; private set; }
+
+        public static void SetApiKey(string apiKey) => _apiKey = apiKey;
+
+        public static void Initialize(Context context)
+        {
+            if (_apiKey == null)
+                throw new Java.Lang.IllegalStateException("MapKitFactory.setApiKey() must be called before MapKitFactory.initialize()");
+            Instance ??= new MapKit();
+        }
+    }
+
+    public class GeoObject : Java.Lang.Object
+    {
+        public GeoObject(IList<Geometry.Geometry> geometry) => Geometry = geometry;
+
+        public IList<Geometry.Geometry> Geometry { get; }
+    }
+}
+
+namespace Com.Yandex.Mapkit.Geometry
+{
+    public class Point : Java.Lang.Object
+    {
+        public Point(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+
+        public double Latitude { get; }
+        public double Longitude { get; }
+    }
+
+    public class Geometry : Java.Lang.Object
+    {
+        public Geometry(Point? point) => Point = point;
+
+        public Point? Point { get; }
+    }
+}
+
+namespace Com.Yandex.Mapkit.Layers
+{
+    public interface IGeoObjectTapEvent : IJavaObject
+    {
+        GeoObject GeoObject { get; }
+
+        bool Selected { get; set; }
+    }
+
+    public interface IGeoObjectTapListener : IJavaObject
+    {
+        bool OnObjectTap(IGeoObjectTapEvent e);
+    }
+}
+
+namespace Com.Yandex.Mapkit.Map
+{
+    public sealed class CameraPosition : Java.Lang.Object
+    {
+        public CameraPosition(Point target, float zoom, float azimuth, float tilt)
+        {
+            Target = target;
+            Zoom = zoom;
+            Azimuth = azimuth;
+            Tilt = tilt;
+        }
+
+        public Point Target { get; }
+        public float Zoom { get; }
+        public float Azimuth { get; }
+        public float Tilt { get; }
+    }
+
+    public class IconStyle : Java.Lang.Object
+    {
+        public Java.Lang.Float? Scale { get; private set; }
+
+        public PointF? Anchor { get; private set; }
+
+        public IconStyle SetScale(Java.Lang.Float? scale)
+        {
+            Scale = scale;
+            return this;
+        }
+
+        public IconStyle SetAnchor(PointF? anchor)
+        {
+            Anchor = anchor;
+            return this;
+        }
+    }
+
+    public interface IMapObject : IJavaObject
+    {
+        MapObjectCollection Parent { get; }
+
+        Java.Lang.Object? UserData { get; set; }
+    }
+
+    public interface IPlacemarkMapObject : IMapObject
+    {
+        Point Geometry { get; }
+
+        void SetIconStyle(IconStyle style);
+    }
+
+    public interface IMapObjectTapListener : IJavaObject
+    {
+        bool OnMapObjectTap(IMapObject mapObject, Point point);
+    }
+
+    public class MapObjectCollection : Java.Lang.Object
+    {
+        readonly List<IMapObjectTapListener> _tapListeners = new();
+
+        public List<IPlacemarkMapObject> Placemarks { get; } = new();
+
+        public IPlacemarkMapObject AddPlacemark(Point point, ImageProvider image, IconStyle style)
+        {
+            var placemark = new Placemark(this, point, image, style);
+            Placemarks.Add(placemark);
+            return placemark;
+        }
+
+        public void Remove(IMapObject mapObject) => Placemarks.Remove((IPlacemarkMapObject)mapObject);
+
+        public void AddTapListener(IMapObjectTapListener listener) => _tapListeners.Add(listener);
+
+        // A tap on a placemark: the listeners are asked in turn until one handles it.
+        public bool Tap(IPlacemarkMapObject placemark) => _tapListeners.ToList().Any(l => l.OnMapObjectTap(placemark, placemark.Geometry));
+
+        sealed class Placemark : Java.Lang.Object, IPlacemarkMapObject
+        {
+            public Placemark(MapObjectCollection parent, Point point, ImageProvider image, IconStyle style)
+            {
+                Parent = parent;
+                Geometry = point;
+                Image = image;
+                Style = style;
+            }
+
+            public MapObjectCollection Parent { get; }
+
+            public Point Geometry { get; }
+
+            public ImageProvider Image { get; }
+
+            public IconStyle Style { get; private set; }
+
+            public Java.Lang.Object? UserData { get; set; }
+
+            public void SetIconStyle(IconStyle style) => Style = style;
+        }
+    }
+
+    public class Map : Java.Lang.Object
+    {
+        readonly List<IGeoObjectTapListener> _tapListeners = new();
+
+        public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new Point(0, 0), 0, 0, 0);
+
+        public MapObjectCollection MapObjects { get; } = new();
+
+        public GeoObject? SelectedGeoObject { get; private set; }
+
+        public void Move(CameraPosition cameraPosition) => CameraPosition = cameraPosition;
+
+        public void AddTapListener(IGeoObjectTapListener listener) => _tapListeners.Add(listener);
+
+        public void DeselectGeoObject() => SelectedGeoObject = null;
+
+        // A tap on an object of the map: the listeners are asked in turn until one handles it; it may select the object.
+        public bool Tap(GeoObject geoObject)
+        {
+            var tap = new GeoObjectTapEvent(geoObject);
+            var handled = _tapListeners.ToList().Any(l => l.OnObjectTap(tap));
+            if (tap.Selected)
+                SelectedGeoObject = geoObject;
+            return handled;
+        }
+
+        sealed class GeoObjectTapEvent : Java.Lang.Object, IGeoObjectTapEvent
+        {
+            public GeoObjectTapEvent(GeoObject geoObject) => GeoObject = geoObject;
+
+            public GeoObject GeoObject { get; }
+
+            public bool Selected { get; set; }
+        }
+    }
+
+    public sealed class MapWindow : Java.Lang.Object
+    {
+        internal MapWindow(Map map) => Map = map;
+
+        public Map Map { get; }
+    }
+}
+
+namespace Com.Yandex.Mapkit.Mapview
+{
+    public class MapView : Android.Views.View
+    {
+        public MapView(Context? context) : this(context, null)
+        {
+        }
+
+        public MapView(Context? context, IAttributeSet? attrs) : base(context, attrs) => MapWindow = new Map.MapWindow(new Map.Map());
+
+        public Map.MapWindow MapWindow { get; }
+
+        public Map.Map Map => MapWindow.Map;
+
+        public bool IsStarted { get; private set; }
+
+        public void OnStart() => IsStarted = true;
+
+        public void OnStop() => IsStarted = false;
+    }
+}
+
+namespace Com.Yandex.Runtime.Image
+{
+    public sealed class ImageProvider : Java.Lang.Object
+    {
+        ImageProvider(int resourceId) => ResourceId = resourceId;
+
+        public int ResourceId { get; }
+
+        public static ImageProvider FromResource(Context context, int resourceId) => new ImageProvider(resourceId);
+    }
+}
