@@ -7,8 +7,6 @@ namespace Android.Net
 
         Uri(string uriString) => _uriString = uriString;
 
-        public string? Scheme => _uriString.Contains(':') ? _uriString[.._uriString.IndexOf(':')] : null;
-
         public static Uri Parse(string? uriString) => new Uri(uriString ?? string.Empty);
 
         public override string ToString() => _uriString;
