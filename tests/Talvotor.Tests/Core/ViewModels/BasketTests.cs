@@ -188,7 +188,7 @@ public class BasketTests
     }
 
     [Fact]
-    public async Task Saved_pickup_points_come_back_and_an_edited_one_is_replaced_in_place()
+    public async Task Saved_pickup_points_come_back_and_an_edited_one_is_replaced_in_place_and_in_the_order()
     {
         PickupPoints();
         var delivery = _host.Ioc.IoCConstruct<DeliveryViewModel>();
@@ -202,9 +202,15 @@ public class BasketTests
         var reopened = _host.Ioc.IoCConstruct<DeliveryViewModel>();
         reopened.Prepare(new());
         Assert.Equal("post", ((PickupPointItem)reopened.PickupItems[1].AddressEntity).DeliveryService.Code);
+        reopened.PickupItems[1].SelectCommand.Execute(null);
+        var reselected = false;
+        reopened.PropertyChanged += (_, e) => reselected |= e.PropertyName == nameof(DeliveryViewModel.AllowPaymentButtonPickup);
         reopened.PickupItems[1].EditCommand.Execute(null);
         await ChoosePickupPoint(2);
 
         Assert.Equal(new[] { "ул. Абая 1", "ул. Сатпаева 4", "ул. Сатпаева 4" }, reopened.PickupItems.Select(i => i.AddressEntity.StreetAndBuilding));
+        await VmHost.Until(() => reselected);
+        reopened.ToPaymentCommand.Execute(null);
+        Assert.Equal("ул. Сатпаева 4", _host.Last<BasketOrderViewModel>().Address);
     }
 }

@@ -310,6 +310,10 @@ namespace Talvotor.Core.ViewModels.Basket.Delivery
                     PreferencesProvider.SaveIEnumerable(
                         PickupItems.Select((item) => item.AddressEntity),
                         PickupAddressesKey);
+
+                    // An edited selection is selected again, so its slot holds the new address.
+                    if (newItem.IsSelected)
+                        _ = Task.Run(async () => await OnSelectionChangedExecute(newItem));
                 }
             }
 
@@ -341,20 +345,25 @@ namespace Talvotor.Core.ViewModels.Basket.Delivery
                 {
                     var indexOfOldItem = addressEntityResult.OriginalEntityIndex;
 
-                    CourierItems.Insert(
-                        indexOfOldItem,
-                        new DeliveryAddressItemVM(
+                    var newItem = new DeliveryAddressItemVM(
                             entity,
                             OnSelectionChangedExecute,
                             EditAddressItem,
                             DeleteAddressItem,
                             isSelected: oldItem.IsSelected,
-                            isPickup: oldItem.IsPickup));
+                            isPickup: oldItem.IsPickup);
+                    CourierItems.Insert(
+                        indexOfOldItem,
+                        newItem);
                     CourierItems.RemoveAt(indexOfOldItem + 1);
 
                     PreferencesProvider.SaveIEnumerable(
                         CourierItems.Select((item) => item.AddressEntity),
                         CourierAddressesKey);
+
+                    // The price of an edited selection is looked up again for the new address.
+                    if (newItem.IsSelected)
+                        _ = Task.Run(async () => await OnSelectionChangedExecute(newItem));
                 }
             }
             return true;
