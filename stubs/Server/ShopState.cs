@@ -71,11 +71,11 @@ public class ShopState
     public long NextId() => ++_lastId;
 
     /// <summary>
-    /// Issues a 4-digit code for a phone and prints it, as the SMS gateway would send it.
+    /// Issues a 6-digit code (the code screen takes at least six) for a phone and prints it, as the SMS gateway would send it.
     /// </summary>
     public string SendCode(string phone)
     {
-        var code = Random.Next(1000, 10000).ToString();
+        var code = Random.Next(100000, 1000000).ToString();
         Codes[Digits(phone)] = code;
         Console.WriteLine($"SMS на +{Digits(phone)}: код подтверждения {code}");
         return code;

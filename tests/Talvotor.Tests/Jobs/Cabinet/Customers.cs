@@ -1,0 +1,33 @@
+// Test helper: signs the app in as a customer of the server stand-in, with a token the server holds.
+using Talvotor.Core;
+using Talvotor.Server;
+
+namespace Talvotor.Tests.Jobs.Cabinet;
+
+internal static class Customers
+{
+    public const string SeededId = "100001";
+
+    /// <summary>
+    /// Signs in as the seeded customer (history, coupons, profile), or as a new one with no data when id is null.
+    /// </summary>
+    public static ShopCustomer SignIn(string? id = SeededId)
+    {
+        var state = ShopServer.State;
+        lock (state)
+        {
+            var customer = state.ById(id);
+            if (customer == null)
+            {
+                var newId = state.NextId().ToString();
+                customer = new ShopCustomer { Id = newId, Mobile = "7705" + newId, Name = "Тест", CardOrdinal = 9, NextSpin = DateTime.Now };
+                state.Customers.Add(customer);
+            }
+            var token = Guid.NewGuid().ToString("N");
+            customer.Tokens.Add(token);
+            AppSettings.CustomerId = customer.Id;
+            AppSettings.CustomerToken = token;
+            return customer;
+        }
+    }
+}
