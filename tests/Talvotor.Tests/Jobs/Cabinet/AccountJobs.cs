@@ -73,4 +73,83 @@ public class AccountJobs
         Assert.Equal(("Ерлан", "erlan@example.kz", "Астана"), (customer.Name, customer.Email, customer.City));
         Assert.Equal(customer.Id, AppSettings.CustomerId);
     }
+
+    [Fact]
+    public async Task Profile_shows_the_customer_and_saves_the_edit()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        await host.Ioc.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
+        var profile = host.Last<FullProfileViewModel>();
+        await VmHost.Until(() => profile.PhoneNumber == customer.Mobile && profile.NextEnabled);
+
+        profile.Surname = "Ахметов";
+        profile.Birthdate = new DateTime(1988, 7, 21);
+        profile.NextCommand.Execute(null);
+
+        await VmHost.Until(() => host.Closed.Contains(profile));
+        Assert.Equal(("Тест", "Ахметов", new DateTime(1988, 7, 21), "Алматы"), (customer.Name, customer.Surname, customer.Birthdate, customer.City));
+    }
+
+    [Fact]
+    public async Task A_new_phone_in_the_profile_is_confirmed_by_its_code()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        await host.Ioc.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
+        var profile = host.Last<FullProfileViewModel>();
+        await VmHost.Until(() => profile.NextEnabled);
+
+        profile.PhoneNumber = "+ 7 (707) 000-" + customer.Id[..2] + "-" + customer.Id[^2..];
+        profile.NextCommand.Execute(null);
+        await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
+        var code = host.Last<CodeEnterViewModel>();
+        code.ConfirmCode = SentCode(profile.PhoneNumber);
+        code.NextCommand.Execute(null);
+
+        await VmHost.Until(() => host.Closed.Contains(code));
+        Assert.Equal(ShopState.Digits(profile.PhoneNumber), customer.Mobile);
+        Assert.Contains(AppSettings.CustomerToken, customer.Tokens);
+    }
+
+    [Fact]
+    public async Task Deleting_the_profile_after_yes_removes_the_customer_and_signs_out()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        host.Dialogs.On("TwoButtons", _ => true);
+        await host.Ioc.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
+
+        host.Last<FullProfileViewModel>().DeleteProfileCommand.Execute(null);
+
+        await VmHost.Until(() => string.IsNullOrEmpty(AppSettings.CustomerToken));
+        Assert.Null(ShopServer.State.ById(customer.Id));
+    }
+
+    [Fact]
+    public async Task Settings_save_a_switched_channel_and_the_city_chosen()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        var navigation = host.Ioc.Resolve<INavigationService>();
+        await navigation.Navigate<SettingsViewModel>();
+        var settings = host.Last<SettingsViewModel>();
+        await VmHost.Until(() => settings.SmsOn && !settings.IsLoading);
+
+        settings.SmsOn = false;
+        await VmHost.Until(() => customer.Options.Count > 0);
+        Assert.Equal(new[] { false, false, true, true }, new[] { "ls_sms_ballance", "ls_sms_offers", "ls_email_offers", "ls_push_offers" }.Select(k => customer.Options[k]));
+
+        settings.CityCommand.Execute(null);
+        var city = host.Last<CityViewModel>();
+        await VmHost.Until(() => city.Items?.Count > 0);
+        city.SearchText = "кара";
+        city.SearchCommand.Execute(null);
+        city.SelectionChangedCommand.Execute(city.Items.Single());
+        city.NextCommand.Execute(null);
+        await VmHost.Until(() => host.Closed.Contains(city));
+        settings.ViewAppearing();
+
+        Assert.Equal(("Караганда", "Караганда"), (customer.City, settings.CityValue));
+    }
 }

@@ -9,7 +9,8 @@ internal static class Customers
     public const string SeededId = "100001";
 
     /// <summary>
-    /// Signs in as the seeded customer (history, coupons, profile), or as a new one with no data when id is null.
+    /// Signs in as the seeded customer (history, coupons, profile), or as a new one with no data when id is null;
+    /// the profile is kept in the settings as sign-in keeps it.
     /// </summary>
     public static ShopCustomer SignIn(string? id = SeededId)
     {
@@ -20,13 +21,15 @@ internal static class Customers
             if (customer == null)
             {
                 var newId = state.NextId().ToString();
-                customer = new ShopCustomer { Id = newId, Mobile = "7705" + newId, Name = "Тест", CardOrdinal = 9, NextSpin = DateTime.Now };
+                customer = new ShopCustomer { Id = newId, Mobile = "77050" + newId, Name = "Тест", City = "Алматы", CardOrdinal = 9, NextSpin = DateTime.Now };
                 state.Customers.Add(customer);
             }
             var token = Guid.NewGuid().ToString("N");
             customer.Tokens.Add(token);
             AppSettings.CustomerId = customer.Id;
             AppSettings.CustomerToken = token;
+            (AppSettings.UsersName, AppSettings.UsersSurname, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) =
+                (customer.Name, customer.Surname, customer.Email, customer.Mobile, customer.City);
             return customer;
         }
     }
