@@ -350,7 +350,8 @@ internal static class CabinetEndpoints
             Description = sector.Description,
             FullDescription = sector.FullDescription,
             ExtraDescription = sector.ExtraDescription,
-            ResultValue = sector.Bonus > 0 ? sector.Bonus.ToString() : coupons.FirstOrDefault()?.Key,
+            // The app reads a promocode's coupon key here, and the bonuses won for any other award.
+            ResultValue = sector.AwardType == WheelOfFortuneAward.Promocode ? coupons.FirstOrDefault()?.Key : sector.Bonus.ToString(),
             IsWin = sector.AwardType != WheelOfFortuneAward.Nothing
         });
         customer.Transactions.Add(new ShopTransaction

@@ -1,0 +1,73 @@
+using Talvotor.API.Models.WheelOfFortune.Award;
+using Talvotor.Core.Services.Navigation;
+using Talvotor.Core.ViewModels.WheelOfFortune.Details;
+using Talvotor.Core.ViewModels.WheelOfFortune.History;
+using Talvotor.Core.ViewModels.WheelOfFortune.Wheel;
+using Talvotor.Server;
+using Talvotor.Tests.Core.ViewModels;
+
+namespace Talvotor.Tests.Jobs.Cabinet;
+
+/// <summary>
+/// The wheel of fortune: spin, award, history and repost, over HTTP to the server stand-in.
+/// </summary>
+[Collection("ApiSettings")]
+public class WheelJobs
+{
+    [Fact]
+    public async Task A_spin_stops_on_the_sector_won_locks_the_wheel_and_its_history_entry_opens_the_award()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        var sectors = ShopServer.State.WheelSectors;
+        var weights = sectors.Select(s => s.Weight).ToList();
+        // The server draws by weight: here only the 15% discount coupon can come up.
+        sectors.ForEach(s => s.Weight = s.Id == 604 ? 1 : 0);
+        try
+        {
+            await host.Ioc.Resolve<INavigationService>().Navigate<WheelOfFortuneViewModel>();
+            var wheel = host.Last<WheelOfFortuneViewModel>();
+            int? stopAt = null;
+            wheel.SpinWheelInteraction.Requested += (_, e) => stopAt = e.Value;
+            await VmHost.Until(() => wheel.WheelIsAvailable && wheel.Items.Count == 6);
+
+            wheel.SpinWheelCommand.Execute(null);
+            await VmHost.Until(() => stopAt != null);
+            Assert.Equal((604, WheelOfFortuneAward.DiscountCode), (wheel.Items[stopAt!.Value].Id, wheel.Award.AwardType));
+            Assert.Equal(customer.Id, ShopServer.State.Coupons.Single(k => k.Key == wheel.Award.Coupons.Single().Key).CustomerId.ToString());
+
+            wheel.OnAwardClosedCommand.Execute(null);
+            await VmHost.Until(() => !wheel.WheelIsAvailable && wheel.WheelOfFortuneTimer.BannerActive);
+
+            wheel.ToWheelHistoryCommand.Execute(null);
+            var history = host.Last<WheelOfFortuneHistoryViewModel>();
+            await VmHost.Until(() => history.HistoryPages[1].Items.Count == 1);
+            history.HistoryPages[1].ItemSelectCommand.Execute(history.HistoryPages[1].Items[0]);
+
+            await VmHost.Until(() => host.Shown.Last() is WheelOfFortuneAwardDetailsViewModel);
+            Assert.Equal("Скидка 15%", host.Last<WheelOfFortuneAwardDetailsViewModel>().AwardItem.Description);
+        }
+        finally
+        {
+            sectors.ForEach(s => s.Weight = weights[sectors.IndexOf(s)]);
+        }
+    }
+
+    [Fact]
+    public async Task A_repost_gives_one_more_spin_today()
+    {
+        var host = await JobServer.StartAsync();
+        var customer = Customers.SignIn(null);
+        customer.NextSpin = DateTime.Now.AddHours(20);
+        await host.Ioc.Resolve<INavigationService>().Navigate<WheelOfFortuneViewModel>();
+        var wheel = host.Last<WheelOfFortuneViewModel>();
+        await VmHost.Until(() => wheel.Items.Count == 6 && !wheel.IsLoading);
+        Assert.False(wheel.SpinWheelCommand.CanExecute(null));
+
+        wheel.AwardRepostCommand.Execute(null);
+        await VmHost.Until(() => customer.LastRepost != null && !wheel.IsLoading);
+        wheel.OnAwardClosedCommand.Execute(null);
+
+        await VmHost.Until(() => wheel.SpinWheelCommand.CanExecute(null));
+    }
+}
