@@ -124,10 +124,10 @@ internal static class CabinetEndpoints
             {
                 return Error(400, "Награда за репост сегодня уже получена");
             }
-            // The award for a repost is one more spin today.
+            // The award for a repost is the app's RepostBonuses, once a day.
             customer.LastRepost = DateTime.Now;
-            customer.NextSpin = DateTime.Now;
-            return Ok(new { message = "The request completed successfully", description = "Дополнительная попытка начислена", award = true });
+            customer.Balance += 100;
+            return Ok(new { message = "The request completed successfully", description = "Начислено 100 бонусов за репост", award = true });
         }));
         #endregion
     }

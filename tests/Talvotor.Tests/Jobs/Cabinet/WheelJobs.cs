@@ -54,20 +54,20 @@ public class WheelJobs
     }
 
     [Fact]
-    public async Task A_repost_gives_one_more_spin_today()
+    public async Task A_repost_of_the_award_is_paid_once_a_day()
     {
         var host = await JobServer.StartAsync();
         var customer = Customers.SignIn(null);
-        customer.NextSpin = DateTime.Now.AddHours(20);
         await host.Ioc.Resolve<INavigationService>().Navigate<WheelOfFortuneViewModel>();
         var wheel = host.Last<WheelOfFortuneViewModel>();
-        await VmHost.Until(() => wheel.Items.Count == 6 && !wheel.IsLoading);
-        Assert.False(wheel.SpinWheelCommand.CanExecute(null));
+        await VmHost.Until(() => wheel.Items.Count == 6 && wheel.AwardRepostCommand.CanExecute(null));
 
         wheel.AwardRepostCommand.Execute(null);
-        await VmHost.Until(() => customer.LastRepost != null && !wheel.IsLoading);
-        wheel.OnAwardClosedCommand.Execute(null);
+        await VmHost.Until(() => customer.LastRepost != null && wheel.AwardRepostCommand.CanExecute(null));
+        wheel.AwardRepostCommand.Execute(null);
+        await VmHost.Until(() => host.Dialogs.Calls.Count == 1);
 
-        await VmHost.Until(() => wheel.SpinWheelCommand.CanExecute(null));
+        Assert.Equal(WheelOfFortuneViewModel.RepostBonuses, customer.Balance);
+        Assert.Equal("Награда за репост сегодня уже получена", host.Dialogs.Args("Alert")[0]);
     }
 }
