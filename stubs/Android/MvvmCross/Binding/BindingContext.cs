@@ -107,7 +107,7 @@ namespace MvvmCross.Binding.BindingContext
         where TOwningTarget : class, IMvxBindingContextOwner
     {
         readonly TOwningTarget _owner;
-        readonly List<IMvxFluentBindingDescription> _descriptions = new();
+        readonly List<IMvxApplicable> _descriptions = new();
 
         public MvxFluentBindingDescriptionSet(TOwningTarget bindingContextOwner) => _owner = bindingContextOwner;
 
@@ -115,7 +115,7 @@ namespace MvvmCross.Binding.BindingContext
 
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget) where TChildTarget : class
         {
-            var description = new MvxFluentBindingDescription<TChildTarget, TSource>(childTarget);
+            var description = new MvxFluentBindingDescription<TChildTarget, TSource>(_owner, childTarget);
             _descriptions.Add(description);
             return description;
         }
@@ -123,7 +123,7 @@ namespace MvvmCross.Binding.BindingContext
         public virtual void Apply()
         {
             foreach (var description in _descriptions)
-                description.Apply(_owner.BindingContext);
+                description.Apply();
         }
 
         public void Dispose()
@@ -133,17 +133,25 @@ namespace MvvmCross.Binding.BindingContext
         }
     }
 
-    internal interface IMvxFluentBindingDescription
+    public interface IMvxApplicable
     {
-        void Apply(IMvxBindingContext context);
+        void Apply();
     }
 
-    public class MvxFluentBindingDescription<TTarget, TSource> : IMvxFluentBindingDescription where TTarget : class
+    /// <summary>
+    /// One binding of a set; Apply binds it (again, each time it is called) in the set owner's binding context.
+    /// </summary>
+    public class MvxFluentBindingDescription<TTarget, TSource> : IMvxApplicable where TTarget : class
     {
+        readonly IMvxBindingContextOwner _owner;
         readonly TTarget? _target;
         readonly MvxBindingDescription _description = new();
 
-        public MvxFluentBindingDescription(TTarget? target) => _target = target;
+        public MvxFluentBindingDescription(IMvxBindingContextOwner owner, TTarget? target)
+        {
+            _owner = owner;
+            _target = target;
+        }
 
         public MvxFluentBindingDescription<TTarget, TSource> For(string targetPropertyName)
         {
@@ -196,14 +204,14 @@ namespace MvvmCross.Binding.BindingContext
 
         public MvxFluentBindingDescription<TTarget, TSource> OneWayToSource() => Mode(MvxBindingMode.OneWayToSource);
 
-        void IMvxFluentBindingDescription.Apply(IMvxBindingContext context)
+        public void Apply()
         {
             if (_target == null)
             {
                 MvxLogHost.Default?.LogError("MvxBind: the target of {Binding} is null", _description);
                 return;
             }
-            ((MvxBindingContext)context).Bind(_target, new MvxBindingDescription
+            ((MvxBindingContext)_owner.BindingContext).Bind(_target, new MvxBindingDescription
             {
                 TargetName = _description.TargetName,
                 SourcePath = _description.SourcePath,

@@ -130,8 +130,12 @@ namespace MvvmCross.Platforms.Android.Presenters
                 return view.PresentationAttribute(request);
         }
 
+        /// <summary>
+        /// Shows a fragment view as its attribute says; anything else is left to a subclass (false).
+        /// </summary>
         public virtual Task<bool> Show(MvxViewModelRequest request)
-            => GetPresentationAttribute(request) is MvxFragmentPresentationAttribute fragmentAttribute
+            => GetPresentationAttribute(request) is MvxFragmentPresentationAttribute { ViewType: { } viewType } fragmentAttribute
+               && typeof(MvxFragment).IsAssignableFrom(viewType)
                 ? Task.FromResult(ShowFragment(fragmentAttribute, request))
                 : Task.FromResult(false);
 
