@@ -283,12 +283,12 @@ public class HeaderFooterRecyclerAdapter : MvxRecyclerAdapter
     }
 
     /// <summary>
-    /// Both overloads add the header slot, so the range notifications above land on the shifted
-    /// rows.
+    /// The base finds the item's source position and shifts it through the overload below, so the
+    /// header slot is added once and the range notifications above land on the shifted rows.
     /// </summary>
     protected override int GetViewPosition(object item)
     {
-        return base.GetViewPosition(item) + (UseHeader ? 1 : 0);
+        return base.GetViewPosition(item);
     }
 
     protected override int GetViewPosition(int itemsSourcePosition)

@@ -142,7 +142,7 @@ public class UserDialogs : IUserDialogs
 
         var tcs = new TaskCompletionSource<bool>();
 
-        var td = await CreateAlertDialog(top, buttonTitle, message, ok: (sender, ev) => tcs.TrySetResult(true));
+        var td = await CreateAlertDialog(top, AlertTitle, message, buttonTitle, ok: (sender, ev) => tcs.TrySetResult(true));
 
         if (td is not null)
             top.RunOnUiThread(td.Show);

@@ -8,6 +8,8 @@ namespace AndroidX.RecyclerView.Widget
 {
     public class RecyclerView : ViewGroup
     {
+        public const int NoPosition = -1;
+
         Adapter? _adapter;
 
         public RecyclerView(Context? context) : base(context)
@@ -47,6 +49,8 @@ namespace AndroidX.RecyclerView.Widget
         public void AddItemDecoration(ItemDecoration decor) => ItemDecorations.Add(decor);
 
         internal List<ViewHolder> Holders { get; } = new();
+
+        public int GetChildAdapterPosition(View child) => Holders.FirstOrDefault(h => h.ItemView == child)?.BindingAdapterPosition ?? NoPosition;
 
         void Populate()
         {
@@ -119,8 +123,15 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
+        // Nothing is laid out here, so no offsets are asked for; a decoration answers when asked.
         public abstract class ItemDecoration : Java.Lang.Object
         {
+            public virtual void GetItemOffsets(global::Android.Graphics.Rect outRect, View view, RecyclerView parent, State state) => outRect.Set(0, 0, 0, 0);
+        }
+
+        public class State : Java.Lang.Object
+        {
+            public int ItemCount { get; set; }
         }
 
         public class RecycledViewPool : Java.Lang.Object

@@ -288,11 +288,11 @@ namespace Talvotor.Android.Views.CodeScanner
             /// </summary>
             public override void Draw(global::Android.Graphics.Canvas canvas)
             {
-                var path = new Path();
+                var path = new global::Android.Graphics.Path();
                 var cornerRadius = AndroidExtensions.GetDimensionInPxF(Context, Resource.Dimension.regular_rounded_corner_radius);
                 path.AddRoundRect(
                     _makeMaskRect?.Invoke(this) ?? new global::Android.Graphics.RectF(),
-                    cornerRadius, cornerRadius, Path.Direction.Cw);
+                    cornerRadius, cornerRadius, global::Android.Graphics.Path.Direction.Cw);
                 canvas.ClipOutPath(path);
                 base.Draw(canvas);
             }

@@ -1,5 +1,5 @@
 using Android.OS;
-using AndroidX.Core.Splashscreen;
+using AndroidX.Core.SplashScreen;
 using Talvotor.Android.Presenter.Attributes;
 using Talvotor.Android.Views.Offers.OfferProducts;
 using Talvotor.Core.Localization.Favourites;

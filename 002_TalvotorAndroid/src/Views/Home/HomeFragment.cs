@@ -25,12 +25,12 @@ public class HomeFragment : BaseTabFragment<HomeViewModel>
         
         var recyclerView = view.FindViewById<MvxRecyclerView>(Resource.Id.HomeRecyclerView);
 
-        // A footerResourceId of -1 means this list has no footer. The view model is passed as the
+        // A footerLayout of -1 means this list has no footer. The view model is passed as the
         // item source.
         var adapter = new HeaderFooterRecyclerAdapter(BindingContext, 
-            headerResourceId: Resource.Layout.fragment_home_recycler_view_header, 
-            footerResourceId: -1,
-            source: ViewModel)
+            headerLayout: Resource.Layout.fragment_home_recycler_view_header, 
+            footerLayout: -1,
+            vm: ViewModel)
         {
             TuneHeaderView = holder =>
             {

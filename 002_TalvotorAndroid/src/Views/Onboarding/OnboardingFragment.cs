@@ -19,7 +19,7 @@ namespace Talvotor.Android.Views.Onboarding;
 /// <summary>
 /// Onboarding pager with a page indicator row and a next button that finishes on the last page.
 /// </summary>
-public class OnboardingFragment() : BaseRootFragment<OnboardingViewModel>(Resource.Layout.fragment_onboarding, Resources.NoActionBar)
+public class OnboardingFragment() : BaseRootFragment<OnboardingViewModel>(Resource.Layout.fragment_onboarding, int.MinValue)
 {
     private BindableViewPager? viewPager;
     private MvxLinearLayout? pageControl;

@@ -9,7 +9,7 @@ namespace Talvotor.Android.Views.QR;
 /// <summary>
 /// Modal fragment showing the QR code with its own slide animations.
 /// </summary>
-public class QrFragment() : BaseModalFragment<QrViewModel>(Resource.Layout.fragment_qr, Resources.NoActionBar)
+public class QrFragment() : BaseModalFragment<QrViewModel>(Resource.Layout.fragment_qr, int.MinValue)
 {
     /// <summary>
     /// Replaces the default presentation so entering, exiting and popping use the modal animation

@@ -11,7 +11,7 @@ namespace Talvotor.Android.Views.Transactions;
 /// <summary>
 /// Modal screen listing the items of one purchase.
 /// </summary>
-public class TransactionDetailsFragment() : BaseModalFragment<TransactionDetailsViewModel>(Resource.Layout.fragment_transaction_details, Resources.NoActionBar)
+public class TransactionDetailsFragment() : BaseModalFragment<TransactionDetailsViewModel>(Resource.Layout.fragment_transaction_details, int.MinValue)
 {
     public override void OnViewCreated(View view, Bundle savedInstanceState)
     {

@@ -6,4 +6,4 @@ namespace Talvotor.Android.Views.Transactions;
 /// <summary>
 /// Modal purchase history screen whose behaviour comes entirely from its layout and base class.
 /// </summary>
-public class TransactionsFragment() : BaseModalFragment<TransactionsViewModel>(Resource.Layout.fragment_transactions, Resources.NoActionBar);
+public class TransactionsFragment() : BaseModalFragment<TransactionsViewModel>(Resource.Layout.fragment_transactions, int.MinValue);

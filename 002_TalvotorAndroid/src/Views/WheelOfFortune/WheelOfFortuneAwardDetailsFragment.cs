@@ -26,7 +26,7 @@ public class WheelOfFortuneAwardDetailsFragment : BaseModalFragment<WheelOfFortu
 
         set.Bind(awardTypeTv).To(vm => vm.AwardItem.AwardType).WithDictionaryConversion<WheelOfFortuneAward, string>(new Dictionary<WheelOfFortuneAward, string>()
         {
-            [WheelOfFortuneAward.Coupons] = WheelOfFortuneResources.Coupons,
+            [WheelOfFortuneAward.Coupon] = WheelOfFortuneResources.Coupons,
             [WheelOfFortuneAward.TalvotorFive] = WheelOfFortuneResources.LastTransacton,
             [WheelOfFortuneAward.TalvotorTen] = WheelOfFortuneResources.LastTransacton,
             [WheelOfFortuneAward.TalvotorFiveTimes] = WheelOfFortuneResources.LastTransacton

@@ -19,12 +19,13 @@ using Talvotor.Android.Callbacks;
 using Talvotor.Android.Listeners;
 using Talvotor.Android.Views.Base.Fragment;
 using Talvotor.Core;
-using Talvotor.Core.Extension;
+using Talvotor.Core.Extensions;
 using Talvotor.Core.Localization;
 using Talvotor.Core.Localization.WheelOfFortune;
 using Talvotor.Core.Services.UserDialogs;
 using Talvotor.Core.ViewModels.WheelOfFortune.Wheel;
 using MvvmCross;
+using MvvmCross.Base;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.DroidX.RecyclerView.ItemTemplates;
@@ -132,7 +133,7 @@ public class WheelOfFortuneFragment : BaseModalFragment<WheelOfFortuneViewModel>
                     { WheelOfFortuneAward.Coupon, WheelOfFortuneResources.AllCoupons.ToUpper() },
                     { WheelOfFortuneAward.PointsWithdrawalWin, WheelOfFortuneResources.AllTransactions.ToUpper() },
                     { WheelOfFortuneAward.PointsDropWin, WheelOfFortuneResources.AllTransactions.ToUpper() },
-                    { WheelOfFortuneAward.Superprize, WheelOfFortuneResources.AllTransactions.ToUpper() },
+                    { WheelOfFortuneAward.SuperPrize, WheelOfFortuneResources.AllTransactions.ToUpper() },
                 });
 
             view.FindViewById(Resource.Id.shareButton)!.Click += (_, _) => CloseAwardView();
@@ -280,7 +281,7 @@ public class WheelOfFortuneFragment : BaseModalFragment<WheelOfFortuneViewModel>
         ViewModel!.WheelIsRotating = false;
         if (ViewModel.Award != null)
         {
-            if (ViewModel.Award.AwardType == WheelOfFortuneAward.Superprize)
+            if (ViewModel.Award.AwardType == WheelOfFortuneAward.SuperPrize)
             {
                 _teldaNorAnimationDefault!.Visibility = ViewStates.Invisible;
                 _teldaNorAnimationSuperprize!.Visibility = ViewStates.Visible;

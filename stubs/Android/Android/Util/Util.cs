@@ -10,6 +10,11 @@ namespace Android.Util
         }
     }
 
+    public sealed class DisplayMetrics : Java.Lang.Object
+    {
+        public float Density => 1f;
+    }
+
     public sealed class Size : Java.Lang.Object
     {
         public Size(int width, int height)

@@ -34,6 +34,25 @@ namespace Com.Yandex.Mapkit
         }
     }
 
+    public sealed class Animation : Java.Lang.Object
+    {
+        public Animation(Type type, float duration)
+        {
+            AnimationType = type;
+            Duration = duration;
+        }
+
+        public Type AnimationType { get; }
+
+        public float Duration { get; }
+
+        public enum Type
+        {
+            Smooth,
+            Linear,
+        }
+    }
+
     public class GeoObject : Java.Lang.Object
     {
         public GeoObject(IList<Geometry.Geometry> geometry) => Geometry = geometry;
@@ -190,6 +209,18 @@ namespace Com.Yandex.Mapkit.Map
         public GeoObject? SelectedGeoObject { get; private set; }
 
         public void Move(CameraPosition cameraPosition) => CameraPosition = cameraPosition;
+
+        // Nothing is drawn, so an animated move ends at once.
+        public void Move(CameraPosition cameraPosition, Animation animation, ICameraCallback? cameraCallback)
+        {
+            CameraPosition = cameraPosition;
+            cameraCallback?.OnMoveFinished(true);
+        }
+
+        public interface ICameraCallback : IJavaObject
+        {
+            void OnMoveFinished(bool completed);
+        }
 
         public void AddTapListener(IGeoObjectTapListener listener) => _tapListeners.Add(listener);
 

@@ -35,10 +35,10 @@ namespace Talvotor.Android.Views.Delivery.Address
         public bool MapVisible
         {
             get => _mapVisible;
-            // Shows either the map or the list together with the next button. The value is not
-            // stored, so the getter keeps returning its initial true.
+            // Shows either the map or the list together with the next button.
             set
             {
+                _mapVisible = value;
                 _mapContainer.SetSafelyVisibility(value ? ViewStates.Visible : ViewStates.Gone);
                 _recyclerView.SetSafelyVisibility(value ? ViewStates.Gone : ViewStates.Visible);
                 _nextButton.SetSafelyVisibility(value ? ViewStates.Gone : ViewStates.Visible);
@@ -168,7 +168,7 @@ namespace Talvotor.Android.Views.Delivery.Address
                 return true;
             });
 
-            // Sets the initial layout to the map, since the setter does not store the value.
+            // Sets the initial layout to the map.
             MapVisible = true;
         }
 

@@ -22,14 +22,13 @@ namespace Talvotor.Android.Views.Delivery.Address
     {
         /// <summary>
         /// Bound two-way in spirit: true moves the pager to the map page, false to the list page.
-        /// The setter never stores into the backing field, so the getter keeps returning its
-        /// initial value.
         /// </summary>
         public bool PageSelected
         {
             get => _pageSelected;
             set
             {
+                _pageSelected = value;
                 if (value)
                 {
                     _fragmentPager.SetCurrentItem(0, true);

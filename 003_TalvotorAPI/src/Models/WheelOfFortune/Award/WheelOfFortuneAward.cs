@@ -37,6 +37,24 @@ namespace Talvotor.API.Models.WheelOfFortune.Award
         [EnumMember(Value = "coupon_for_bonus")]
         CouponForBonus,
         [EnumMember(Value = "discount")]
-        Discount
+        Discount,
+        [EnumMember(Value = "bonus300")]
+        Bonuses300,
+        [EnumMember(Value = "points_withdrawal_win")]
+        PointsWithdrawalWin,
+        [EnumMember(Value = "points_drop_win")]
+        PointsDropWin,
+        [EnumMember(Value = "talvotor_five")]
+        TalvotorFive,
+        [EnumMember(Value = "talvotor_ten")]
+        TalvotorTen,
+        [EnumMember(Value = "talvotor_five_times")]
+        TalvotorFiveTimes,
+        [EnumMember(Value = "discount_short")]
+        DiscountShort,
+        [EnumMember(Value = "discount_long")]
+        DiscountLong,
+        [EnumMember(Value = "sad")]
+        Sad
     }
 }

@@ -20,6 +20,11 @@ namespace Android.Content.Res
         public static string Folder { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_RESOURCES_DIR")
             ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
+        // The system's own resources; the display has a density of 1 (see ParseDimension).
+        public static Resources System { get; } = new Resources();
+
+        public Util.DisplayMetrics DisplayMetrics { get; } = new Util.DisplayMetrics();
+
         public Drawable? GetDrawable(int id, Theme? theme) => GetDrawable(id);
 
         public Drawable? GetDrawable(int id)
@@ -30,7 +35,9 @@ namespace Android.Content.Res
 
         public int GetColor(int id, Theme? theme) => ParseColor(Value("color", NameOf(id).Name));
 
-        public int GetDimensionPixelSize(int id) => (int)MathF.Round(ParseDimension(Value("dimen", NameOf(id).Name)));
+        public int GetDimensionPixelSize(int id) => (int)MathF.Round(GetDimension(id));
+
+        public float GetDimension(int id) => ParseDimension(Value("dimen", NameOf(id).Name));
 
         public string GetString(int id) => Value("string", NameOf(id).Name);
 

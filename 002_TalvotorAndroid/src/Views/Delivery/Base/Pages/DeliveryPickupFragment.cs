@@ -23,9 +23,9 @@ public class DeliveryPickupFragment : DeliveryBaseAddressSelectionFragment<Deliv
             .For(v => v.Enabled)
             .To(vm => vm.AllowPaymentButtonPickup);
         
-        // A layout named as a header is passed as the footer here.
+        // The pickup controls head the list.
         DeliveryAddressRecyclerView.Adapter = new HeaderFooterRecyclerAdapter(
             BindingContext, 
-            footerResourceId: Resource.Layout.fragment_delivery_base_add_and_select_address_header_controls);
+            headerLayout: Resource.Layout.fragment_delivery_base_add_and_select_address_header_controls);
     }
 }
