@@ -1,4 +1,5 @@
 using Geocoding;
+using Talvotor.Core.Extensions;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using Talvotor.API.Models.Catalogue;
@@ -8,7 +9,7 @@ using Talvotor.Core.Model.Navigation.Parameters;
 using Talvotor.Core.Model.Navigation.Results;
 using Talvotor.Core.Services.Catalogue;
 using Talvotor.Core.Localization.Catalogue;
-
+using MvvmCross.ViewModels;
 using Talvotor.Core.ViewModels.Base;
 using Talvotor.Core.ViewModels.Base.ResultSetting;
 
