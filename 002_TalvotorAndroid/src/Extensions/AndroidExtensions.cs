@@ -1,5 +1,5 @@
 using Android.Content;
-using Android.Content.Res;
+using Android.App;
 using Android.Views;
 using Com.Yandex.Mapkit;
 using Com.Yandex.Mapkit.Map;
@@ -15,7 +15,7 @@ public static class AndroidExtensions
     /// <summary>
     /// Density-independent pixels to pixels of this screen.
     /// </summary>
-    public static float DpToPx(float dp) => dp * Resources.System!.DisplayMetrics!.Density;
+    public static float DpToPx(float dp) => dp * Application.Context.Resources!.DisplayMetrics!.Density;
 
     public static float GetDimensionInPxF(Context context, int dimensionId) => context.Resources!.GetDimension(dimensionId);
 

@@ -129,6 +129,7 @@ public class UserDialogs : IUserDialogs
         catch (ActivityNotFoundException)
         {
             Intent marketIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("http://play.google.com/store/apps/details?id=" + context.PackageName));
+            marketIntent.AddFlags(ActivityFlags.NewTask);
             context.StartActivity(marketIntent);
         }
     }

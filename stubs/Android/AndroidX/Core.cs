@@ -12,7 +12,7 @@ namespace AndroidX.Core.Content
     {
         public const int ReceiverExported = 2;
 
-        public static int GetColor(Context context, int id) => context.Resources!.GetColor(id, context.Theme);
+        public static int GetColor(Context context, int id) => context.Resources!.GetColor(id, context.Theme).ToArgb();
 
         public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
 

@@ -253,6 +253,8 @@ namespace AndroidX.Fragment.App
 
         public bool IsAdded => ParentFragmentManager != null;
 
+        public bool IsHidden { get; internal set; }
+
         internal FragmentManager.State LifecycleState { get; set; }
 
         internal bool IsStarted => LifecycleState >= FragmentManager.State.Started;
@@ -350,6 +352,8 @@ namespace AndroidX.Fragment.App
 
         public int BackStackEntryCount => _backStack.Count;
 
+        public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
+
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment? FindFragmentById(int id) => _fragments.LastOrDefault(f => f.Id == id);
@@ -372,6 +376,11 @@ namespace AndroidX.Fragment.App
         }
 
         internal void Remember(FragmentTransaction transaction) => _backStack.Add(transaction);
+
+        public interface IBackStackEntry : IJavaObject
+        {
+            string? Name { get; }
+        }
 
         internal void Attach(Fragment fragment, int containerId, string? tag)
         {
@@ -455,6 +464,8 @@ namespace AndroidX.Fragment.App
             if (view == null)
                 return;
             fragment.View = view;
+            if (fragment.IsHidden)
+                view.Visibility = ViewStates.Gone;
             if (view.Parent == null)
                 container?.AddView(view);
             fragment.OnViewCreated(view, null);
@@ -462,7 +473,7 @@ namespace AndroidX.Fragment.App
     }
 
     // Runs when committed; one added to the back stack is undone by a pop.
-    public class FragmentTransaction : Java.Lang.Object
+    public class FragmentTransaction : Java.Lang.Object, FragmentManager.IBackStackEntry
     {
         readonly FragmentManager _manager;
         readonly List<(bool Add, Fragment Fragment, int ContainerId, string? Tag)> _ops = new();
@@ -471,6 +482,8 @@ namespace AndroidX.Fragment.App
         internal FragmentTransaction(FragmentManager manager) => _manager = manager;
 
         public string? BackStackName { get; private set; }
+
+        string? FragmentManager.IBackStackEntry.Name => BackStackName;
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string? tag)
         {
@@ -495,6 +508,21 @@ namespace AndroidX.Fragment.App
             return this;
         }
 
+        // A hide or a show has no container. A hidden fragment keeps its state and view; the view is gone from the screen.
+        const int NoContainer = -1;
+
+        public FragmentTransaction Hide(Fragment fragment)
+        {
+            _ops.Add((false, fragment, NoContainer, null));
+            return this;
+        }
+
+        public FragmentTransaction Show(Fragment fragment)
+        {
+            _ops.Add((true, fragment, NoContainer, null));
+            return this;
+        }
+
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
 
         public FragmentTransaction AddToBackStack(string? name)
@@ -508,7 +536,9 @@ namespace AndroidX.Fragment.App
         {
             foreach (var (add, fragment, containerId, tag) in _ops)
             {
-                if (add)
+                if (containerId == NoContainer)
+                    SetHidden(fragment, !add);
+                else if (add)
                     _manager.Attach(fragment, containerId, tag);
                 else
                     _manager.Detach(fragment);
@@ -522,12 +552,21 @@ namespace AndroidX.Fragment.App
 
         public void CommitNow() => Commit();
 
+        static void SetHidden(Fragment fragment, bool hidden)
+        {
+            fragment.IsHidden = hidden;
+            if (fragment.View != null)
+                fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
+        }
+
         internal void Revert()
         {
             for (var i = _ops.Count - 1; i >= 0; i--)
             {
                 var (add, fragment, containerId, tag) = _ops[i];
-                if (add)
+                if (containerId == NoContainer)
+                    SetHidden(fragment, add);
+                else if (add)
                     _manager.Detach(fragment);
                 else
                     _manager.Attach(fragment, containerId, tag);

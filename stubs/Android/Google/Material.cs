@@ -145,6 +145,65 @@ namespace Google.Android.Material.Tabs
     }
 }
 
+namespace Google.Android.Material.Navigation
+{
+    // Its items are a menu; selecting one (a tap, or SelectedItemId) asks the listeners, and a handled selection sticks.
+    public class NavigationBarView : FrameLayout
+    {
+        readonly global::Android.Views.Menu _menu = new();
+
+        public NavigationBarView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+
+        public IMenu Menu => _menu;
+
+        public event EventHandler<ItemSelectedEventArgs>? ItemSelected;
+
+        public int SelectedItemId
+        {
+            get;
+            set
+            {
+                if (Menu.FindItem(value) is not { } item)
+                    return;
+                var e = new ItemSelectedEventArgs(true, item);
+                ItemSelected?.Invoke(this, e);
+                if (e.Handled)
+                    field = value;
+            }
+        }
+
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(bool handled, IMenuItem item)
+            {
+                Handled = handled;
+                Item = item;
+            }
+
+            public bool Handled { get; set; }
+
+            public IMenuItem Item { get; }
+        }
+    }
+}
+
+namespace Google.Android.Material.BottomNavigation
+{
+    [Register("com/google/android/material/bottomnavigation/BottomNavigationView")]
+    public class BottomNavigationView : Navigation.NavigationBarView
+    {
+        public BottomNavigationView(Context? context) : this(context, null)
+        {
+        }
+
+        public BottomNavigationView(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+}
+
 namespace Google.Android.Material.TextField
 {
     [Register("com/google/android/material/textfield/TextInputLayout")]

@@ -6,7 +6,7 @@ using Talvotor.Android.Listeners;
 using Talvotor.Android.Presenter.Attributes;
 using Talvotor.Android.Views.Base.Fragment;
 using Talvotor.Core.ViewModels.Catalogue;
-using Talvotor.Core.ViewModels.Main;
+using Talvotor.Core.ViewModels;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;

@@ -15,7 +15,7 @@ namespace Talvotor.Android.Views.Catalogue;
 public abstract class CatalogueFragment<T> : CatalogSearchFragment<T> where T : CatalogueViewModel
 {
     private SearchView? _searchView;
-    protected CatalogueFragment(int layoutId) : base(layoutId, Resource.String.All)
+    protected CatalogueFragment(int layoutId) : base(layoutId, Resource.Menu.menu_offer)
     {
     }
 

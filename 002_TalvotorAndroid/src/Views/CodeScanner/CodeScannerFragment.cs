@@ -31,6 +31,7 @@ using Xamarin.Google.MLKit.Vision.Common;
 using ZXing;
 using ZXing.Common;
 using Android.Graphics;
+using Java.Interop;
 using Java.Lang;
 using Exception = System.Exception;
 using Console = System.Console;
@@ -171,8 +172,8 @@ namespace Talvotor.Android.Views.CodeScanner
         private bool _flashlightEnabled;
         private void FlashClicked(object sender, EventArgs ev)
         {
-            // A torch toggle before the view exists does nothing.
-            if (_scannerView is null)
+            // A torch toggle before the camera is started does nothing.
+            if (_cameraController is null)
             {
                 return;
             }
@@ -354,9 +355,8 @@ namespace Talvotor.Android.Views.CodeScanner
                         }
                         finally
                         {
-                            // Closing the frame lets CameraX send the next one. It runs only when
-                            // the task succeeded, because OnComplete skips the callback for failed
-                            // tasks.
+                            // Closing the frame lets CameraX send the next one. It runs after a
+                            // failed task too, which OnComplete reports as a null result.
                             imageProxy.Close();
                         }
                     }));
@@ -375,10 +375,7 @@ namespace Talvotor.Android.Views.CodeScanner
 
                 public void OnComplete(global::Android.Gms.Tasks.Task task)
                 {
-                    if (task.IsSuccessful)
-                    {
-                        _completeCallback?.Invoke(task.Result);
-                    }
+                    _completeCallback?.Invoke(task.IsSuccessful ? task.Result : null);
                 }
             }
         }

@@ -7,7 +7,7 @@ using Talvotor.Android.Controls.BindableViewPager;
 using Talvotor.Android.Listeners;
 using Talvotor.Android.Views.Base.Fragment;
 using Talvotor.Android.Views.Delivery.Base.Pages;
-using Talvotor.Core.Constants;
+using Talvotor.Core;
 using Talvotor.Core.ViewModels.Basket.Delivery;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
@@ -28,7 +28,7 @@ public class DeliveryFragment : BaseModalFragment<DeliveryViewModel>
     private const int PickupTabPosition = 0;
     private const int CourierTabPosition = 1;
     
-    public DeliveryFragment() : base(Resource.Layout.fragment_delivery, Resource.Style.Theme_Delivery) { }
+    public DeliveryFragment() : base(Resource.Layout.fragment_delivery, Resource.Menu.menu_delivery) { }
     
     private BindableFragmentPager? _deliveryFragmentPager;
 

@@ -15,7 +15,7 @@ namespace Talvotor.Android.Views.Favourites;
 /// </summary>
 public class FavouritesFragment : OfferProductsFragment<FavouritesViewModel>
 {
-    public FavouritesFragment() : base(Resource.Layout.fragment_favourites, Resource.Style.Theme_Favourites) { }
+    public FavouritesFragment() : base(Resource.Layout.fragment_favourites, Resource.Menu.menu_offer) { }
     
     protected override int SearchLayoutId => Resource.Layout.toolbar_search_offer_product;
     /// <summary>

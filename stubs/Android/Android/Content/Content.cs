@@ -10,6 +10,7 @@ namespace Android.Content
         public const string NotificationService = "notification";
         public const string VibratorService = "vibrator";
         public const string VibratorManagerService = "vibrator_manager";
+        public const string InputMethodService = "input_method";
 
         readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> _receivers = new();
 
@@ -39,6 +40,7 @@ namespace Android.Content
             NotificationService => App.NotificationManager.Instance,
             VibratorService => OS.Vibrator.Instance,
             VibratorManagerService => new OS.VibratorManager(),
+            InputMethodService => new Views.InputMethods.InputMethodManager(),
             _ => null,
         };
 

@@ -20,6 +20,10 @@ namespace Android.OS
         public string? GetString(string? key) => _values.GetValueOrDefault(key!) as string;
     }
 
+    public interface IBinder : Runtime.IJavaObject
+    {
+    }
+
     public static class Environment
     {
     }

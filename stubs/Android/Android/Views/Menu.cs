@@ -10,6 +10,8 @@ namespace Android.Views
     {
         IMenuItem? FindItem(int id);
 
+        IMenuItem Add(int groupId, int itemId, int order, string? title);
+
         // A tap on the item of that id: its listener decides; an item with an action view takes the tap on that view.
         bool PerformIdentifierAction(int id, int flags);
     }
@@ -23,6 +25,8 @@ namespace Android.Views
         View? ActionView { get; }
 
         IMenuItem SetTitle(string? title);
+
+        IMenuItem SetIcon(int iconRes);
 
         IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener? listener);
     }
@@ -65,6 +69,13 @@ namespace Android.Views
 
         public IMenuItem? FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
 
+        public IMenuItem Add(int groupId, int itemId, int order, string? title)
+        {
+            var item = new Item(itemId, title);
+            Items.Add(item);
+            return item;
+        }
+
         public bool PerformIdentifierAction(int id, int flags) => Items.FirstOrDefault(i => i.ItemId == id)?.PerformClick() ?? false;
 
         internal sealed class Item : Java.Lang.Object, IMenuItem
@@ -83,9 +94,17 @@ namespace Android.Views
 
             public View? ActionView { get; set; }
 
+            public int IconRes { get; private set; }
+
             public IMenuItem SetTitle(string? title)
             {
                 TitleFormatted = title;
+                return this;
+            }
+
+            public IMenuItem SetIcon(int iconRes)
+            {
+                IconRes = iconRes;
                 return this;
             }
 

@@ -32,6 +32,9 @@ namespace Android.Views
 
         public Context? Context => _context;
 
+        // Nothing is drawn, so a view has no window.
+        public OS.IBinder? WindowToken => null;
+
         public int Id { get; set; } = -1;
 
         public ViewGroup? Parent { get; internal set; }

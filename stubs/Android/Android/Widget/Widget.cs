@@ -81,6 +81,50 @@ namespace Android.Widget
         }
     }
 
+    // A tap toggles it; each change of Checked raises CheckedChange.
+    public class CompoundButton : Button
+    {
+        bool _checked;
+
+        public CompoundButton(Context? context) : this(context, null)
+        {
+        }
+
+        public CompoundButton(Context? context, IAttributeSet? attrs) : base(context, attrs) => Click += (_, _) => Checked = !Checked;
+
+        public bool Checked
+        {
+            get => _checked;
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+            }
+        }
+
+        public event EventHandler<CheckedChangeEventArgs>? CheckedChange;
+
+        public class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) => IsChecked = isChecked;
+
+            public bool IsChecked { get; }
+        }
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context? context) : base(context)
+        {
+        }
+
+        public CheckBox(Context? context, IAttributeSet? attrs) : base(context, attrs)
+        {
+        }
+    }
+
     public class ImageView : View
     {
         public ImageView(Context? context) : base(context)

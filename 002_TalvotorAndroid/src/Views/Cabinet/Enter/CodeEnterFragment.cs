@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;

@@ -34,8 +34,8 @@ public abstract class PickUpBaseAddressSelectionFragment<TViewModel> : MvxFragme
     {
         base.OnViewCreated(view, savedInstanceState);
 
-        // The set is disposed at the end of this method; subclasses that need their bindings
-        // applied must call Apply inside BindControls.
+        // The set is disposed at the end of this method, which applies the bindings added in
+        // BindControls.
         using var set = this.CreateBindingSet<PickUpBaseAddressSelectionFragment<TViewModel>, TViewModel>();
 
         BindControls(set);

@@ -15,6 +15,7 @@ namespace Talvotor.Android.Views.Delivery.Address
 
             var addressRecyclerView = view.FindViewById<MvvmCross.DroidX.RecyclerView.MvxRecyclerView>(Resource.Id.deliveryAddressRecyclerView);
             var itemDecor = new DividerItemDecoration(RequireContext(), DividerItemDecoration.Vertical);
+            addressRecyclerView.AddItemDecoration(itemDecor);
         }
     }
 }

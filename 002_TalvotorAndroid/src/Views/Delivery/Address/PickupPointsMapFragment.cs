@@ -232,10 +232,6 @@ namespace Talvotor.Android.Views.Delivery.Address
             set.Bind(this).For("Items").To(vm => vm.Items);
             set.Bind(this).For("MapVisible").To(vm => vm.PageSelected);
             set.Bind(this).For("UserPosition").To(vm => vm.UserPosition);
-
-            // The base class has no Apply call of its own, so without this call these bindings
-            // would not take effect.
-            set.Apply();
         }
 
         /// <summary>

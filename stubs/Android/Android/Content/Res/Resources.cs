@@ -20,9 +20,7 @@ namespace Android.Content.Res
         public static string Folder { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_RESOURCES_DIR")
             ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        // The system's own resources; the display has a density of 1 (see ParseDimension).
-        public static Resources System { get; } = new Resources();
-
+        // The display has a density of 1 (see ParseDimension).
         public Util.DisplayMetrics DisplayMetrics { get; } = new Util.DisplayMetrics();
 
         public Drawable? GetDrawable(int id, Theme? theme) => GetDrawable(id);
@@ -30,10 +28,10 @@ namespace Android.Content.Res
         public Drawable? GetDrawable(int id)
         {
             var (kind, name) = NameOf(id);
-            return kind == "Color" ? new ColorDrawable(new Color(GetColor(id, null))) : new Drawable(name);
+            return kind == "Color" ? new ColorDrawable(GetColor(id, null)) : new Drawable(name);
         }
 
-        public int GetColor(int id, Theme? theme) => ParseColor(Value("color", NameOf(id).Name));
+        public Color GetColor(int id, Theme? theme) => new Color(ParseColor(Value("color", NameOf(id).Name)));
 
         public int GetDimensionPixelSize(int id) => (int)MathF.Round(GetDimension(id));
 

@@ -27,6 +27,6 @@ public class DeliveryCourierFragment : DeliveryBaseAddressSelectionFragment<Deli
         // Only a footer layout is given.
         DeliveryAddressRecyclerView.Adapter = new HeaderFooterRecyclerAdapter(
             BindingContext, 
-            footerLayout: Resource.Layout.fragment_delivery_base_add_and_select_address_footer_controls);
+            headerLayout: -1, footerLayout: Resource.Layout.fragment_delivery_base_add_and_select_address_footer_controls);
     }
 }

@@ -26,6 +26,6 @@ public class DeliveryPickupFragment : DeliveryBaseAddressSelectionFragment<Deliv
         // The pickup controls head the list.
         DeliveryAddressRecyclerView.Adapter = new HeaderFooterRecyclerAdapter(
             BindingContext, 
-            headerLayout: Resource.Layout.fragment_delivery_base_add_and_select_address_header_controls);
+            headerLayout: Resource.Layout.fragment_delivery_base_add_and_select_address_header_controls, footerLayout: -1);
     }
 }

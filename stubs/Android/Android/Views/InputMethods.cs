@@ -1,0 +1,18 @@
+// Stand-in for Android.Views.InputMethods (Mono.Android): no on-screen keyboard is ever shown here, so there is none to hide.
+using Android.OS;
+
+namespace Android.Views.InputMethods
+{
+    [Flags]
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+        ImplicitOnly = 1,
+        NotAlways = 2,
+    }
+
+    public class InputMethodManager : Java.Lang.Object
+    {
+        public bool HideSoftInputFromWindow(IBinder? windowToken, HideSoftInputFlags flags) => false;
+    }
+}
