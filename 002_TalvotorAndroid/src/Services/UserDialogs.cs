@@ -129,6 +129,7 @@ public class UserDialogs : IUserDialogs
         catch (ActivityNotFoundException)
         {
             Intent marketIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("http://play.google.com/store/apps/details?id=" + context.PackageName));
+            marketIntent.AddFlags(ActivityFlags.NewTask);
             context.StartActivity(marketIntent);
         }
     }
@@ -142,7 +143,7 @@ public class UserDialogs : IUserDialogs
 
         var tcs = new TaskCompletionSource<bool>();
 
-        var td = await CreateAlertDialog(top, buttonTitle, message, ok: (sender, ev) => tcs.TrySetResult(true));
+        var td = await CreateAlertDialog(top, AlertTitle, message, buttonTitle, ok: (sender, ev) => tcs.TrySetResult(true));
 
         if (td is not null)
             top.RunOnUiThread(td.Show);

@@ -20,17 +20,22 @@ namespace Android.Content.Res
         public static string Folder { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_RESOURCES_DIR")
             ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
+        // The display has a density of 1 (see ParseDimension).
+        public Util.DisplayMetrics DisplayMetrics { get; } = new Util.DisplayMetrics();
+
         public Drawable? GetDrawable(int id, Theme? theme) => GetDrawable(id);
 
         public Drawable? GetDrawable(int id)
         {
             var (kind, name) = NameOf(id);
-            return kind == "Color" ? new ColorDrawable(new Color(GetColor(id, null))) : new Drawable(name);
+            return kind == "Color" ? new ColorDrawable(GetColor(id, null)) : new Drawable(name);
         }
 
-        public int GetColor(int id, Theme? theme) => ParseColor(Value("color", NameOf(id).Name));
+        public Color GetColor(int id, Theme? theme) => new Color(ParseColor(Value("color", NameOf(id).Name)));
 
-        public int GetDimensionPixelSize(int id) => (int)MathF.Round(ParseDimension(Value("dimen", NameOf(id).Name)));
+        public int GetDimensionPixelSize(int id) => (int)MathF.Round(GetDimension(id));
+
+        public float GetDimension(int id) => ParseDimension(Value("dimen", NameOf(id).Name));
 
         public string GetString(int id) => Value("string", NameOf(id).Name);
 
