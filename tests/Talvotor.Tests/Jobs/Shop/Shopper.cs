@@ -1,4 +1,6 @@
 // Test helper: the app's container on the server stand-in, on a new device (its own basket), with the customer signed in as the app stores it.
+using Talvotor.API;
+using Talvotor.API.Services.Basket;
 using Talvotor.API.Services.Cabinet;
 using Talvotor.Core;
 using Talvotor.Core.Services.Navigation;
@@ -34,5 +36,30 @@ internal static class Shopper
         return (host, host.Ioc.Resolve<INavigationService>());
     }
 
-    public static ShopCustomer Customer => ShopServer.State.ByPhone(Phone)!;
+    public static long Balance()
+    {
+        lock (ShopServer.State)
+        {
+            return ShopServer.State.ByPhone(Phone)!.Balance;
+        }
+    }
+
+    /// <summary>
+    /// The server's basket of this device: quantities by product id.
+    /// </summary>
+    public static Dictionary<string, float> Basket()
+    {
+        lock (ShopServer.State)
+        {
+            return ShopServer.State.Baskets.TryGetValue(ApiSettings.DeviceToken.ToString(), out var basket) ? new(basket.Quantities) : new();
+        }
+    }
+
+    public static async Task Put(VmHost host, params string[] productIds)
+    {
+        foreach (var id in productIds)
+        {
+            await host.Ioc.Resolve<IBasketService>().AddProductToBasket(null, id);
+        }
+    }
 }
