@@ -18,7 +18,7 @@ public class BasketJobs
         await VmHost.Until(() => root.Items!.Count > 0);
         root.SelectionChangedCommand!.Execute(root.Items![2]);
         var audio = host.Last<ProductsListingViewModel>();
-        await VmHost.Until(() => audio.OfferProducts.Count > 0);
+        await VmHost.Until(() => audio.OfferProducts.Count == 2);
 
         audio.GoToProductDetailsCommand.Execute(audio.OfferProducts.Single(p => p.ProductId == "10008"));
         var details = host.Last<OfferProductDetailsViewModel>();
@@ -26,7 +26,7 @@ public class BasketJobs
         Assert.Equal(("Проигрыватель Audio-Technica AT-LP60X", "В наличии: 4 шт."), (details.Product.Title, details.Product.Description));
 
         details.BasketCommand.Execute(null);
-        await VmHost.Until(() => details.BasketQuantity == 1);
+        await VmHost.Until(() => details.BasketQuantity == 1 && details.BasketCommand.CanExecute(null));
         Assert.True(details.AddedToBasket);
         Assert.Equal(new Dictionary<string, float> { ["10008"] = 1 }, Shopper.Basket());
 

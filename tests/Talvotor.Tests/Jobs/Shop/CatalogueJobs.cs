@@ -26,7 +26,7 @@ public class CatalogueJobs
 
         music.SelectionChangedCommand!.Execute(music.Items![1]);
         var vinyl = host.Last<ProductsListingViewModel>();
-        await VmHost.Until(() => vinyl.OfferProducts.Count > 0);
+        await VmHost.Until(() => vinyl.OfferProducts.Count == 2);
         Assert.Equal("Виниловые пластинки", vinyl.Title);
         Assert.Equal(new[] { ("10001", 14990m, (decimal?)null), ("10002", 17991m, 22990m) },
             vinyl.OfferProducts.Select(p => (p.ProductId, p.Price, p.OldPrice)));

@@ -31,27 +31,30 @@ internal static class Shopper
             AppSettings.CustomerId = auth.CustomerId;
             AppSettings.CustomerToken = auth.CustomerToken;
             var info = await cabinet.Info(AppSettings.DeviceId, auth.CustomerToken, new());
-            (AppSettings.UsersName, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) = (info.Name, info.Email, info.Mobile, info.City);
+            (AppSettings.UsersName, AppSettings.UsersSurname, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) =
+                (info.Name, info.Surname, info.Email, info.Mobile, info.City);
         }
         return (host, host.Ioc.Resolve<INavigationService>());
     }
+
+    public static ShopCustomer Customer => ShopServer.State.ByPhone(Phone)!;
 
     public static long Balance()
     {
         lock (ShopServer.State)
         {
-            return ShopServer.State.ByPhone(Phone)!.Balance;
+            return Customer.Balance;
         }
     }
 
     /// <summary>
-    /// The server's basket of this device: quantities by product id.
+    /// The server's basket of this device (or of another): quantities by product id.
     /// </summary>
-    public static Dictionary<string, float> Basket()
+    public static Dictionary<string, float> Basket(Guid? device = null)
     {
         lock (ShopServer.State)
         {
-            return ShopServer.State.Baskets.TryGetValue(ApiSettings.DeviceToken.ToString(), out var basket) ? new(basket.Quantities) : new();
+            return ShopServer.State.Baskets.TryGetValue((device ?? ApiSettings.DeviceToken).ToString(), out var basket) ? new(basket.Quantities) : new();
         }
     }
 
