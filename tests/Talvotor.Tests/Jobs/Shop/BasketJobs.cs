@@ -1,3 +1,4 @@
+using Talvotor.Core.Services.Navigation;
 using Talvotor.Core.ViewModels.Basket;
 using Talvotor.Core.ViewModels.Catalogue;
 using Talvotor.Core.ViewModels.OfferProductDetails;
@@ -34,7 +35,7 @@ public class BasketJobs
         Assert.IsType<BasketViewModel>(host.Shown.Last());
     }
 
-    private static async Task<BasketViewModel> OpenBasket(VmHost host, Talvotor.Core.Services.Navigation.INavigationService navigation)
+    private static async Task<BasketViewModel> OpenBasket(VmHost host, INavigationService navigation)
     {
         await navigation.Navigate<BasketViewModel>();
         var basket = host.Last<BasketViewModel>();

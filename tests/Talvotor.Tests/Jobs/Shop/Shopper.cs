@@ -13,27 +13,24 @@ internal static class Shopper
 {
     public const string Phone = "77011234567";
 
-    public static async Task<(VmHost Host, INavigationService Navigation)> StartAsync(bool signedIn = true)
+    public static async Task<(VmHost Host, INavigationService Navigation)> StartAsync()
     {
         var host = await JobServer.StartAsync();
         AppSettings.DeviceToken = Guid.NewGuid();
-        if (signedIn)
+        // The code the server sent by SMS, exchanged for a token; the profile stored as CodeEnterViewModel stores it.
+        var cabinet = host.Ioc.Resolve<ICabinetService>();
+        await cabinet.AuthCodeSend(Phone, new());
+        string code;
+        lock (ShopServer.State)
         {
-            // The code the server sent by SMS, exchanged for a token; the profile stored as CodeEnterViewModel stores it.
-            var cabinet = host.Ioc.Resolve<ICabinetService>();
-            await cabinet.AuthCodeSend(Phone, new());
-            string code;
-            lock (ShopServer.State)
-            {
-                code = ShopServer.State.Codes[ShopState.Digits(Phone)];
-            }
-            var auth = await cabinet.AcquireToken(code, AppSettings.DeviceId, Phone, null, new());
-            AppSettings.CustomerId = auth.CustomerId;
-            AppSettings.CustomerToken = auth.CustomerToken;
-            var info = await cabinet.Info(AppSettings.DeviceId, auth.CustomerToken, new());
-            (AppSettings.UsersName, AppSettings.UsersSurname, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) =
-                (info.Name, info.Surname, info.Email, info.Mobile, info.City);
+            code = ShopServer.State.Codes[ShopState.Digits(Phone)];
         }
+        var auth = await cabinet.AcquireToken(code, AppSettings.DeviceId, Phone, null, new());
+        AppSettings.CustomerId = auth.CustomerId;
+        AppSettings.CustomerToken = auth.CustomerToken;
+        var info = await cabinet.Info(AppSettings.DeviceId, auth.CustomerToken, new());
+        (AppSettings.UsersName, AppSettings.UsersSurname, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) =
+            (info.Name, info.Surname, info.Email, info.Mobile, info.City);
         return (host, host.Ioc.Resolve<INavigationService>());
     }
 
