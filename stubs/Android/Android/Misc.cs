@@ -12,7 +12,7 @@ namespace Android
 
 namespace Android.Provider
 {
-    public static class Settings
+    public static partial class Settings
     {
         public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
     }

@@ -21,12 +21,12 @@ namespace AndroidX.Core.Content
         public static Intent? RegisterReceiver(Context context, BroadcastReceiver? receiver, IntentFilter filter, string? broadcastPermission, global::Android.OS.Handler? scheduler, int flags)
             => context.RegisterReceiver(receiver, filter);
 
-        // There is one thread for the host and the app: work runs at once.
+        // Work runs on the main thread.
         sealed class MainExecutor : Java.Lang.Object, IExecutor
         {
             public static MainExecutor Instance { get; } = new MainExecutor();
 
-            public void Execute(Java.Lang.IRunnable command) => command.Run();
+            public void Execute(Java.Lang.IRunnable command) => global::Android.OS.Looper.RunOnMain(command.Run);
         }
     }
 
@@ -101,12 +101,5 @@ namespace AndroidX.Core.SplashScreen
     public sealed class SplashScreen : Java.Lang.Object
     {
         public static SplashScreen InstallSplashScreen(global::Android.App.Activity activity) => new SplashScreen();
-    }
-}
-
-namespace Android.OS
-{
-    public class Handler : Java.Lang.Object
-    {
     }
 }

@@ -73,8 +73,8 @@ namespace Android.App
 
         public View? FindViewById(int id) => ContentFrame.FindViewById(id);
 
-        // There is one thread for the host and the app.
-        public void RunOnUiThread(Action action) => action();
+        // At once on the main thread, else posted to it.
+        public void RunOnUiThread(Action action) => OS.Looper.RunOnMain(action);
 
         public virtual void Finish() => IsFinishing = true;
 
@@ -149,6 +149,11 @@ namespace Android.App
     {
         Canceled = 0,
         Ok = -1,
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public sealed class ApplicationAttribute : Attribute
+    {
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]

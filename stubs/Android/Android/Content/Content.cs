@@ -30,6 +30,10 @@ namespace Android.Content
 
         public virtual Context? ApplicationContext => App.Application.Context;
 
+        public virtual PM.PackageManager? PackageManager => PM.PackageManager.Instance;
+
+        public virtual ContentResolver? ContentResolver => Content.ContentResolver.Instance;
+
         // Intents sent to other apps (browser, store, share sheet, settings), in order, for the host to read.
         public static List<Intent> StartedIntents { get; } = new();
 
@@ -84,7 +88,7 @@ namespace Android.Content
         NewDocument = 0x00080000,
     }
 
-    public class Intent : Java.Lang.Object
+    public partial class Intent : Java.Lang.Object
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";

@@ -9,6 +9,7 @@ using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.Platforms.Android.Core;
 using MvvmCross.Platforms.Android.Presenters;
+using MvvmCross.Platforms.Android.Views;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.Plugin.Visibility;
 using MvvmCross.Presenters;
@@ -35,7 +36,7 @@ namespace MvvmCross.Platforms.Android.Core
         }
 
         /// <summary>
-        /// In order: InitializeFirstChance, the Messenger plugin, the presenter (CreateViewPresenter) and its dispatcher,
+        /// In order: InitializeFirstChance, the Messenger plugin, the presenter (CreateViewPresenter) and its dispatcher (to the main thread),
         /// the view model loader, InitializeNavigationService, the value converters (FillValueConverters, with the
         /// Visibility plugin's) and target bindings (FillTargetFactories), the app (CreateApp, then its Initialize),
         /// InitializeLastChance.
@@ -48,7 +49,7 @@ namespace MvvmCross.Platforms.Android.Core
             var presenter = CreateViewPresenter();
             iocProvider.RegisterSingleton<IMvxViewPresenter>(presenter);
             iocProvider.RegisterSingleton(presenter);
-            iocProvider.RegisterSingleton<IMvxViewDispatcher>(new MvxViewDispatcher(presenter));
+            iocProvider.RegisterSingleton<IMvxViewDispatcher>(new MvxAndroidViewDispatcher(presenter));
             iocProvider.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader(iocProvider));
             InitializeNavigationService(iocProvider);
 

@@ -1,4 +1,5 @@
 using Android.OS;
+using MvvmCross;
 using MvvmCross.Platforms.Android.Views;
 using MvvmCross.ViewModels;
 using Talvotor.Android.Views.Base.Fragment;
@@ -27,6 +28,11 @@ public abstract class BaseActivity<TViewModel> : MvxActivity<TViewModel>
     {
         base.OnCreate(savedInstanceState);
         SetContentView(_layoutId);
+
+        // The app start shows the first view model once the layout is there; a restored activity passes its saved
+        // state, and its fragments come back with it.
+        if (Mvx.IoCProvider!.TryResolve(out IMvxAppStart appStart))
+            _ = appStart.StartAsync(savedInstanceState);
     }
 
     /// <summary>

@@ -1,0 +1,101 @@
+using Android.OS;
+using Android.Runtime;
+using Talvotor.Android;
+using Talvotor.Android.Views;
+using Talvotor.Android.Views.Base.Fragment.Tabs;
+using Talvotor.Android.Views.Cabinet.Enter;
+using Talvotor.Android.Views.Home;
+using Talvotor.Android.Views.Main;
+using Talvotor.Android.Views.Onboarding;
+using Talvotor.Core;
+using Talvotor.Tests.Jobs;
+using Talvotor.Tests.Jobs.Cabinet;
+
+namespace Talvotor.Tests.Android;
+
+/// <summary>
+/// The app as Android starts it: MainApplication, then MainActivity's lifecycle, on a main thread this test runs,
+/// against the backends' stand-in.
+/// </summary>
+[Collection("ApiSettings")]
+public class StartTests
+{
+    [Fact]
+    public async Task A_first_start_shows_the_onboarding_and_after_it_the_phone_entry()
+    {
+        await JobServer.StartAsync();
+        RunApp(() => { }, (activity, looper) =>
+        {
+            Assert.IsType<OnboardingFragment>(activity.SupportFragmentManager.Fragments.Single());
+
+            var next = activity.FindViewById(Resource.Id.rightButton)!;
+            for (var page = 0; page < 10 && activity.SupportFragmentManager.Fragments.Single() is OnboardingFragment; page++)
+            {
+                next.PerformClick();
+                RunUntil(looper, () => false, TimeSpan.FromMilliseconds(100));
+            }
+
+            Assert.IsType<ByPhoneEnterFragment>(activity.SupportFragmentManager.Fragments.Single());
+            Assert.True(AppSettings.OnboardingShown);
+        });
+    }
+
+    [Fact]
+    public async Task A_start_with_a_customer_token_shows_the_main_tabs()
+    {
+        await JobServer.StartAsync();
+        RunApp(() =>
+        {
+            AppSettings.OnboardingShown = true;
+            Customers.SignIn();
+        }, (activity, looper) =>
+        {
+            var main = Assert.IsType<MainFragment>(activity.SupportFragmentManager.Fragments.Single());
+            RunUntil(looper, () => main.ChildFragmentManager.Fragments.Count == 5, TimeSpan.FromSeconds(10));
+            // Home loads the customer's data with the token; a rejected token would go back to the phone entry.
+            RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
+
+            Assert.Same(main, activity.SupportFragmentManager.Fragments.Single());
+            Assert.Equal(5, main.ChildFragmentManager.Fragments.Count);
+            Assert.IsType<HomeFragment>(((ITabsFragment)main).CurrentTabFragment);
+        });
+    }
+
+    /// <summary>
+    /// Prepares the settings in a fresh preferences folder, starts the app, runs the check, then closes the activity.
+    /// </summary>
+    private static void RunApp(Action prepare, Action<MainActivity, Looper> check)
+    {
+        System.Environment.SetEnvironmentVariable("MAUI_PREFERENCES_DIR", Path.Combine(Path.GetTempPath(), $"talvotor-start-tests-{Guid.NewGuid()}"));
+        prepare();
+        var looper = Looper.PrepareMainLooper();
+        try
+        {
+            new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
+            var activity = new MainActivity();
+            activity.PerformCreate(null);
+            activity.PerformStart();
+            activity.PerformResume();
+
+            check(activity, looper);
+
+            activity.PerformPause();
+            activity.PerformStop();
+            activity.PerformDestroy();
+        }
+        finally
+        {
+            looper.Quit();
+        }
+    }
+
+    /// <summary>
+    /// Runs the main thread until the condition holds or the time is up.
+    /// </summary>
+    private static void RunUntil(Looper looper, Func<bool> condition, TimeSpan time)
+    {
+        var end = DateTime.UtcNow + time;
+        while (!condition() && DateTime.UtcNow < end)
+            looper.RunNext(TimeSpan.FromMilliseconds(20));
+    }
+}
