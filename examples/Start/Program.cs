@@ -7,12 +7,16 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
+using AndroidX.ViewPager.Widget;
+using Google.Android.Material.Navigation;
+using Google.Android.Material.TextField;
 using Talvotor.Android;
 using Talvotor.Android.Views;
 using Talvotor.Server;
 
-const string Help = "commands: tap <view id or text>, type <view id> <text>, back, quit";
+const string Help = "commands: tap <view id, text or menu item>, type <view id> <text>, back, quit";
 
 var address = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
 ShopServer.PointApiSettingsAt(address);
@@ -77,9 +81,30 @@ bool Tap(string name)
             .FirstOrDefault(b => b?.Text == name);
         return button?.PerformClick() ?? false;
     }
+    // A bottom navigation item is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
+    foreach (var shown in Shown(activity.ContentFrame))
+    {
+        if (shown is NavigationBarView bar && Items(bar.Menu).FirstOrDefault(i => MenuName(i) == name) is { } tab)
+        {
+            bar.SelectedItemId = tab.ItemId;
+            return true;
+        }
+        if (shown is Toolbar toolbar && Items(toolbar.Menu).FirstOrDefault(i => MenuName(i) == name) is { } action)
+            return toolbar.Menu.PerformIdentifierAction(action.ItemId, 0);
+        if (shown is Toolbar { NavigationIcon: not null } withBack && IdName(withBack) == name)
+        {
+            withBack.PerformNavigationClick();
+            return true;
+        }
+    }
     var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name);
     return view?.PerformClick() ?? false;
 }
+
+IEnumerable<IMenuItem> Items(IMenu menu) => Enumerable.Range(0, menu.Size()).Select(menu.GetItem);
+
+// A menu item goes by its title, else by its id.
+string? MenuName(IMenuItem item) => string.IsNullOrEmpty(item.TitleFormatted) ? idNames.GetValueOrDefault(item.ItemId) : item.TitleFormatted;
 
 string? IdName(View view) => idNames.GetValueOrDefault(view.Id);
 
@@ -91,11 +116,17 @@ IEnumerable<View> Shown(View view)
     if (view.Visibility != ViewStates.Visible)
         yield break;
     yield return view;
-    if (view is ViewGroup group)
-        for (var i = 0; i < group.ChildCount; i++)
-            foreach (var child in Shown(group.GetChildAt(i)!))
-                yield return child;
+    foreach (var child in Children(view).SelectMany(Shown))
+        yield return child;
 }
+
+// The children on screen: of a pager, its current page.
+IEnumerable<View> Children(View view) => view switch
+{
+    ViewPager pager => new[] { pager.GetChildAt(pager.CurrentItem) }.OfType<View>(),
+    ViewGroup group => Enumerable.Range(0, group.ChildCount).Select(i => group.GetChildAt(i)!),
+    _ => [],
+};
 
 void PrintScreen()
 {
@@ -128,14 +159,22 @@ void PrintViews(View view, int depth)
     if (view.Visibility != ViewStates.Visible)
         return;
     var id = IdName(view);
-    var text = view is TextView t ? (string.IsNullOrEmpty(t.Text) && !string.IsNullOrEmpty(t.Hint) ? $"({t.Hint})" : t.Text) : null;
+    var text = view switch
+    {
+        NavigationBarView bar => string.Join(" ", Items(bar.Menu).Select(i => i.ItemId == bar.SelectedItemId ? $"[{MenuName(i)}]*" : $"[{MenuName(i)}]")),
+        Toolbar toolbar => string.Join(" ", new[] { toolbar.NavigationIcon != null ? "<-" : null, toolbar.Title }
+            .Concat(Items(toolbar.Menu).Select(i => $"[{MenuName(i)}]")).OfType<string>()),
+        TextView { Text: null or "", Hint: { Length: > 0 } hint } => $"({hint})",
+        TextView t => t.Text,
+        TextInputLayout { Hint: { Length: > 0 } hint } => $"({hint})",
+        _ => null,
+    };
     if (id != null || !string.IsNullOrEmpty(text))
     {
-        var enabled = view.Enabled ? "" : " (disabled)";
-        Console.WriteLine($"{new string(' ', 2 * depth)}{view.GetType().Name}{(id != null ? " #" + id : "")}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}{enabled}");
+        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "");
+        Console.WriteLine($"{new string(' ', 2 * depth)}{view.GetType().Name}{(id != null ? " #" + id : "")}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}{state}");
         depth++;
     }
-    if (view is ViewGroup group)
-        for (var i = 0; i < group.ChildCount; i++)
-            PrintViews(group.GetChildAt(i)!, depth);
+    foreach (var child in Children(view))
+        PrintViews(child, depth);
 }

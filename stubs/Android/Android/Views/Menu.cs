@@ -12,6 +12,10 @@ namespace Android.Views
 
         IMenuItem Add(int groupId, int itemId, int order, string? title);
 
+        int Size();
+
+        IMenuItem GetItem(int index);
+
         // A tap on the item of that id: its listener decides; an item with an action view takes the tap on that view.
         bool PerformIdentifierAction(int id, int flags);
     }
@@ -68,6 +72,10 @@ namespace Android.Views
         }
 
         public IMenuItem? FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
+
+        public int Size() => Items.Count;
+
+        public IMenuItem GetItem(int index) => Items[index];
 
         public IMenuItem Add(int groupId, int itemId, int order, string? title)
         {
