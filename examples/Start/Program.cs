@@ -52,7 +52,12 @@ while (!activity.IsFinishing && Console.ReadLine() is { } line)
             if (!Tap(name))
                 Console.WriteLine($"nothing to tap: {name}");
             break;
-        case ["type", var id, var text] when Find(v => IdName(v) == id) is TextView field:
+        case ["type", var id, var text]:
+            if (Find(v => IdName(v) == id) is not TextView field)
+            {
+                Console.WriteLine($"no text field: {id}");
+                continue;
+            }
             field.RequestFocus();
             field.Text = text;
             break;

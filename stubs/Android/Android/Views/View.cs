@@ -83,9 +83,11 @@ namespace Android.Views
         {
             if (!Enabled)
                 return false;
-            _onClickListener?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
-            return _onClickListener != null || Click != null;
+            var listener = _onClickListener;
+            var click = Click;
+            listener?.OnClick(this);
+            click?.Invoke(this, EventArgs.Empty);
+            return listener != null || click != null;
         }
 
         public bool RequestFocus()
