@@ -11,6 +11,7 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Navigation;
+using Google.Android.Material.Tabs;
 using Google.Android.Material.TextField;
 using Talvotor.Android;
 using Talvotor.Android.Views;
@@ -53,6 +54,11 @@ while (!activity.IsFinishing && Console.ReadLine() is { } line)
                 Console.WriteLine($"nothing to tap: {name}");
             break;
         case ["type", var id, var text]:
+            if (Find(v => IdName(v) == id) is SearchView search)
+            {
+                search.SetQuery(text, false);
+                break;
+            }
             if (Find(v => IdName(v) == id) is not TextView field)
             {
                 Console.WriteLine($"no text field: {id}");
@@ -84,7 +90,8 @@ bool Tap(string name)
         var button = new[] { DialogButtonType.Positive, DialogButtonType.Negative, DialogButtonType.Neutral }
             .Select(which => dialog.GetButton((int)which))
             .FirstOrDefault(b => b?.Text == name);
-        return button?.PerformClick() ?? false;
+        // Else a view of its content.
+        return TapOn(button ?? Shown(dialog.Window!.DecorView).FirstOrDefault(v => IdName(v) == name || v is TextView t && t.Text == name));
     }
     // A bottom navigation item is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
     foreach (var shown in Shown(activity.ContentFrame))
@@ -96,15 +103,30 @@ bool Tap(string name)
         }
         if (shown is Toolbar toolbar && Items(toolbar.Menu).FirstOrDefault(i => MenuName(i) == name) is { } action)
             return toolbar.Menu.PerformIdentifierAction(action.ItemId, 0);
+        if (shown is TabLayout tabs && Tabs(tabs).FirstOrDefault(t => t.Text == name) is { } pageTab)
+        {
+            pageTab.Select();
+            return true;
+        }
         if (shown is Toolbar { NavigationIcon: not null } withBack && IdName(withBack) == name)
         {
             withBack.PerformNavigationClick();
             return true;
         }
     }
-    var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name);
-    return view?.PerformClick() ?? false;
+    return TapOn(Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name));
 }
+
+// A view that takes no taps hands the tap to the nearest parent that does (a list row), as a touch does.
+bool TapOn(View? view)
+{
+    for (var v = view; v is { Enabled: true }; v = v.Parent)
+        if (v.PerformClick())
+            return true;
+    return false;
+}
+
+IEnumerable<TabLayout.Tab> Tabs(TabLayout tabs) => Enumerable.Range(0, tabs.TabCount).Select(i => tabs.GetTabAt(i)!);
 
 IEnumerable<IMenuItem> Items(IMenu menu) => Enumerable.Range(0, menu.Size()).Select(menu.GetItem);
 
@@ -140,6 +162,7 @@ void PrintScreen()
     foreach (var dialog in Dialog.Showing)
     {
         Console.WriteLine($"--- dialog: {dialog.Title} {dialog.Message}".TrimEnd());
+        PrintViews(dialog.Window!.DecorView, 1);
         foreach (var which in new[] { DialogButtonType.Negative, DialogButtonType.Neutral, DialogButtonType.Positive })
             if (dialog.GetButton((int)which) is { } button)
                 Console.WriteLine($"  [{button.Text}]");
@@ -169,6 +192,7 @@ void PrintViews(View view, int depth)
         NavigationBarView bar => string.Join(" ", Items(bar.Menu).Select(i => i.ItemId == bar.SelectedItemId ? $"[{MenuName(i)}]*" : $"[{MenuName(i)}]")),
         Toolbar toolbar => string.Join(" ", new[] { toolbar.NavigationIcon != null ? "<-" : null, toolbar.Title }
             .Concat(Items(toolbar.Menu).Select(i => $"[{MenuName(i)}]")).OfType<string>()),
+        TabLayout tabs => string.Join(" ", Tabs(tabs).Select(t => t.Position == tabs.SelectedTabPosition ? $"[{t.Text}]*" : $"[{t.Text}]")),
         TextView { Text: null or "", Hint: { Length: > 0 } hint } => $"({hint})",
         TextView t => t.Text,
         TextInputLayout { Hint: { Length: > 0 } hint } => $"({hint})",

@@ -54,15 +54,22 @@ namespace Google.Android.Material.Tabs
             TabSelected?.Invoke(this, new TabSelectedEventArgs(tab));
         }
 
-        // One tab a page, titled by the adapter; the tabs and the pager follow each other.
+        // One tab a page, titled by the adapter, made again when the adapter's data change; the tabs and the pager
+        // follow each other.
         public void SetupWithViewPager(AndroidX.ViewPager.Widget.ViewPager? viewPager)
         {
             RemoveAllTabs();
             if (viewPager?.Adapter is not { } adapter)
                 return;
-            for (var i = 0; i < adapter.Count; i++)
-                AddTab(NewTab().SetText(adapter.GetPageTitleFormatted(i)));
-            SelectTab(GetTabAt(viewPager.CurrentItem));
+            void Populate()
+            {
+                RemoveAllTabs();
+                for (var i = 0; i < adapter.Count; i++)
+                    _tabs.Add(NewTab().SetText(adapter.GetPageTitleFormatted(i)));
+                SelectTab(GetTabAt(viewPager.CurrentItem));
+            }
+            Populate();
+            adapter.Changed += Populate;
             TabSelected += (_, e) => viewPager.SetCurrentItem(e.Tab.Position, true);
             viewPager.PageSelected += (_, e) => SelectTab(GetTabAt(e.Position));
         }

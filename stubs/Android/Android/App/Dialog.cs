@@ -1,4 +1,4 @@
-// Stand-in for Android.App dialogs (Mono.Android): a dialog keeps its title, message, buttons and content views; pressing a button (GetButton(which).PerformClick()) runs its handler and dismisses it; nothing is drawn.
+// Stand-in for Android.App dialogs (Mono.Android): a dialog keeps its title, message, buttons and content views (in its window's decor view); pressing a button (GetButton(which).PerformClick()) runs its handler and dismisses it; nothing is drawn.
 using Android.Content;
 using Android.OS;
 using Android.Views;
@@ -27,7 +27,8 @@ namespace Android.App
         {
             Context = context;
             ThemeResId = themeResId;
-            _content = new FrameLayout(context);
+            Window = new Window(context);
+            _content = (FrameLayout)Window.DecorView;
         }
 
         // The dialogs on screen, the last one on top.
@@ -38,6 +39,9 @@ namespace Android.App
         public int ThemeResId { get; }
 
         public bool IsShowing { get; private set; }
+
+        // Its decor view holds the content view.
+        public Window? Window { get; }
 
         public string? Title { get; protected set; }
 
