@@ -151,6 +151,7 @@ IEnumerable<View> Shown(View view)
 IEnumerable<View> Children(View view) => view switch
 {
     ViewPager pager => new[] { pager.GetChildAt(pager.CurrentItem) }.OfType<View>(),
+    AndroidX.ViewPager2.Widget.ViewPager2 pager => new[] { (pager.GetChildAt(0) as ViewGroup)?.GetChildAt(pager.CurrentItem) }.OfType<View>(),
     ViewGroup group => Enumerable.Range(0, group.ChildCount).Select(i => group.GetChildAt(i)!),
     _ => [],
 };

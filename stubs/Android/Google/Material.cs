@@ -30,10 +30,12 @@ namespace Google.Android.Material.Tabs
 
         public Tab NewTab() => new Tab(this);
 
-        public void AddTab(Tab tab)
+        public void AddTab(Tab tab) => AddTab(tab, _tabs.Count == 0);
+
+        public void AddTab(Tab tab, bool setSelected)
         {
             _tabs.Add(tab);
-            if (_selected == null)
+            if (setSelected)
                 SelectTab(tab);
         }
 
@@ -65,7 +67,7 @@ namespace Google.Android.Material.Tabs
             {
                 RemoveAllTabs();
                 for (var i = 0; i < adapter.Count; i++)
-                    _tabs.Add(NewTab().SetText(adapter.GetPageTitleFormatted(i)));
+                    AddTab(NewTab().SetText(adapter.GetPageTitleFormatted(i)), false);
                 SelectTab(GetTabAt(viewPager.CurrentItem));
             }
             Populate();
@@ -108,37 +110,52 @@ namespace Google.Android.Material.Tabs
         readonly TabLayout _tabLayout;
         readonly AndroidX.ViewPager2.Widget.ViewPager2 _viewPager;
         readonly ITabConfigurationStrategy _strategy;
+        readonly bool _autoRefresh;
+        AndroidX.RecyclerView.Widget.RecyclerView.Adapter? _adapter;
         bool _attached;
 
         public TabLayoutMediator(TabLayout tabLayout, AndroidX.ViewPager2.Widget.ViewPager2 viewPager, bool autoRefresh, bool smoothScroll, ITabConfigurationStrategy tabConfigurationStrategy)
         {
             _tabLayout = tabLayout;
             _viewPager = viewPager;
+            _autoRefresh = autoRefresh;
             _strategy = tabConfigurationStrategy;
         }
 
+        // With autoRefresh the tabs are made again when the adapter's data change.
         public void Attach()
         {
             if (_attached)
                 throw new Java.Lang.IllegalStateException("TabLayoutMediator is already attached");
+            _adapter = _viewPager.Adapter ?? throw new Java.Lang.IllegalStateException("TabLayoutMediator attached before ViewPager2 has an adapter");
             _attached = true;
-            _tabLayout.RemoveAllTabs();
-            for (var i = 0; i < (_viewPager.Adapter?.ItemCount ?? 0); i++)
-            {
-                var tab = _tabLayout.NewTab();
-                _strategy.OnConfigureTab(tab, i);
-                _tabLayout.AddTab(tab);
-            }
-            _tabLayout.SelectTab(_tabLayout.GetTabAt(_viewPager.CurrentItem));
+            Populate();
             _tabLayout.TabSelected += OnTabSelected;
             _viewPager.PageSelected += OnPageSelected;
+            if (_autoRefresh)
+                _adapter.Changed += Populate;
         }
 
         public void Detach()
         {
+            if (_autoRefresh && _adapter != null)
+                _adapter.Changed -= Populate;
             _tabLayout.TabSelected -= OnTabSelected;
             _viewPager.PageSelected -= OnPageSelected;
+            _adapter = null;
             _attached = false;
+        }
+
+        void Populate()
+        {
+            _tabLayout.RemoveAllTabs();
+            for (var i = 0; i < _adapter!.ItemCount; i++)
+            {
+                var tab = _tabLayout.NewTab();
+                _strategy.OnConfigureTab(tab, i);
+                _tabLayout.AddTab(tab, false);
+            }
+            _tabLayout.SelectTab(_tabLayout.GetTabAt(Math.Min(_viewPager.CurrentItem, _tabLayout.TabCount - 1)));
         }
 
         void OnTabSelected(object? sender, TabLayout.TabSelectedEventArgs e) => _viewPager.SetCurrentItem(e.Tab.Position, true);
