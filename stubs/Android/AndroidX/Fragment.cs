@@ -255,6 +255,10 @@ namespace AndroidX.Fragment.App
 
         public bool IsHidden { get; internal set; }
 
+        public virtual void OnHiddenChanged(bool hidden)
+        {
+        }
+
         internal FragmentManager.State LifecycleState { get; set; }
 
         internal bool IsStarted => LifecycleState >= FragmentManager.State.Started;
@@ -554,9 +558,12 @@ namespace AndroidX.Fragment.App
 
         static void SetHidden(Fragment fragment, bool hidden)
         {
+            var changed = fragment.IsHidden != hidden;
             fragment.IsHidden = hidden;
             if (fragment.View != null)
                 fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
+            if (changed)
+                fragment.OnHiddenChanged(hidden);
         }
 
         internal void Revert()

@@ -124,9 +124,19 @@ namespace Android.Views
 
         static Type? FindViewType(string name)
         {
-            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
             if (!name.Contains('.'))
                 return typeof(View).Assembly.GetType("Android.Widget." + name) ?? typeof(View).Assembly.GetType("Android.Views." + name);
+            // A view's assembly may not be loaded yet (no code has used it): the loaded ones' references are loaded first.
+            foreach (var loaded in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (var reference in loaded.GetReferencedAssemblies())
+                    try
+                    {
+                        Assembly.Load(reference);
+                    }
+                    catch (IOException)
+                    {
+                    }
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
             foreach (var assembly in assemblies)
             {
                 Type[] types;

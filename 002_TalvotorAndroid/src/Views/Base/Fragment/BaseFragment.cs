@@ -97,6 +97,16 @@ public abstract class BaseFragment<TViewModel> : MvxFragment<TViewModel>, IMvxOv
         }
     }
 
+    /// <summary>
+    /// A fragment hidden under another one leaves back presses to the one shown.
+    /// </summary>
+    public override void OnHiddenChanged(bool hidden)
+    {
+        base.OnHiddenChanged(hidden);
+        if (_backPressedCallback != null)
+            _backPressedCallback.Enabled = !hidden;
+    }
+
     public override void OnDestroyView()
     {
         if (Toolbar != null)
