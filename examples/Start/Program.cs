@@ -201,7 +201,7 @@ void PrintViews(View view, int depth)
     };
     if (id != null || !string.IsNullOrEmpty(text))
     {
-        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "");
+        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "") + (view is CompoundButton { Checked: true } ? " (checked)" : "");
         Console.WriteLine($"{new string(' ', 2 * depth)}{view.GetType().Name}{(id != null ? " #" + id : "")}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}{state}");
         depth++;
     }
