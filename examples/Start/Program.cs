@@ -102,8 +102,11 @@ bool Tap(string name)
             return true;
         }
     }
-    var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name);
-    return view?.PerformClick() ?? false;
+    // A tap on a text that takes no tap goes to the view holding it, as a list item's row takes it.
+    for (var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name); view != null; view = view.Parent)
+        if (view.PerformClick())
+            return true;
+    return false;
 }
 
 IEnumerable<IMenuItem> Items(IMenu menu) => Enumerable.Range(0, menu.Size()).Select(menu.GetItem);
@@ -176,7 +179,7 @@ void PrintViews(View view, int depth)
     };
     if (id != null || !string.IsNullOrEmpty(text))
     {
-        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "");
+        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "") + (view is CompoundButton { Checked: true } ? " (checked)" : "");
         Console.WriteLine($"{new string(' ', 2 * depth)}{view.GetType().Name}{(id != null ? " #" + id : "")}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}{state}");
         depth++;
     }

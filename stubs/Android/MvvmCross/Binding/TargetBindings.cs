@@ -66,6 +66,8 @@ namespace MvvmCross.Platforms.Android.Binding.Target
             {
                 case (View view, "Visibility" or "Visible" or "Hidden"):
                     return new MvxViewVisibilityTargetBinding(view, name);
+                case (CompoundButton button, "Checked"):
+                    return new MvxCompoundButtonCheckedTargetBinding(button);
                 case (TextView textView, "Text"):
                     return new MvxTextViewTextTargetBinding(textView);
                 case (View view, "Click"):
@@ -202,6 +204,36 @@ namespace MvvmCross.Platforms.Android.Binding.Target
         {
             if (isDisposing && _subscribed)
                 ((TextView)Target).AfterTextChanged -= OnAfterTextChanged;
+        }
+    }
+
+    // "Checked" of a check box or switch, two-way: each change the user makes is reported back.
+    internal sealed class MvxCompoundButtonCheckedTargetBinding : MvxAndroidTargetBinding
+    {
+        bool _subscribed;
+
+        public MvxCompoundButtonCheckedTargetBinding(CompoundButton view) : base(view)
+        {
+        }
+
+        public override Type TargetValueType => typeof(bool);
+
+        public override MvxBindingMode DefaultMode => MvxBindingMode.TwoWay;
+
+        protected override void SetValueImpl(object target, object? value) => ((CompoundButton)target).Checked = (bool)value!;
+
+        public override void SubscribeToEvents()
+        {
+            ((CompoundButton)Target).CheckedChange += OnCheckedChange;
+            _subscribed = true;
+        }
+
+        void OnCheckedChange(object? sender, CompoundButton.CheckedChangeEventArgs e) => FireValueChanged(e.IsChecked);
+
+        protected override void Dispose(bool isDisposing)
+        {
+            if (isDisposing && _subscribed)
+                ((CompoundButton)Target).CheckedChange -= OnCheckedChange;
         }
     }
 
