@@ -1,5 +1,6 @@
 using Android.OS;
 using Android.Runtime;
+using Android.Widget;
 using Talvotor.Android;
 using Talvotor.Android.Views;
 using Talvotor.Android.Views.Base.Fragment.Tabs;
@@ -8,6 +9,7 @@ using Talvotor.Android.Views.Home;
 using Talvotor.Android.Views.Main;
 using Talvotor.Android.Views.Onboarding;
 using Talvotor.Core;
+using Talvotor.Server;
 using Talvotor.Tests.Jobs;
 using Talvotor.Tests.Jobs.Cabinet;
 
@@ -58,6 +60,31 @@ public class StartTests
             Assert.Same(main, activity.SupportFragmentManager.Fragments.Single());
             Assert.Equal(5, main.ChildFragmentManager.Fragments.Count);
             Assert.IsType<HomeFragment>(((ITabsFragment)main).CurrentTabFragment);
+        });
+    }
+
+    [Fact]
+    public async Task Signing_in_on_the_screens_with_the_code_sent_shows_the_main_tabs()
+    {
+        await JobServer.StartAsync();
+        RunApp(() => AppSettings.OnboardingShown = true, (activity, looper) =>
+        {
+            var manager = activity.SupportFragmentManager;
+            var phone = activity.FindViewById<EditText>(Resource.Id.phone_input)!;
+            phone.RequestFocus();
+            phone.Text = "77011234567";
+            activity.FindViewById(Resource.Id.phone_enter_button)!.PerformClick();
+            RunUntil(looper, () => manager.Fragments.LastOrDefault() is CodeEnterFragment, TimeSpan.FromSeconds(10));
+
+            var codeEnter = Assert.IsType<CodeEnterFragment>(manager.Fragments.Last());
+            lock (ShopServer.State)
+                activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = ShopServer.State.Codes["77011234567"];
+            codeEnter.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
+            RunUntil(looper, () => manager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
+            // Home loads the customer's data meanwhile; it is let finish before the next start takes the settings.
+            RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
+
+            Assert.IsType<MainFragment>(manager.Fragments.Single());
         });
     }
 
