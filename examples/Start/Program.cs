@@ -53,7 +53,8 @@ while (!activity.IsFinishing && Console.ReadLine() is { } line)
                 Console.WriteLine($"nothing to tap: {name}");
             break;
         case ["type", var id, var text]:
-            if (Find(v => IdName(v) == id) is not TextView field)
+            // A search view is typed into through the edit field it holds.
+            if ((Find(v => IdName(v) == id) is SearchView search ? search.GetChildAt(0) : Find(v => IdName(v) == id)) is not TextView field)
             {
                 Console.WriteLine($"no text field: {id}");
                 continue;
@@ -102,8 +103,11 @@ bool Tap(string name)
             return true;
         }
     }
-    var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name);
-    return view?.PerformClick() ?? false;
+    // A tap that the view takes no action on goes to the views around it, as a touch does.
+    for (var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name); view != null; view = view.Parent)
+        if (view.PerformClick())
+            return true;
+    return false;
 }
 
 IEnumerable<IMenuItem> Items(IMenu menu) => Enumerable.Range(0, menu.Size()).Select(menu.GetItem);

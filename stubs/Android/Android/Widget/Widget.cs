@@ -199,6 +199,7 @@ namespace Android.Widget
         public SearchView(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
             _queryText = new EditText(context);
+            _queryText.AfterTextChanged += (_, _) => OnQueryTextChanged();
             AddView(_queryText);
         }
 
@@ -215,16 +216,21 @@ namespace Android.Widget
         public void SetQuery(string? query, bool submit)
         {
             _queryText.Text = query;
-            var changed = new QueryTextChangeEventArgs(Query);
-            QueryTextChange?.Invoke(this, changed);
-            if (!changed.Handled)
-                _listener?.OnQueryTextChange(Query);
             if (!submit)
                 return;
             var submitted = new QueryTextSubmitEventArgs(Query);
             QueryTextSubmit?.Invoke(this, submitted);
             if (!submitted.Handled)
                 _listener?.OnQueryTextSubmit(Query);
+        }
+
+        // Each edit of the query, typed or set, tells the listener.
+        void OnQueryTextChanged()
+        {
+            var changed = new QueryTextChangeEventArgs(Query);
+            QueryTextChange?.Invoke(this, changed);
+            if (!changed.Handled)
+                _listener?.OnQueryTextChange(Query);
         }
 
         public interface IOnQueryTextListener : IJavaObject
