@@ -134,6 +134,7 @@ namespace Talvotor.Core.ViewModels.Offers
                 if (offerItems != null)
                 {
                     OfferItems = new MvxObservableCollection<OfferItemVm>(offerItems);
+                    _canLoadMore = offerItems.Count == OFFERS_PAGE_SIZE;
                 }
             }
             catch (Exception ex)
@@ -159,8 +160,7 @@ namespace Talvotor.Core.ViewModels.Offers
                 var categoriesQr = categoriesFilter?.SelectedValues?.Cast<OfferCategoryItemVm>().Select(category => category.Id).ToArray();
 
                 // Page number is derived from the items held, e.g. 40 loaded items give page 3 (40
-                // / 20 + 1). A partial last page rounds down, so the next request would repeat
-                // that page.
+                // / 20 + 1).
                 var offers = await _offersVmService.GetOfferItems(_offerItems.Count / OFFERS_PAGE_SIZE + 1, OFFERS_PAGE_SIZE, shopQr, categoriesQr, new string[] { CATEGORY_PARENT_ID }, OnUnbindCTS);
 
                 if (offers != null)
