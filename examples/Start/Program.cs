@@ -103,7 +103,7 @@ bool Tap(string name)
             return true;
         }
     }
-    // A tap that the view takes no action on goes to the views around it, as a touch does.
+    // A tap on a text that takes no tap goes to the view holding it, as a list item's row takes it.
     for (var view = Find(v => IdName(v) == name) ?? Find(v => v is TextView t && t.Text == name); view != null; view = view.Parent)
         if (view.PerformClick())
             return true;
