@@ -54,12 +54,8 @@ while (!activity.IsFinishing && Console.ReadLine() is { } line)
                 Console.WriteLine($"nothing to tap: {name}");
             break;
         case ["type", var id, var text]:
-            if (Find(v => IdName(v) == id) is SearchView search)
-            {
-                search.SetQuery(text, false);
-                break;
-            }
-            if (Find(v => IdName(v) == id) is not TextView field)
+            // A search view is typed into through the edit field it holds.
+            if ((Find(v => IdName(v) == id) is SearchView search ? search.GetChildAt(0) : Find(v => IdName(v) == id)) is not TextView field)
             {
                 Console.WriteLine($"no text field: {id}");
                 continue;
