@@ -11,8 +11,8 @@ public static class Program
         Console.WriteLine("Сервер-заглушка магазина: " + await ShopServer.Start("http://127.0.0.1:" + port));
         // Runs until Ctrl+C or SIGTERM.
         var stop = new TaskCompletionSource();
-        using var interrupt = PosixSignalRegistration.Create(PosixSignal.SIGINT, _ => stop.TrySetResult());
-        using var terminate = PosixSignalRegistration.Create(PosixSignal.SIGTERM, _ => stop.TrySetResult());
+        using var interrupt = PosixSignalRegistration.Create(PosixSignal.SIGINT, c => { c.Cancel = true; stop.TrySetResult(); });
+        using var terminate = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; stop.TrySetResult(); });
         await stop.Task;
     }
 }

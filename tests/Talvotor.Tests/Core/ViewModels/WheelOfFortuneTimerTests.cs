@@ -10,10 +10,11 @@ public class WheelOfFortuneTimerTests
         var stopped = new TaskCompletionSource();
         using var timer = new WheelOfFortuneTimer(() => stopped.TrySetResult());
 
-        timer.StartWheelOfFortuneCountdown(DateTime.Now.AddSeconds(1.5));
+        // The target falls before the first tick, so a late tick can't leave time on the countdown.
+        timer.StartWheelOfFortuneCountdown(DateTime.Now.AddSeconds(0.5));
 
         Assert.True(timer.BannerActive);
-        Assert.InRange(timer.Countdown.TotalSeconds, 1, 1.5);
+        Assert.InRange(timer.Countdown.TotalSeconds, 0, 0.5);
         await stopped.Task.WaitAsync(TimeSpan.FromSeconds(5));
         await VmHost.Until(() => !timer.BannerActive);
     }

@@ -98,13 +98,21 @@ public abstract class BaseFragment<TViewModel> : MvxFragment<TViewModel>, IMvxOv
     }
 
     /// <summary>
-    /// A fragment hidden under another one leaves back presses to the one shown.
+    /// A fragment hidden under another one (or in another tab) leaves back presses to the one shown; its view model,
+    /// and those of the child fragments shown in it, disappear and appear again with it, as they do when a fragment
+    /// pauses and resumes.
     /// </summary>
     public override void OnHiddenChanged(bool hidden)
     {
         base.OnHiddenChanged(hidden);
         if (_backPressedCallback != null)
             _backPressedCallback.Enabled = !hidden;
+        if (hidden)
+            ViewModel?.ViewDisappearing();
+        else
+            ViewModel?.ViewAppearing();
+        foreach (var child in ChildFragmentManager.Fragments.Where(f => !f.IsHidden))
+            child.OnHiddenChanged(hidden);
     }
 
     public override void OnDestroyView()
