@@ -1,5 +1,4 @@
-// Stand-in for MvvmCross (not served here): a small IoC container with constructor injection,
-// per-call types, singletons (made now or on first use) and open generic registrations.
+// Stand-in for MvvmCross (not served here): a small IoC container with constructor injection, per-call types, singletons (made now or on first use) and open generic registrations.
 using System.Reflection;
 
 namespace MvvmCross.IoC
@@ -89,9 +88,6 @@ namespace MvvmCross.IoC
 
         public void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom =>
             RegisterType(typeof(TFrom), typeof(TTo));
-
-        public void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class =>
-            Register(typeof(TInterface), constructor);
 
         public void RegisterType(Type tFrom, Type tTo)
         {

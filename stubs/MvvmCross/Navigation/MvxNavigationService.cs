@@ -20,7 +20,7 @@ namespace MvvmCross.Navigation
             where TViewModel : IMvxViewModel
         {
             cancellationToken.ThrowIfCancellationRequested();
-            var viewModel = ViewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel), presentationBundle), null);
+            var viewModel = ViewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel), presentationBundle));
             return Show(viewModel, presentationBundle);
         }
 

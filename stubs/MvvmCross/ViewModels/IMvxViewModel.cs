@@ -9,8 +9,6 @@ namespace MvvmCross.ViewModels
         void ViewDestroy(bool viewFinishing = true);
         void Prepare();
         Task Initialize();
-        void SaveState(IMvxBundle state);
-        void ReloadState(IMvxBundle state);
     }
 
     /// <summary>

@@ -33,11 +33,7 @@ namespace MvvmCross.ViewModels
         public virtual Task Initialize() => Task.CompletedTask;
         #endregion
 
-        #region Save/Restore state
-        public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
-
-        public void ReloadState(IMvxBundle state) => ReloadFromBundle(state);
-
+        #region Save/Restore state (no view state is saved or restored on this host)
         protected virtual void SaveStateToBundle(IMvxBundle bundle)
         {
         }

@@ -9,10 +9,9 @@ namespace MvvmCross.ViewModels
     public interface IMvxViewModelLoader
     {
         /// <summary>
-        /// Gives the request's instance if it has one; else builds the view model, reloads the saved state
-        /// (when given), calls Prepare() and starts Initialize().
+        /// Gives the request's instance if it has one; else builds the view model, calls Prepare() and starts Initialize().
         /// </summary>
-        IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle? savedState);
+        IMvxViewModel LoadViewModel(MvxViewModelRequest request);
 
         /// <summary>
         /// Builds the view model, calls Prepare(), then Prepare(param) of its IMvxViewModel&lt;TParameter&gt;,
@@ -30,14 +29,12 @@ namespace MvvmCross.ViewModels
             _iocProvider = iocProvider;
         }
 
-        public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle? savedState)
+        public IMvxViewModel LoadViewModel(MvxViewModelRequest request)
         {
             if (request is MvxViewModelInstanceRequest instanceRequest)
                 return instanceRequest.ViewModelInstance;
 
             var viewModel = Construct(request.ViewModelType);
-            if (savedState != null)
-                viewModel.ReloadState(savedState);
             viewModel.Prepare();
             StartInitialize(viewModel);
             return viewModel;

@@ -124,7 +124,7 @@ namespace MvvmCross.Platforms.Android.Views
         protected override void OnCreate(Bundle? savedInstanceState)
         {
             if (base.ViewModel == null)
-                ViewModel = (TViewModel)Mvx.IoCProvider!.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(typeof(TViewModel)), null);
+                ViewModel = (TViewModel)Mvx.IoCProvider!.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(typeof(TViewModel)));
             base.OnCreate(savedInstanceState);
         }
     }

@@ -166,7 +166,7 @@ namespace MvvmCross.Platforms.Android.Presenters
             var fragment = (MvxFragment)Activator.CreateInstance(fragmentType)!;
             fragment.ViewModel = request is MvxViewModelInstanceRequest instanceRequest
                 ? instanceRequest.ViewModelInstance
-                : Mvx.IoCProvider!.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
+                : Mvx.IoCProvider!.Resolve<IMvxViewModelLoader>().LoadViewModel(request);
             return fragment;
         }
 
