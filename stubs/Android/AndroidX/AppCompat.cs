@@ -11,13 +11,6 @@ namespace AndroidX.AppCompat.App
 {
     public class AppCompatActivity : Fragment.App.FragmentActivity
     {
-        public AppCompatActivity()
-        {
-        }
-
-        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
     }
 
     public class AppCompatDialog : Dialog

@@ -20,15 +20,7 @@ namespace AndroidX.Activity
 {
     public class ComponentActivity : global::Android.App.Activity, ILifecycleOwner
     {
-        public ComponentActivity()
-        {
-            OnBackPressedDispatcher = new OnBackPressedDispatcher(FallbackOnBackPressed);
-        }
-
-        protected ComponentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-            OnBackPressedDispatcher = new OnBackPressedDispatcher(FallbackOnBackPressed);
-        }
+        public ComponentActivity() => OnBackPressedDispatcher = new OnBackPressedDispatcher(FallbackOnBackPressed);
 
         public OnBackPressedDispatcher OnBackPressedDispatcher { get; }
 
@@ -166,14 +158,6 @@ namespace AndroidX.Fragment.App
     {
         FragmentManager? _fragmentManager;
 
-        public FragmentActivity()
-        {
-        }
-
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public FragmentManager SupportFragmentManager => _fragmentManager ??= new FragmentManager(this, null);
 
         protected override void OnCreate(Bundle? savedInstanceState)
@@ -222,14 +206,6 @@ namespace AndroidX.Fragment.App
     public class Fragment : Java.Lang.Object, ILifecycleOwner
     {
         FragmentManager? _childFragmentManager;
-
-        public Fragment()
-        {
-        }
-
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
 
         public View? View { get; internal set; }
 

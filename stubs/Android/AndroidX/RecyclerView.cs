@@ -107,11 +107,6 @@ namespace AndroidX.RecyclerView.Widget
         {
             protected ViewHolder(View itemView) => ItemView = itemView;
 
-            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            {
-                ItemView = null!;
-            }
-
             public View ItemView { get; }
 
             public int ItemViewType { get; internal set; }

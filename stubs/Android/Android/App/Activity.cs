@@ -35,14 +35,6 @@ namespace Android.App
         Window? _window;
         LayoutInflater? _layoutInflater;
 
-        public Activity()
-        {
-        }
-
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public Intent? Intent { get; set; } = new Intent(Content.Intent.ActionMain);
 
         public Window? Window => _window ??= new Window(this);

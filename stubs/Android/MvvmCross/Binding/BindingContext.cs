@@ -9,19 +9,12 @@ namespace MvvmCross.Binding.BindingContext
 {
     public interface IMvxBindingContext
     {
-        event EventHandler? DataContextChanged;
-
         object? DataContext { get; set; }
 
         /// <summary>
         /// Runs the action once a data context is there: at once if it is, else when the first one is set.
         /// </summary>
         void DelayBind(Action action);
-
-        /// <summary>
-        /// The binding is kept, given every later data context, and disposed by ClearAllBindings.
-        /// </summary>
-        void RegisterBinding(object target, IMvxUpdateableBinding binding);
 
         void ClearAllBindings();
     }
@@ -39,8 +32,6 @@ namespace MvvmCross.Binding.BindingContext
 
         public MvxBindingContext(object? dataContext = null) => _dataContext = dataContext;
 
-        public event EventHandler? DataContextChanged;
-
         public object? DataContext
         {
             get => _dataContext;
@@ -53,7 +44,6 @@ namespace MvvmCross.Binding.BindingContext
                     binding.DataContext = value;
                 if (value != null)
                     RunDelayedActions();
-                DataContextChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -63,8 +53,6 @@ namespace MvvmCross.Binding.BindingContext
             if (_dataContext != null)
                 RunDelayedActions();
         }
-
-        public void RegisterBinding(object target, IMvxUpdateableBinding binding) => _bindings.Add(binding);
 
         public void ClearAllBindings()
         {
@@ -81,12 +69,13 @@ namespace MvvmCross.Binding.BindingContext
                 action();
         }
 
-        // Binds the target as described, against the current data context.
+        // Binds the target as described, against the current data context; the binding is kept, given every later
+        // data context, and disposed by ClearAllBindings.
         internal void Bind(object target, MvxBindingDescription description)
         {
             if (MvxFullBinding.Create(target, description) is not { } binding)
                 return;
-            RegisterBinding(target, binding);
+            _bindings.Add(binding);
             binding.DataContext = _dataContext;
         }
     }
@@ -110,8 +99,6 @@ namespace MvvmCross.Binding.BindingContext
         readonly List<IMvxApplicable> _descriptions = new();
 
         public MvxFluentBindingDescriptionSet(TOwningTarget bindingContextOwner) => _owner = bindingContextOwner;
-
-        public MvxFluentBindingDescription<TOwningTarget, TSource> Bind() => Bind(_owner);
 
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget) where TChildTarget : class
         {
@@ -190,20 +177,6 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TTarget, TSource> WithDictionaryConversion<TFrom, TTo>(IDictionary<TFrom, TTo> converterParameter) where TFrom : notnull
             => WithConversion(new MvxDictionaryValueConverter<TFrom, TTo>(), converterParameter);
 
-        public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode)
-        {
-            _description.Mode = mode;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneWay() => Mode(MvxBindingMode.OneWay);
-
-        public MvxFluentBindingDescription<TTarget, TSource> TwoWay() => Mode(MvxBindingMode.TwoWay);
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneTime() => Mode(MvxBindingMode.OneTime);
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneWayToSource() => Mode(MvxBindingMode.OneWayToSource);
-
         public void Apply()
         {
             if (_target == null)
@@ -218,7 +191,6 @@ namespace MvvmCross.Binding.BindingContext
                 Converter = _description.Converter,
                 ConverterName = _description.ConverterName,
                 ConverterParameter = _description.ConverterParameter,
-                Mode = _description.Mode,
             });
         }
 

@@ -51,7 +51,7 @@ namespace MvvmCross.Binding.Extensions
 namespace MvvmCross.Binding.Parse
 {
     /// <summary>
-    /// Reads "Target Path[, Converter=Name][, ConverterParameter=Value][, Mode=TwoWay]" and its converter-call form
+    /// Reads "Target Path[, Converter=Name][, ConverterParameter=Value]" and its converter-call form
     /// "Target Name(Path[, Value])", several separated by ';'. A value is 'text', "text", a number, true, false or null.
     /// </summary>
     internal static class MvxBindingDescriptionParser
@@ -86,9 +86,6 @@ namespace MvvmCross.Binding.Parse
                             break;
                         case "ConverterParameter":
                             description.ConverterParameter = Literal(value);
-                            break;
-                        case "Mode":
-                            description.Mode = Enum.Parse<MvxBindingMode>(value, true);
                             break;
                     }
                 }

@@ -32,8 +32,6 @@ namespace MvvmCross.Binding.Bindings
 
         public object? ConverterParameter { get; set; }
 
-        public MvxBindingMode Mode { get; set; }
-
         public override string ToString() => $"{TargetName} {SourcePath}";
     }
 
@@ -41,7 +39,6 @@ namespace MvvmCross.Binding.Bindings
     {
         readonly MvxBindingDescription _description;
         readonly IMvxTargetBinding _target;
-        readonly MvxBindingMode _mode;
         readonly MvxValueConverter? _converter;
         MvxSourcePath? _source;
         bool _updatingTarget;
@@ -50,9 +47,8 @@ namespace MvvmCross.Binding.Bindings
         {
             _description = description;
             _target = target;
-            _mode = description.Mode == MvxBindingMode.Default ? target.DefaultMode : description.Mode;
             _converter = description.Converter ?? FindConverter(description.ConverterName);
-            if (_mode is MvxBindingMode.TwoWay or MvxBindingMode.OneWayToSource)
+            if (target.DefaultMode == MvxBindingMode.TwoWay)
             {
                 target.ValueChanged += OnTargetValueChanged;
                 target.SubscribeToEvents();
@@ -77,16 +73,11 @@ namespace MvvmCross.Binding.Bindings
             {
                 _source?.Dispose();
                 _source = value == null ? null : new MvxSourcePath(value, _description.SourcePath, this);
-                if (_mode is not MvxBindingMode.OneWayToSource)
-                    UpdateTarget();
+                UpdateTarget();
             }
         }
 
-        internal void OnSourceChanged()
-        {
-            if (_mode is MvxBindingMode.OneWay or MvxBindingMode.TwoWay)
-                UpdateTarget();
-        }
+        internal void OnSourceChanged() => UpdateTarget();
 
         // A path that cannot be followed to its end (a null on the way) leaves the target as it is.
         void UpdateTarget()

@@ -6,11 +6,8 @@ namespace MvvmCross.Binding
 {
     public enum MvxBindingMode
     {
-        Default,
         TwoWay,
         OneWay,
-        OneTime,
-        OneWayToSource,
     }
 }
 
@@ -34,7 +31,7 @@ namespace MvvmCross.Binding.Bindings.Target
         void SetValue(object? value);
 
         /// <summary>
-        /// Called once by a two-way (or to-source) binding: from then on edits of the target raise ValueChanged.
+        /// Called once by a two-way binding: from then on edits of the target raise ValueChanged.
         /// </summary>
         void SubscribeToEvents();
     }

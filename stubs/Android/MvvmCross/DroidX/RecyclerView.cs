@@ -111,10 +111,6 @@ namespace MvvmCross.DroidX.RecyclerView
         IDisposable? _subscription;
         ICommand? _itemClick;
 
-        public MvxRecyclerAdapter() : this(MvxAndroidBindingContextHelpers.Current())
-        {
-        }
-
         public MvxRecyclerAdapter(IMvxAndroidBindingContext? bindingContext) => BindingContext = bindingContext;
 
         public MvxRecyclerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -268,26 +264,6 @@ namespace MvvmCross.DroidX.RecyclerView
             {
                 if (Adapter != null)
                     Adapter.ItemsSource = value;
-            }
-        }
-
-        public int ItemTemplateId
-        {
-            get => Adapter?.ItemTemplateSelector?.ItemTemplateId ?? 0;
-            set
-            {
-                if (Adapter != null)
-                    Adapter.ItemTemplateSelector = new MvxDefaultTemplateSelector(value);
-            }
-        }
-
-        public IMvxTemplateSelector? ItemTemplateSelector
-        {
-            get => Adapter?.ItemTemplateSelector;
-            set
-            {
-                if (Adapter != null)
-                    Adapter.ItemTemplateSelector = value;
             }
         }
 

@@ -42,10 +42,6 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
     {
         readonly Context? _context;
 
-        public MvxAndroidBindingContext()
-        {
-        }
-
         public MvxAndroidBindingContext(Context? context, IMvxLayoutInflaterHolder? layoutInflaterHolder, object? source = null) : base(source)
         {
             _context = context;
@@ -144,20 +140,11 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         {
             var bindingContext = new MvxAndroidBindingContext(context, layoutInflaterHolder, dataContext);
             BindingContext = bindingContext;
-            TemplateId = templateId;
             Content = bindingContext.BindingInflate(templateId, parent, false);
             _owners.AddOrUpdate(Content, this);
         }
 
         public IMvxBindingContext BindingContext { get; set; }
-
-        public object? DataContext
-        {
-            get => BindingContext.DataContext;
-            set => BindingContext.DataContext = value;
-        }
-
-        public int TemplateId { get; }
 
         public View Content { get; }
     }
@@ -167,7 +154,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
     /// </summary>
     public class MvxLinearLayout : LinearLayout
     {
-        readonly List<MvxListItemView> _items = new();
         IEnumerable? _itemsSource;
         IDisposable? _subscription;
 
@@ -197,15 +183,12 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         void Rebuild()
         {
             RemoveAllViews();
-            _items.Clear();
             if (_itemsSource == null)
                 return;
             var inflaterHolder = new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(Context!));
             foreach (var item in _itemsSource)
             {
-                var itemView = new MvxListItemView(Context!, inflaterHolder, item, this, ItemTemplateId);
-                _items.Add(itemView);
-                AddView(itemView.Content);
+                AddView(new MvxListItemView(Context!, inflaterHolder, item, this, ItemTemplateId).Content);
             }
         }
     }

@@ -140,10 +140,6 @@ namespace MvvmCross.Platforms.Android.Views
     {
         bool _initialized;
 
-        public MvxAndroidApplication()
-        {
-        }
-
         public MvxAndroidApplication(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }

@@ -1,6 +1,5 @@
 // Stand-in for MvvmCross's Android part (not served here): the activity and fragment bases (a view model as the binding context's data context, told of the view's lifecycle; content inflated with bindings) and the top-activity tracker.
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
@@ -43,9 +42,6 @@ namespace MvvmCross.Platforms.Android.Views
     public class MvxActivity : AppCompatActivity, IMvxBindingContextOwner, IMvxLayoutInflaterHolder
     {
         public MvxActivity() => BindingContext = new MvxAndroidBindingContext(this, this);
-
-        protected MvxActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            => BindingContext = new MvxAndroidBindingContext(this, this);
 
         public IMvxBindingContext BindingContext { get; set; }
 
@@ -105,21 +101,11 @@ namespace MvvmCross.Platforms.Android.Views
     /// </summary>
     public class MvxActivity<TViewModel> : MvxActivity where TViewModel : class, IMvxViewModel
     {
-        public MvxActivity()
-        {
-        }
-
-        protected MvxActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public new TViewModel ViewModel
         {
             get => (TViewModel)base.ViewModel!;
             set => base.ViewModel = value;
         }
-
-        public MvxFluentBindingDescriptionSet<MvxActivity<TViewModel>, TViewModel> CreateBindingSet() => this.CreateBindingSet<MvxActivity<TViewModel>, TViewModel>();
 
         protected override void OnCreate(Bundle? savedInstanceState)
         {
@@ -141,9 +127,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
         readonly IMvxBindingContext _ownBindingContext;
 
         public MvxFragment() => BindingContext = _ownBindingContext = new MvxAndroidBindingContext(null, this);
-
-        protected MvxFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            => BindingContext = _ownBindingContext = new MvxAndroidBindingContext(null, this);
 
         /// <summary>
         /// A page fragment may take its parent's context, and so bind to the parent's view model.
@@ -207,14 +190,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
 
     public class MvxFragment<TViewModel> : MvxFragment where TViewModel : class, IMvxViewModel
     {
-        public MvxFragment()
-        {
-        }
-
-        protected MvxFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public new TViewModel ViewModel
         {
             get => (TViewModel)base.ViewModel!;

@@ -45,21 +45,11 @@ namespace MvvmCross.Platforms.Android.Presenters.Attributes
 {
     /// <summary>
     /// A fragment put into the view FragmentContentId of the top activity, with these animations (resource ids;
-    /// int.MinValue is none), on the back stack unless AddToBackStack is false.
+    /// int.MinValue is none), on the back stack when AddToBackStack is set.
     /// </summary>
     public class MvxFragmentPresentationAttribute : MvxBasePresentationAttribute
     {
         public const int DefaultAnimation = int.MinValue;
-
-        public MvxFragmentPresentationAttribute()
-        {
-        }
-
-        public MvxFragmentPresentationAttribute(int fragmentContentId, bool addToBackStack = false)
-        {
-            FragmentContentId = fragmentContentId;
-            AddToBackStack = addToBackStack;
-        }
 
         public int FragmentContentId { get; set; }
 
@@ -97,8 +87,6 @@ namespace MvvmCross.Platforms.Android.Presenters
                 if (!type.IsAbstract && !type.ContainsGenericParameters && ViewModelTypeOf(type) is { } viewModelType)
                     _viewTypes.TryAdd(viewModelType, type);
         }
-
-        protected IReadOnlyDictionary<Type, Type> ViewTypes => _viewTypes;
 
         protected virtual FragmentActivity? CurrentActivity
             => Mvx.IoCProvider?.TryResolve(out IMvxAndroidCurrentTopActivity top) == true ? top.Activity as FragmentActivity : null;
