@@ -20,8 +20,8 @@ namespace AndroidX.AppCompat.App
         }
     }
 
-    // Keeps its title, message, buttons and single-choice items; press a button with GetButton(which).PerformClick(),
-    // an item with ListView.PerformItemClick.
+    // Keeps its title, message, buttons and single-choice items (in ListView, where nothing picks one here); press a
+    // button with GetButton(which).PerformClick().
     public class AlertDialog : AppCompatDialog
     {
         AlertDialog(Context context, int theme) : base(context, theme)
@@ -39,11 +39,6 @@ namespace AndroidX.AppCompat.App
             string? _message;
             string[]? _items;
             int _checkedItem;
-            EventHandler<DialogClickEventArgs>? _itemHandler;
-
-            public Builder(Context context) : this(context, 0)
-            {
-            }
 
             public Builder(Context context, int themeResId)
             {
@@ -73,7 +68,6 @@ namespace AndroidX.AppCompat.App
             {
                 _items = items;
                 _checkedItem = checkedItem;
-                _itemHandler = handler;
                 return this;
             }
 
@@ -87,8 +81,6 @@ namespace AndroidX.AppCompat.App
                     var list = new ListView(_context) { CheckedItemPosition = _checkedItem };
                     foreach (var item in _items)
                         list.AddView(new TextView(_context) { Text = item });
-                    var handler = _itemHandler;
-                    list.ItemClick += (_, position) => handler?.Invoke(dialog, new DialogClickEventArgs(position));
                     dialog.ListView = list;
                 }
                 return dialog;
@@ -114,10 +106,6 @@ namespace AndroidX.AppCompat.Widget
 {
     public class AppCompatButton : Button
     {
-        public AppCompatButton(Context? context) : base(context)
-        {
-        }
-
         public AppCompatButton(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -126,10 +114,6 @@ namespace AndroidX.AppCompat.Widget
     public class Toolbar : ViewGroup
     {
         readonly global::Android.Views.Menu _menu = new();
-
-        public Toolbar(Context? context) : base(context)
-        {
-        }
 
         public Toolbar(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {

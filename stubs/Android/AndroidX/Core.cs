@@ -21,12 +21,10 @@ namespace AndroidX.Core.Content
         public static Intent? RegisterReceiver(Context context, BroadcastReceiver? receiver, IntentFilter filter, string? broadcastPermission, global::Android.OS.Handler? scheduler, int flags)
             => context.RegisterReceiver(receiver, filter);
 
-        // Work runs on the main thread.
+        // The main thread's executor; no camera here hands it work.
         sealed class MainExecutor : Java.Lang.Object, IExecutor
         {
             public static MainExecutor Instance { get; } = new MainExecutor();
-
-            public void Execute(Java.Lang.IRunnable command) => global::Android.OS.Looper.RunOnMain(command.Run);
         }
     }
 

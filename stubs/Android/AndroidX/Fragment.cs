@@ -26,9 +26,6 @@ namespace AndroidX.Activity
 
         public override void OnBackPressed() => OnBackPressedDispatcher.OnBackPressed();
 
-        public ActivityResultLauncher RegisterForActivityResult(ActivityResultContract contract, IActivityResultCallback callback)
-            => new ActivityResultLauncher(this, contract, callback);
-
         internal virtual void FallbackOnBackPressed() => Finish();
     }
 
@@ -61,8 +58,6 @@ namespace AndroidX.Activity
         internal OnBackPressedDispatcher(Action fallback) => _fallback = fallback;
 
         internal List<OnBackPressedCallback> Callbacks { get; } = new();
-
-        public void AddCallback(OnBackPressedCallback callback) => AddCallback(null, callback);
 
         // A callback of a fragment counts while the fragment is started.
         public void AddCallback(ILifecycleOwner? owner, OnBackPressedCallback callback)
@@ -225,10 +220,6 @@ namespace AndroidX.Fragment.App
 
         public string? Tag { get; internal set; }
 
-        public Bundle? Arguments { get; set; }
-
-        public bool IsAdded => ParentFragmentManager != null;
-
         public bool IsHidden { get; internal set; }
 
         public virtual void OnHiddenChanged(bool hidden)
@@ -335,15 +326,6 @@ namespace AndroidX.Fragment.App
         public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-
-        public Fragment? FindFragmentById(int id) => _fragments.LastOrDefault(f => f.Id == id);
-
-        public Fragment? FindFragmentByTag(string? tag) => _fragments.LastOrDefault(f => f.Tag == tag);
-
-        // Transactions run when committed, so nothing is ever pending.
-        public bool ExecutePendingTransactions() => false;
-
-        public void PopBackStack() => PopBackStackImmediate();
 
         public bool PopBackStackImmediate()
         {
@@ -480,8 +462,6 @@ namespace AndroidX.Fragment.App
             return Add(containerViewId, fragment, tag);
         }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-
         public FragmentTransaction Remove(Fragment fragment)
         {
             _ops.Add((false, fragment, fragment.Id, fragment.Tag));
@@ -529,8 +509,6 @@ namespace AndroidX.Fragment.App
         }
 
         public int CommitAllowingStateLoss() => Commit();
-
-        public void CommitNow() => Commit();
 
         static void SetHidden(Fragment fragment, bool hidden)
         {

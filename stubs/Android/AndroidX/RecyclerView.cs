@@ -32,17 +32,14 @@ namespace AndroidX.RecyclerView.Widget
             Populate();
         }
 
-        LayoutManager? _layoutManager;
+        // Nothing is laid out or scrolled here, so the layout manager and the pool of views are not needed.
+        public void SetLayoutManager(LayoutManager? layout)
+        {
+        }
 
-        public LayoutManager? GetLayoutManager() => _layoutManager;
-
-        public void SetLayoutManager(LayoutManager? layout) => _layoutManager = layout;
-
-        RecycledViewPool? _recycledViewPool;
-
-        public RecycledViewPool? GetRecycledViewPool() => _recycledViewPool;
-
-        public void SetRecycledViewPool(RecycledViewPool? pool) => _recycledViewPool = pool;
+        public void SetRecycledViewPool(RecycledViewPool? pool)
+        {
+        }
 
         public List<ItemDecoration> ItemDecorations { get; } = new();
 
@@ -91,8 +88,6 @@ namespace AndroidX.RecyclerView.Widget
             public virtual int GetItemViewType(int position) => 0;
 
             public void NotifyDataSetChanged() => Changed?.Invoke();
-
-            public void NotifyItemChanged(int position) => Changed?.Invoke();
 
             public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed?.Invoke();
 
@@ -170,11 +165,10 @@ namespace AndroidX.RecyclerView.Widget
 
         public int SpanCount { get; }
 
-        SpanSizeLookup? _spanSizeLookup;
-
-        public SpanSizeLookup? GetSpanSizeLookup() => _spanSizeLookup;
-
-        public void SetSpanSizeLookup(SpanSizeLookup? spanSizeLookup) => _spanSizeLookup = spanSizeLookup;
+        // Nothing is laid out here, so no span size is asked.
+        public void SetSpanSizeLookup(SpanSizeLookup? spanSizeLookup)
+        {
+        }
 
         public abstract class SpanSizeLookup : Java.Lang.Object
         {
@@ -191,7 +185,6 @@ namespace AndroidX.RecyclerView.Widget
 
     public class DividerItemDecoration : RecyclerView.ItemDecoration
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         public DividerItemDecoration(Context context, int orientation) => Orientation = orientation;
@@ -207,10 +200,6 @@ namespace AndroidX.ViewPager2.Widget
     {
         readonly RecyclerView.Widget.RecyclerView _recyclerView;
         int _currentItem;
-
-        public ViewPager2(Context? context) : this(context, null)
-        {
-        }
 
         public ViewPager2(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
@@ -282,10 +271,6 @@ namespace AndroidX.ViewPager.Widget
         readonly List<Java.Lang.Object> _pages = new();
         PagerAdapter? _adapter;
         int _currentItem;
-
-        public ViewPager(Context? context) : base(context)
-        {
-        }
 
         public ViewPager(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {

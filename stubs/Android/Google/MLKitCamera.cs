@@ -130,7 +130,6 @@ namespace AndroidX.Camera.View
 
         public enum ImplementationMode
         {
-            Performance = 0,
             Compatible = 1,
         }
     }
@@ -161,8 +160,6 @@ namespace Xamarin.Google.MLKit.Vision.Barcode.Common
         public const int FormatCode128 = 1;
         public const int FormatQrCode = 256;
         public const int FormatEan13 = 32;
-
-        internal Barcode(string? rawValue) => RawValue = rawValue;
 
         public string? RawValue { get; }
     }

@@ -14,10 +14,6 @@ namespace Google.Android.Material.Tabs
         readonly List<Tab> _tabs = new();
         Tab? _selected;
 
-        public TabLayout(Context? context) : base(context)
-        {
-        }
-
         public TabLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -29,8 +25,6 @@ namespace Google.Android.Material.Tabs
         public event EventHandler<TabSelectedEventArgs>? TabSelected;
 
         public Tab NewTab() => new Tab(this);
-
-        public void AddTab(Tab tab) => AddTab(tab, _tabs.Count == 0);
 
         public void AddTab(Tab tab, bool setSelected)
         {
@@ -218,10 +212,6 @@ namespace Google.Android.Material.BottomNavigation
     [Register("com/google/android/material/bottomnavigation/BottomNavigationView")]
     public class BottomNavigationView : Navigation.NavigationBarView
     {
-        public BottomNavigationView(Context? context) : this(context, null)
-        {
-        }
-
         public BottomNavigationView(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -233,10 +223,6 @@ namespace Google.Android.Material.TextField
     [Register("com/google/android/material/textfield/TextInputLayout")]
     public class TextInputLayout : LinearLayout
     {
-        public TextInputLayout(Context? context) : base(context)
-        {
-        }
-
         public TextInputLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -244,27 +230,11 @@ namespace Google.Android.Material.TextField
         public string? Hint { get; set; }
 
         public string? Error { get; set; }
-
-        public EditText? EditText => FindEditText(this);
-
-        static EditText? FindEditText(ViewGroup group)
-        {
-            for (var i = 0; i < group.ChildCount; i++)
-                if (group.GetChildAt(i) is EditText editText)
-                    return editText;
-                else if (group.GetChildAt(i) is ViewGroup child && FindEditText(child) is { } found)
-                    return found;
-            return null;
-        }
     }
 
     [Register("com/google/android/material/textfield/TextInputEditText")]
     public class TextInputEditText : EditText
     {
-        public TextInputEditText(Context? context) : base(context)
-        {
-        }
-
         public TextInputEditText(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -276,10 +246,6 @@ namespace Google.Android.Material.AppBar
     [Register("com/google/android/material/appbar/AppBarLayout")]
     public class AppBarLayout : LinearLayout
     {
-        public AppBarLayout(Context? context) : base(context)
-        {
-        }
-
         public AppBarLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }

@@ -28,11 +28,7 @@ namespace Android.Gms.Tasks
     {
         internal Task(Java.Lang.Object? result) => Result = result;
 
-        public bool IsComplete => true;
-
         public bool IsSuccessful => true;
-
-        public bool IsCanceled => false;
 
         public Java.Lang.Object? Result { get; }
 
@@ -82,15 +78,13 @@ namespace Android.Gms.Common.Apis
 
     public class Statuses : Java.Lang.Object
     {
-        public Statuses(int statusCode) => StatusCode = statusCode;
-
         public int StatusCode { get; }
     }
 }
 
 namespace Android.Gms.Auth.Api.Phone
 {
-    // Consent is asked for the next SMS; the host delivers one by broadcasting SMS_RETRIEVED.
+    // Consent is asked for the next SMS; none comes here (no SMS_RETRIEVED broadcast is ever sent).
     public class SmsRetrieverClient : Java.Lang.Object
     {
         public Gms.Tasks.Task StartSmsUserConsent(string? senderPhoneNumber) => new Gms.Tasks.Task(null);

@@ -41,8 +41,6 @@ namespace Android.App
 
         public LayoutInflater LayoutInflater => _layoutInflater ??= LayoutInflater.From(this);
 
-        public MenuInflater MenuInflater => new MenuInflater(this);
-
         public bool IsFinishing { get; private set; }
 
         // The frame that holds the content view (android.R.id.content).
@@ -106,10 +104,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
         public virtual void OnBackPressed() => Finish();
 
         #region The host's calls
@@ -125,14 +119,6 @@ namespace Android.App
         public void PerformStop() => OnStop();
 
         public void PerformDestroy() => OnDestroy();
-
-        public void PerformNewIntent(Intent intent)
-        {
-            Intent = intent;
-            OnNewIntent(intent);
-        }
-
-        public void PerformSaveInstanceState(Bundle outState) => OnSaveInstanceState(outState);
 
         #endregion
     }
@@ -155,7 +141,6 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public LaunchMode LaunchMode { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
-        public string? Theme { get; set; }
     }
 
     public enum NotificationImportance

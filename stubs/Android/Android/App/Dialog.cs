@@ -19,14 +19,9 @@ namespace Android.App
         readonly Dictionary<int, Button> _buttons = new();
         bool _created;
 
-        public Dialog(Context context) : this(context, 0)
-        {
-        }
-
         public Dialog(Context context, int themeResId)
         {
             Context = context;
-            ThemeResId = themeResId;
             Window = new Window(context);
             _content = (FrameLayout)Window.DecorView;
         }
@@ -35,8 +30,6 @@ namespace Android.App
         public static List<Dialog> Showing { get; } = new();
 
         public Context Context { get; }
-
-        public int ThemeResId { get; }
 
         public bool IsShowing { get; private set; }
 

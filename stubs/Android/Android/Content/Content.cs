@@ -1,4 +1,4 @@
-// Stand-in for Android.Content (Mono.Android): contexts, intents and broadcast receivers of a single-app host with no other apps.
+// Stand-in for Android.Content (Mono.Android): contexts, intents and broadcast receivers of a single-app host with no other apps (so no broadcast ever comes).
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Runtime;
@@ -11,8 +11,6 @@ namespace Android.Content
         public const string VibratorService = "vibrator";
         public const string VibratorManagerService = "vibrator_manager";
         public const string InputMethodService = "input_method";
-
-        readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> _receivers = new();
 
         protected Context()
         {
@@ -27,8 +25,6 @@ namespace Android.Content
         public virtual Resources.Theme? Theme { get; } = new Resources.Theme();
 
         public virtual string? PackageName => "talvotor.android";
-
-        public virtual Context? ApplicationContext => App.Application.Context;
 
         public virtual PM.PackageManager? PackageManager => PM.PackageManager.Instance;
 
@@ -51,20 +47,11 @@ namespace Android.Content
         // The host grants what the app asks.
         public virtual Permission CheckSelfPermission(string permission) => Permission.Granted;
 
-        public Intent? RegisterReceiver(BroadcastReceiver? receiver, IntentFilter filter)
-        {
-            if (receiver != null)
-                _receivers.Add((receiver, filter));
-            return null;
-        }
+        // No other app or service sends a broadcast here, so a receiver is never called.
+        public Intent? RegisterReceiver(BroadcastReceiver? receiver, IntentFilter filter) => null;
 
-        public void UnregisterReceiver(BroadcastReceiver? receiver) => _receivers.RemoveAll(r => r.Receiver == receiver);
-
-        public void SendBroadcast(Intent intent)
+        public void UnregisterReceiver(BroadcastReceiver? receiver)
         {
-            foreach (var (receiver, filter) in _receivers.ToList())
-                if (filter.Actions.Contains(intent.Action))
-                    receiver.OnReceive(this, intent);
         }
     }
 
@@ -165,9 +152,9 @@ namespace Android.Content
 
     public class IntentFilter : Java.Lang.Object
     {
-        public IntentFilter(string action) => Actions.Add(action);
-
-        internal List<string?> Actions { get; } = new();
+        public IntentFilter(string action)
+        {
+        }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
@@ -199,7 +186,6 @@ namespace Android.Content.PM
 {
     public enum Permission
     {
-        Denied = -1,
         Granted = 0,
     }
 
@@ -214,9 +200,6 @@ namespace Android.Content.PM
 
     public enum LaunchMode
     {
-        Multiple = 0,
         SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3,
     }
 }

@@ -14,10 +14,6 @@ namespace Android.OS
         public void PutBoolean(string? key, bool value) => _values[key!] = value;
 
         public bool GetBoolean(string? key) => _values.GetValueOrDefault(key!) is true;
-
-        public void PutString(string? key, string? value) => _values[key!] = value;
-
-        public string? GetString(string? key) => _values.GetValueOrDefault(key!) as string;
     }
 
     public interface IBinder : Runtime.IJavaObject

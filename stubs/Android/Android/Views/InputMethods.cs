@@ -7,8 +7,6 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags
     {
         None = 0,
-        ImplicitOnly = 1,
-        NotAlways = 2,
     }
 
     public class InputMethodManager : Java.Lang.Object

@@ -171,12 +171,6 @@ namespace Android.Views
 
             public XmlAttributeSet(XElement element) => _attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToArray();
 
-            public int AttributeCount => _attributes.Length;
-
-            public string GetAttributeName(int index) => _attributes[index].Name.LocalName;
-
-            public string GetAttributeValue(int index) => _attributes[index].Value;
-
             public string? GetAttributeValue(string? namespaceUri, string name)
                 => _attributes.FirstOrDefault(a => a.Name.LocalName == name && (namespaceUri == null || a.Name.NamespaceName == namespaceUri))?.Value;
         }
@@ -194,12 +188,6 @@ namespace Android.Util
 {
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
-
-        string GetAttributeName(int index);
-
-        string GetAttributeValue(int index);
-
         string? GetAttributeValue(string? namespaceUri, string name);
     }
 }

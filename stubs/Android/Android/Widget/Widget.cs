@@ -86,10 +86,6 @@ namespace Android.Widget
     {
         bool _checked;
 
-        public CompoundButton(Context? context) : this(context, null)
-        {
-        }
-
         public CompoundButton(Context? context, IAttributeSet? attrs) : base(context, attrs) => Click += (_, _) => Checked = !Checked;
 
         public bool Checked
@@ -116,10 +112,6 @@ namespace Android.Widget
 
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context? context) : base(context)
-        {
-        }
-
         public CheckBox(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -127,10 +119,6 @@ namespace Android.Widget
 
     public class ImageView : View
     {
-        public ImageView(Context? context) : base(context)
-        {
-        }
-
         public ImageView(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -144,10 +132,6 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context? context) : base(context)
-        {
-        }
-
         public ImageButton(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -166,10 +150,6 @@ namespace Android.Widget
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context? context) : base(context)
-        {
-        }
-
         public LinearLayout(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -177,10 +157,6 @@ namespace Android.Widget
 
     public class HorizontalScrollView : FrameLayout
     {
-        public HorizontalScrollView(Context? context) : base(context)
-        {
-        }
-
         public HorizontalScrollView(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
         }
@@ -191,10 +167,6 @@ namespace Android.Widget
     {
         readonly EditText _queryText;
         IOnQueryTextListener? _listener;
-
-        public SearchView(Context? context) : this(context, null)
-        {
-        }
 
         public SearchView(Context? context, IAttributeSet? attrs) : base(context, attrs)
         {
@@ -218,7 +190,7 @@ namespace Android.Widget
             _queryText.Text = query;
             if (!submit)
                 return;
-            var submitted = new QueryTextSubmitEventArgs(Query);
+            var submitted = new QueryTextSubmitEventArgs();
             QueryTextSubmit?.Invoke(this, submitted);
             if (!submitted.Handled)
                 _listener?.OnQueryTextSubmit(Query);
@@ -251,15 +223,11 @@ namespace Android.Widget
 
         public class QueryTextSubmitEventArgs : EventArgs
         {
-            public QueryTextSubmitEventArgs(string query) => Query = query;
-
-            public string Query { get; }
-
             public bool Handled { get; set; }
         }
     }
 
-    // A list of single-choice items; clicking an item checks it and runs the click handler.
+    // A list of single-choice items with the checked one's position.
     public class ListView : ViewGroup
     {
         public ListView(Context? context) : base(context)
@@ -267,15 +235,6 @@ namespace Android.Widget
         }
 
         public int CheckedItemPosition { get; set; } = -1;
-
-        internal event EventHandler<int>? ItemClick;
-
-        public bool PerformItemClick(View? view, int position, long id)
-        {
-            CheckedItemPosition = position;
-            ItemClick?.Invoke(this, position);
-            return true;
-        }
     }
 
     public class DatePicker : FrameLayout

@@ -1,4 +1,4 @@
-// Stand-in for the Yandex MapKit binding: a map keeps its camera position, placemarks and tap listeners; taps reach the listeners when raised; nothing is drawn.
+// Stand-in for the Yandex MapKit binding: a map keeps its camera position and placemarks; nothing is drawn, and nothing taps a map here, so its tap listeners are not kept.
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
@@ -49,15 +49,12 @@ namespace Com.Yandex.Mapkit
         public enum Type
         {
             Smooth,
-            Linear,
         }
     }
 
     public class GeoObject : Java.Lang.Object
     {
-        public GeoObject(IList<Geometry.Geometry> geometry) => Geometry = geometry;
-
-        public IList<Geometry.Geometry> Geometry { get; }
+        public IList<Geometry.Geometry>? Geometry { get; }
     }
 }
 
@@ -77,8 +74,6 @@ namespace Com.Yandex.Mapkit.Geometry
 
     public class Geometry : Java.Lang.Object
     {
-        public Geometry(Point? point) => Point = point;
-
         public Point? Point { get; }
     }
 }
@@ -144,8 +139,6 @@ namespace Com.Yandex.Mapkit.Map
 
     public interface IPlacemarkMapObject : IMapObject
     {
-        Point Geometry { get; }
-
         void SetIconStyle(IconStyle style);
     }
 
@@ -156,37 +149,31 @@ namespace Com.Yandex.Mapkit.Map
 
     public class MapObjectCollection : Java.Lang.Object
     {
-        readonly List<IMapObjectTapListener> _tapListeners = new();
-
         public List<IPlacemarkMapObject> Placemarks { get; } = new();
 
         public IPlacemarkMapObject AddPlacemark(Point point, ImageProvider image, IconStyle style)
         {
-            var placemark = new Placemark(this, point, image, style);
+            var placemark = new Placemark(this, image, style);
             Placemarks.Add(placemark);
             return placemark;
         }
 
         public void Remove(IMapObject mapObject) => Placemarks.Remove((IPlacemarkMapObject)mapObject);
 
-        public void AddTapListener(IMapObjectTapListener listener) => _tapListeners.Add(listener);
-
-        // A tap on a placemark: the listeners are asked in turn until one handles it.
-        public bool Tap(IPlacemarkMapObject placemark) => _tapListeners.ToList().Any(l => l.OnMapObjectTap(placemark, placemark.Geometry));
+        public void AddTapListener(IMapObjectTapListener listener)
+        {
+        }
 
         sealed class Placemark : Java.Lang.Object, IPlacemarkMapObject
         {
-            public Placemark(MapObjectCollection parent, Point point, ImageProvider image, IconStyle style)
+            public Placemark(MapObjectCollection parent, ImageProvider image, IconStyle style)
             {
                 Parent = parent;
-                Geometry = point;
                 Image = image;
                 Style = style;
             }
 
             public MapObjectCollection Parent { get; }
-
-            public Point Geometry { get; }
 
             public ImageProvider Image { get; }
 
@@ -200,15 +187,9 @@ namespace Com.Yandex.Mapkit.Map
 
     public class Map : Java.Lang.Object
     {
-        readonly List<IGeoObjectTapListener> _tapListeners = new();
-
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new Point(0, 0), 0, 0, 0);
 
         public MapObjectCollection MapObjects { get; } = new();
-
-        public GeoObject? SelectedGeoObject { get; private set; }
-
-        public void Move(CameraPosition cameraPosition) => CameraPosition = cameraPosition;
 
         // Nothing is drawn, so an animated move ends at once.
         public void Move(CameraPosition cameraPosition, Animation animation, ICameraCallback? cameraCallback)
@@ -222,27 +203,13 @@ namespace Com.Yandex.Mapkit.Map
             void OnMoveFinished(bool completed);
         }
 
-        public void AddTapListener(IGeoObjectTapListener listener) => _tapListeners.Add(listener);
-
-        public void DeselectGeoObject() => SelectedGeoObject = null;
-
-        // A tap on an object of the map: the listeners are asked in turn until one handles it; it may select the object.
-        public bool Tap(GeoObject geoObject)
+        public void AddTapListener(IGeoObjectTapListener listener)
         {
-            var tap = new GeoObjectTapEvent(geoObject);
-            var handled = _tapListeners.ToList().Any(l => l.OnObjectTap(tap));
-            if (tap.Selected)
-                SelectedGeoObject = geoObject;
-            return handled;
         }
 
-        sealed class GeoObjectTapEvent : Java.Lang.Object, IGeoObjectTapEvent
+        // No object is ever selected, as nothing taps the map.
+        public void DeselectGeoObject()
         {
-            public GeoObjectTapEvent(GeoObject geoObject) => GeoObject = geoObject;
-
-            public GeoObject GeoObject { get; }
-
-            public bool Selected { get; set; }
         }
     }
 
@@ -258,10 +225,6 @@ namespace Com.Yandex.Mapkit.Mapview
 {
     public class MapView : Android.Views.View
     {
-        public MapView(Context? context) : this(context, null)
-        {
-        }
-
         public MapView(Context? context, IAttributeSet? attrs) : base(context, attrs) => MapWindow = new Map.MapWindow(new Map.Map());
 
         public Map.MapWindow MapWindow { get; }

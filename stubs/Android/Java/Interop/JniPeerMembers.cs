@@ -7,8 +7,6 @@ namespace Java.Interop
 
     public struct JniObjectReference
     {
-        public JniObjectReference(IntPtr handle) => Handle = handle;
-
         public IntPtr Handle { get; }
     }
 

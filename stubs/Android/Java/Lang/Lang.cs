@@ -17,10 +17,6 @@ namespace Java.Lang
 
     public class Throwable : System.Exception, IJavaObject
     {
-        public Throwable()
-        {
-        }
-
         public Throwable(string? message) : base(message)
         {
         }
@@ -34,10 +30,6 @@ namespace Java.Lang
 
     public class Exception : Throwable
     {
-        public Exception()
-        {
-        }
-
         public Exception(string? message) : base(message)
         {
         }
@@ -144,13 +136,5 @@ namespace Java.Lang
         public override long LongValue() => (long)_value;
 
         public override string ToString() => _value.ToString(System.Globalization.CultureInfo.InvariantCulture);
-    }
-}
-
-namespace Java.Lang
-{
-    public interface IRunnable : Android.Runtime.IJavaObject
-    {
-        void Run();
     }
 }

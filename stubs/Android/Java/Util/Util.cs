@@ -7,12 +7,6 @@ namespace Java.Util
 
         public bool IsEmpty => _items.Count == 0;
 
-        public bool Add(Java.Lang.Object? item)
-        {
-            _items.Add(item);
-            return true;
-        }
-
         public Java.Lang.Object?[] ToArray() => _items.ToArray();
     }
 
@@ -28,7 +22,6 @@ namespace Java.Util.Concurrent
 {
     public interface IExecutor : Android.Runtime.IJavaObject
     {
-        void Execute(Java.Lang.IRunnable command);
     }
 
     public interface IExecutorService : IExecutor

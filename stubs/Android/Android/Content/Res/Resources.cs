@@ -37,8 +37,6 @@ namespace Android.Content.Res
 
         public float GetDimension(int id) => ParseDimension(Value("dimen", NameOf(id).Name));
 
-        public string GetString(int id) => Value("string", NameOf(id).Name);
-
         public sealed class Theme : Java.Lang.Object
         {
         }
