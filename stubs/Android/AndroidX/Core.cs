@@ -18,8 +18,9 @@ namespace AndroidX.Core.Content
 
         public static IExecutor GetMainExecutor(Context context) => MainExecutor.Instance;
 
+        // No other app or service sends a broadcast here, so a receiver is never called.
         public static Intent? RegisterReceiver(Context context, BroadcastReceiver? receiver, IntentFilter filter, string? broadcastPermission, global::Android.OS.Handler? scheduler, int flags)
-            => context.RegisterReceiver(receiver, filter);
+            => null;
 
         // The main thread's executor; no camera here hands it work.
         sealed class MainExecutor : Java.Lang.Object, IExecutor

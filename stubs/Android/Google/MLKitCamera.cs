@@ -45,15 +45,9 @@ namespace AndroidX.Camera.Core
     {
         public const int CoordinateSystemViewReferenced = 1;
 
+        // No frame ever comes to it here (there is no camera).
         public interface IAnalyzer : IJavaObject
         {
-            Size? DefaultTargetResolution { get; }
-
-            int TargetCoordinateSystem { get; }
-
-            void Analyze(IImageProxy image);
-
-            void UpdateTransform(global::Android.Graphics.Matrix? matrix);
         }
     }
 }

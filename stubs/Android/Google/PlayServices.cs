@@ -9,14 +9,13 @@ namespace Android.Gms.Tasks
         void OnSuccess(Java.Lang.Object? result);
     }
 
+    // A task here never fails nor is canceled, so these listeners are never called.
     public interface IOnFailureListener : IJavaObject
     {
-        void OnFailure(Java.Lang.Exception e);
     }
 
     public interface IOnCanceledListener : IJavaObject
     {
-        void OnCanceled();
     }
 
     public interface IOnCompleteListener : IJavaObject

@@ -37,11 +37,7 @@ namespace Android.Animation
 
         public interface IAnimatorListener : IJavaObject
         {
-            void OnAnimationCancel(Animator animation);
-
             void OnAnimationEnd(Animator animation);
-
-            void OnAnimationRepeat(Animator animation);
 
             void OnAnimationStart(Animator animation);
         }

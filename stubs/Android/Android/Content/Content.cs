@@ -47,9 +47,7 @@ namespace Android.Content
         // The host grants what the app asks.
         public virtual Permission CheckSelfPermission(string permission) => Permission.Granted;
 
-        // No other app or service sends a broadcast here, so a receiver is never called.
-        public Intent? RegisterReceiver(BroadcastReceiver? receiver, IntentFilter filter) => null;
-
+        // No receiver is ever registered here (see ContextCompat.RegisterReceiver).
         public void UnregisterReceiver(BroadcastReceiver? receiver)
         {
         }

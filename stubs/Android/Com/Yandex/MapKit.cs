@@ -89,7 +89,6 @@ namespace Com.Yandex.Mapkit.Layers
 
     public interface IGeoObjectTapListener : IJavaObject
     {
-        bool OnObjectTap(IGeoObjectTapEvent e);
     }
 }
 
@@ -144,7 +143,6 @@ namespace Com.Yandex.Mapkit.Map
 
     public interface IMapObjectTapListener : IJavaObject
     {
-        bool OnMapObjectTap(IMapObject mapObject, Point point);
     }
 
     public class MapObjectCollection : Java.Lang.Object

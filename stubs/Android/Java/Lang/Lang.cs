@@ -5,7 +5,6 @@ namespace Java.Lang
 {
     public interface IAutoCloseable : IJavaObject
     {
-        void Close();
     }
 
     public abstract class Enum : Object

@@ -19,8 +19,6 @@ namespace MvvmCross.DroidX.RecyclerView.ItemTemplates
 {
     public interface IMvxTemplateSelector
     {
-        int ItemTemplateId { get; set; }
-
         int GetItemViewType(object? forItemObject);
 
         int GetItemLayoutId(int fromViewType);

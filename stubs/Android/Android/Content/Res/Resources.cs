@@ -15,10 +15,9 @@ namespace Android.Content.Res
         static Dictionary<(string Kind, string Name), int>? _ids;
         static Dictionary<(string Kind, string Name), string>? _values;
 
-        // The app's resource folder: the ANDROID_RESOURCES_DIR setting, else Resources/ in the app's output
-        // (the resource designer project copies 002_TalvotorAndroid/Resources there).
-        public static string Folder { get; set; } = System.Environment.GetEnvironmentVariable("ANDROID_RESOURCES_DIR")
-            ?? System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+        // The app's resource folder: Resources/ in the app's output (the resource designer project copies
+        // 002_TalvotorAndroid/Resources there).
+        internal static string Folder { get; } = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
         // The display has a density of 1 (see ParseDimension).
         public Util.DisplayMetrics DisplayMetrics { get; } = new Util.DisplayMetrics();
