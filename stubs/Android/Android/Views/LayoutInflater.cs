@@ -45,17 +45,12 @@ namespace Android.Views
         }
 
         // The view for a tag: a plain name is a platform widget (TextView, FrameLayout...), a dotted one a Java class
-        // name or a .NET type name (matched without case), "view" takes the class attribute.
+        // name or a .NET type name (matched without case), "view" takes the class attribute; it is made with its
+        // (Context, IAttributeSet) constructor.
         public View CreateView(View? parent, string name, Context context, IAttributeSet attrs)
         {
-            var type = _viewTypes.GetOrAdd(name, FindViewType);
-            View view;
-            if (type == null)
-                view = new ViewGroup(context, attrs);
-            else if (type.GetConstructor([typeof(Context), typeof(IAttributeSet)]) is { } withAttributes)
-                view = (View)withAttributes.Invoke([context, attrs]);
-            else
-                view = (View)Activator.CreateInstance(type, context)!;
+            var type = _viewTypes.GetOrAdd(name, FindViewType) ?? throw new InflateException($"Error inflating class {name}");
+            var view = (View)Activator.CreateInstance(type, context, attrs)!;
             ApplyAttributes(view, attrs);
             return view;
         }

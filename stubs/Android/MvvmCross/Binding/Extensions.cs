@@ -1,6 +1,5 @@
 // Stand-in for MvvmCross's Android part (not served here): helpers on untyped sequences (a bound ItemsSource), and the parser of layout binding text (MvxBind).
 using System.Collections;
-using System.Globalization;
 using System.Text.RegularExpressions;
 using MvvmCross.Binding.Bindings;
 
@@ -51,8 +50,8 @@ namespace MvvmCross.Binding.Extensions
 namespace MvvmCross.Binding.Parse
 {
     /// <summary>
-    /// Reads "Target Path[, Converter=Name][, ConverterParameter=Value]" and its converter-call form
-    /// "Target Name(Path[, Value])", several separated by ';'. A value is 'text', "text", a number, true, false or null.
+    /// Reads "Target Path" and its converter-call form "Target Name(Path[, 'text'])" (the parameter quoted with ' or "),
+    /// several separated by ';'.
     /// </summary>
     internal static class MvxBindingDescriptionParser
     {
@@ -64,45 +63,19 @@ namespace MvvmCross.Binding.Parse
             {
                 var space = part.IndexOfAny([' ', '\t']);
                 var description = new MvxBindingDescription { TargetName = space < 0 ? part : part[..space] };
-                var options = Split(space < 0 ? string.Empty : part[(space + 1)..], ',');
-                var path = options.FirstOrDefault(o => !o.Contains('=')) ?? string.Empty;
+                var path = space < 0 ? string.Empty : part[(space + 1)..].Trim();
                 if (ConverterCall.Match(path) is { Success: true } call)
                 {
                     description.ConverterName = call.Groups[1].Value;
                     var arguments = Split(call.Groups[2].Value, ',');
                     path = arguments.ElementAtOrDefault(0) ?? string.Empty;
                     if (arguments.Count > 1)
-                        description.ConverterParameter = Literal(arguments[1]);
+                        description.ConverterParameter = arguments[1][1..^1];
                 }
-                description.SourcePath = path == "." ? string.Empty : path;
-                foreach (var option in options.Where(o => o.Contains('=')))
-                {
-                    var equals = option.IndexOf('=');
-                    var value = option[(equals + 1)..].Trim();
-                    switch (option[..equals].Trim())
-                    {
-                        case "Converter":
-                            description.ConverterName = value;
-                            break;
-                        case "ConverterParameter":
-                            description.ConverterParameter = Literal(value);
-                            break;
-                    }
-                }
+                description.SourcePath = path;
                 yield return description;
             }
         }
-
-        static object? Literal(string text) => text switch
-        {
-            ['\'', .., '\''] or ['"', .., '"'] => text[1..^1],
-            "null" => null,
-            "true" => true,
-            "false" => false,
-            _ when int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) => number,
-            _ when double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var real) => real,
-            _ => text,
-        };
 
         // Splits outside quotes and brackets; parts are trimmed, empty ones dropped.
         static List<string> Split(string text, char separator)

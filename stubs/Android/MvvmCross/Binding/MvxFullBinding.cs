@@ -1,7 +1,6 @@
 // Stand-in for MvvmCross's Android part (not served here): a binding between a source property path (watched through INotifyPropertyChanged at every step) and a target binding, through an optional value converter.
 using System.ComponentModel;
 using System.Globalization;
-using System.Reflection;
 using System.Windows.Input;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Binding.Bindings.Target;
@@ -101,17 +100,14 @@ namespace MvvmCross.Binding.Bindings
             }
         }
 
-        // An edit goes back through the converter's ConvertBack when it has one, else as it is.
+        // An edit goes back as it is (no converter of the app converts back).
         void OnTargetValueChanged(object? sender, MvxTargetChangedEventArgs e)
         {
             if (_updatingTarget || _source == null)
                 return;
-            var value = e.Value;
             try
             {
-                if (_converter?.GetType().GetMethod("ConvertBack", [typeof(object), typeof(Type), typeof(object), typeof(CultureInfo)]) is { } convertBack)
-                    value = convertBack.Invoke(_converter, [value, _source.LeafType ?? typeof(object), _description.ConverterParameter, CultureInfo.CurrentUICulture]);
-                _source.TrySetValue(value);
+                _source.TrySetValue(e.Value);
             }
             catch (Exception exception)
             {
@@ -157,8 +153,6 @@ namespace MvvmCross.Binding.Bindings
             Subscribe();
         }
 
-        public Type? LeafType { get; private set; }
-
         public bool TryGetValue(out object? value)
         {
             value = _root;
@@ -166,7 +160,6 @@ namespace MvvmCross.Binding.Bindings
             {
                 if (value == null || MvxTargetBindingFactory.FindProperty(value.GetType(), _steps[i]) is not { CanRead: true } property)
                     return false;
-                LeafType = property.PropertyType;
                 value = property.GetValue(value);
             }
             return true;
