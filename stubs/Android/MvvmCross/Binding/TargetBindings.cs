@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross's Android part (not served here): the target binding registry and how a view's binding is found by name (custom factories, then Android's own, then any event or property of that name).
+// Stand-in for MvvmCross's Android part (not served here): the target binding registry and how a view's binding is found by name (custom factories, then Android's own, then any settable property of that name).
 using System.Reflection;
 using System.Windows.Input;
 using Android.Views;
@@ -73,8 +73,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
                 case (View view, "Click"):
                     return new MvxViewClickTargetBinding(view);
             }
-            if (target.GetType().GetEvent(name) is { } eventInfo)
-                return new MvxEventTargetBinding(target, eventInfo);
             return FindProperty(target.GetType(), name) is { CanWrite: true } property ? new MvxPropertyTargetBinding(target, property) : null;
         }
 
@@ -106,39 +104,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
         public override Type TargetValueType => _property.PropertyType;
 
         protected override void SetValueImpl(object target, object? value) => _property.SetValue(target, value);
-    }
-
-    // A command bound to an event (EventHandler or EventHandler<T>) runs, when it can, each time the event fires.
-    internal sealed class MvxEventTargetBinding : MvxTargetBinding
-    {
-        readonly EventInfo _event;
-        readonly Delegate _handler;
-        ICommand? _command;
-
-        public MvxEventTargetBinding(object target, EventInfo eventInfo) : base(target)
-        {
-            _event = eventInfo;
-            var args = eventInfo.EventHandlerType!.GetMethod("Invoke")!.GetParameters()[1].ParameterType;
-            var method = typeof(MvxEventTargetBinding).GetMethod(nameof(OnEvent), BindingFlags.NonPublic | BindingFlags.Instance)!.MakeGenericMethod(args);
-            _handler = Delegate.CreateDelegate(eventInfo.EventHandlerType, this, method);
-            _event.AddEventHandler(target, _handler);
-        }
-
-        public override Type TargetValueType => typeof(ICommand);
-
-        public override void SetValue(object? value) => _command = value as ICommand;
-
-        void OnEvent<TArgs>(object? sender, TArgs args)
-        {
-            if (_command?.CanExecute(null) == true)
-                _command.Execute(null);
-        }
-
-        protected override void Dispose(bool isDisposing)
-        {
-            if (isDisposing)
-                _event.RemoveEventHandler(Target, _handler);
-        }
     }
 
     // "Click": a tap runs the command, and the view is enabled only while the command can execute.

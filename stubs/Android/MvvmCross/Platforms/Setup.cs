@@ -113,8 +113,8 @@ namespace MvvmCross.Platforms.Android.Core
         }
 
         /// <summary>
-        /// Android's own bindings (Text, Visibility/Visible/Hidden, Click, and any event or settable property by its
-        /// name) need no registration; custom ones are registered here.
+        /// Android's own bindings (Text, Visibility/Visible/Hidden, Checked, Click, and any settable property by its name)
+        /// need no registration; custom ones are registered here.
         /// </summary>
         protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
         {
