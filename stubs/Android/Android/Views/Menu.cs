@@ -84,7 +84,7 @@ namespace Android.Views
             return item;
         }
 
-        public bool PerformIdentifierAction(int id, int flags) => Items.FirstOrDefault(i => i.ItemId == id)?.PerformClick() ?? false;
+        public bool PerformIdentifierAction(int id, int flags) => (FindItem(id) as Item)?.PerformClick() ?? false;
 
         internal sealed class Item : Java.Lang.Object, IMenuItem
         {

@@ -23,24 +23,22 @@ namespace MvvmCross.Converters
 
         /// <summary>
         /// Registers every public converter of the assemblies that can be made without arguments, under its class name
-        /// without a leading "Mvx" and a trailing "ValueConverter" or "Converter" (StringFormatValueConverter is
-        /// "StringFormat").
+        /// without a trailing "ValueConverter" or "Converter" (StringFormatValueConverter is "StringFormat").
         /// </summary>
         public void Fill(IEnumerable<Assembly> assemblies)
         {
             foreach (var type in assemblies.Distinct().SelectMany(a => a.GetExportedTypes()))
-                if (typeof(MvxValueConverter).IsAssignableFrom(type) && type != typeof(MvxValueConverter)
+                if (typeof(MvxValueConverter).IsAssignableFrom(type)
                     && !type.IsAbstract && !type.ContainsGenericParameters && type.GetConstructor(Type.EmptyTypes) != null)
                     AddOrOverwrite(NameOf(type), (MvxValueConverter)Activator.CreateInstance(type)!);
         }
 
         static string NameOf(Type type)
         {
-            var name = type.Name.StartsWith("Mvx", StringComparison.Ordinal) ? type.Name[3..] : type.Name;
             foreach (var suffix in new[] { "ValueConverter", "Converter" })
-                if (name.EndsWith(suffix, StringComparison.Ordinal) && name.Length > suffix.Length)
-                    return name[..^suffix.Length];
-            return name;
+                if (type.Name.EndsWith(suffix, StringComparison.Ordinal) && type.Name.Length > suffix.Length)
+                    return type.Name[..^suffix.Length];
+            return type.Name;
         }
     }
 
