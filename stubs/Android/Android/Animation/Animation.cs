@@ -1,4 +1,4 @@
-// Stand-in for Android.Animation and Android.Views.Animations (Mono.Android): nothing is drawn, so an animator runs through at once when started: start, one update at the end value, end.
+// Stand-in for Android.Animation and Android.Views.Animations (Mono.Android): nothing is drawn, so an animator runs through at once when started (its duration and interpolator play no part): start, one update at the end value, end.
 using Android.Runtime;
 
 namespace Android.Animation
@@ -14,8 +14,6 @@ namespace Android.Animation
         public event EventHandler? AnimationEnd;
 
         public bool IsRunning { get; private set; }
-
-        public abstract long Duration { get; }
 
         public virtual void Start()
         {
@@ -46,25 +44,18 @@ namespace Android.Animation
     public class ValueAnimator : Animator
     {
         float[] _values = [];
-        long _duration = 300;
 
         public Java.Lang.Object? AnimatedValue { get; private set; }
-
-        public override long Duration => _duration;
-
-        public ITimeInterpolator? Interpolator { get; private set; }
 
         public event EventHandler<AnimatorUpdateEventArgs>? Update;
 
         public static ValueAnimator OfFloat(params float[] values) => new ValueAnimator { _values = values, AnimatedValue = new Java.Lang.Float(values.FirstOrDefault()) };
 
-        public ValueAnimator SetDuration(long duration)
-        {
-            _duration = duration;
-            return this;
-        }
+        public ValueAnimator SetDuration(long duration) => this;
 
-        public void SetInterpolator(ITimeInterpolator? value) => Interpolator = value;
+        public void SetInterpolator(ITimeInterpolator? value)
+        {
+        }
 
         protected override void RunToEnd()
         {

@@ -220,19 +220,13 @@ namespace Android.Views
 
         internal ViewPropertyAnimator(View view) => _view = view;
 
-        public long Duration { get; private set; }
-
         public ViewPropertyAnimator Alpha(float value)
         {
             _view.Alpha = value;
             return this;
         }
 
-        public ViewPropertyAnimator SetDuration(long duration)
-        {
-            Duration = duration;
-            return this;
-        }
+        public ViewPropertyAnimator SetDuration(long duration) => this;
 
         public ViewPropertyAnimator SetListener(Android.Animation.Animator.IAnimatorListener? listener)
         {
