@@ -47,7 +47,6 @@ internal static class CabinetEndpoints
             {
                 return Error(400, "Неверный код подтверждения");
             }
-            customer.Firebase = c["firebase"] ?? customer.Firebase;
             return Ok(NewToken(customer));
         });
         r.Map("GET", "/info", c => Signed(c, customer => Ok(Info(customer))));
@@ -63,11 +62,7 @@ internal static class CabinetEndpoints
         }));
         r.Map("POST", "/poscode/get", c => Signed(c, customer =>
             Ok(new PoscodeResponse { Code = customer.CardOrdinal.ToString("D2") + S.Random.Next(100000, 1000000) })));
-        r.Map("POST", "/firebase", c => Signed(c, customer =>
-        {
-            customer.Firebase = c["firebase"];
-            return Ok(new { });
-        }));
+        r.Map("POST", "/firebase", c => Signed(c, _ => Ok(new { })));
         #endregion
 
         #region history
@@ -99,11 +94,10 @@ internal static class CabinetEndpoints
         {
             RequestableLps = S.Lotteries
                 .Where(l => l.IsGift && l.ShopKey == c["shopKey"] && !customer.Lotteries.ContainsKey(l.Id) && S.Coupons.Any(k => k.Id == l.Id && k.CustomerId == 0))
-                .Select(l => new CouponGift { Id = l.Id, Description = l.Description, FullDescription = l.FullDescription, ImagePath = l.ImagePath })
+                .Select(l => new CouponGift { Id = l.Id, Description = l.Description, FullDescription = l.FullDescription })
                 .ToList()
         })));
         r.Map("POST", "/lp/RequestLottery", c => Signed(c, customer => RequestLottery(c, customer)));
-        r.Map("POST", "/lp/request", c => Signed(c, customer => RequestLottery(c, customer)));
         #endregion
 
         #region wheel of fortune
@@ -136,7 +130,7 @@ internal static class CabinetEndpoints
     /// Runs the handler for the customer whose token the request carries; an unknown token asks for a new login.
     /// </summary>
     internal static IResult Signed(Call c, Func<ShopCustomer, IResult> handler) =>
-        S.ByToken(c["customerToken"] ?? c["customer_token"]) is { } customer ? handler(customer) : SessionExpired();
+        S.ByToken(c["customerToken"]) is { } customer ? handler(customer) : SessionExpired();
 
     private static IResult SessionExpired() => Error(422, "Сессия устарела, войдите снова");
 
@@ -162,7 +156,6 @@ internal static class CabinetEndpoints
             Id = S.NextId().ToString(),
             Mobile = ShopState.Digits(c["mobile"]),
             CardOrdinal = S.Customers.Count + 1,
-            Firebase = c["firebase"],
             NextSpin = DateTime.Now
         };
         SetProfile(c, customer);
@@ -255,11 +248,9 @@ internal static class CabinetEndpoints
     internal static Coupon ToCoupon(ShopCoupon coupon) => new()
     {
         Key = coupon.Key,
-        CouponDistributionType = CouponType.OneTime,
         CouponType = coupon.CouponType,
         Description = coupon.Description,
         FullDescription = coupon.FullDescription,
-        Begins = coupon.Begins,
         Ends = coupon.Ends,
         ShopBrands = coupon.ShopBrands,
         IsUsed = coupon.IsUsed,
@@ -290,7 +281,6 @@ internal static class CabinetEndpoints
         if (S.Coupons.FirstOrDefault(k => k.Id == lottery.Id && k.CustomerId == 0) is { } coupon)
         {
             coupon.CustomerId = long.Parse(customer.Id);
-            coupon.Begins = DateTime.Today;
             response.Win = true;
             response.Coupons.Add(new CouponRequestCouponData { Key = coupon.Key, Message = $"Купон «{coupon.Description}» добавлен в ваши купоны" });
         }
@@ -325,10 +315,8 @@ internal static class CabinetEndpoints
             {
                 Key = "WHEEL-" + id,
                 IsActive = true,
-                IsVisible = true,
                 IsLottery = true,
                 CustomerId = long.Parse(customer.Id),
-                Begins = DateTime.Today,
                 Ends = DateTime.Today.AddDays(30),
                 CouponType = "Промо",
                 Id = sector.Id,

@@ -31,9 +31,9 @@ internal static class CatalogueEndpoints
             return Ok(found.Skip(request.Offset).Take(request.Count).Select(ToProduct).ToList());
         });
         r.Map("GET", "/product", c =>
-            S.Product(c["productId"] ?? c["groupId"]) is { } product ? Ok(Details(product)) : Error(404, "Товар не найден"));
+            S.Product(c["productId"]) is { } product ? Ok(Details(product)) : Error(404, "Товар не найден"));
         r.Map("GET", "/product/shortInfo", c =>
-            S.Product(c["productId"] ?? c["groupId"]) is { } product ? Ok(ToProduct(product)) : Error(404, "Товар не найден"));
+            S.Product(c["productId"]) is { } product ? Ok(ToProduct(product)) : Error(404, "Товар не найден"));
         r.Map("POST", "/categories_by_productids", c => Ok(c.Json<List<string>>()
             .Where(id => S.Product(id) != null)
             .Select(id => new ProductCategoriesResult { ProductId = id, Categories = Path(S.Product(id)!.CategoryId).AsEnumerable().Reverse().ToList() })
@@ -58,13 +58,10 @@ internal static class CatalogueEndpoints
         r.Map("GET", "/basket/version", c => WithBasket(c, basket => Ok(new BasketModel { VersionId = basket.Version.ToString() })));
         r.Map("GET", "/basket", c => WithBasket(c, basket =>
         {
-            var items = basket.Quantities.Select(q => ToBasketItem(S.Product(q.Key)!, q.Value)).ToList();
             return Ok(new BasketModel
             {
                 VersionId = basket.Version.ToString(),
-                Items = items,
-                Amount = items.Sum(i => i.Price * (decimal)i.Quantity),
-                Discount = items.Sum(i => i.OrderDiscount * (decimal)i.Quantity)
+                Items = basket.Quantities.Select(q => ToBasketItem(S.Product(q.Key)!, q.Value)).ToList()
             });
         }));
         r.Map("POST", "/basket/items", c => WithBasket(c, basket =>
@@ -214,43 +211,36 @@ internal static class CatalogueEndpoints
         return target;
     }
 
-    private static ProductParameter Parameter(string id, string? name, string? value, ProductWidgetType widget = ProductWidgetType.OneSelection) => new()
+    /// <summary>
+    /// The product's stock, the one parameter the app reads: units left, or when more are expected.
+    /// </summary>
+    private static ProductDetails Details(ShopProduct product) => new()
     {
-        Id = id,
-        Content = value,
-        WidgetType = widget,
-        Values = new List<ProductParameterValue> { new() { Id = value, Value = value, ValueName = name, Selected = true } }
+        Parameters = new List<ProductParameter>
+        {
+            product.Stock > 0
+                ? new ProductParameter { WidgetType = ProductWidgetType.Balance, Content = $"В наличии: {product.Stock} шт." }
+                : new ProductParameter { WidgetType = ProductWidgetType.ExpectedDate, Content = $"Ожидается {product.ExpectedDate ?? "под заказ"}" }
+        }
     };
 
     /// <summary>
-    /// The product's parameters under their filter names, and its stock: units left, or when more are expected.
+    /// A basket item's parameter as the loyalty requests read it: its first value.
     /// </summary>
-    private static ProductDetails Details(ShopProduct product)
-    {
-        var parameters = product.Params.Select(p => Parameter(p.Key, S.Filters.FirstOrDefault(f => f.Id == p.Key)?.Name, p.Value)).ToList();
-        parameters.Add(product.Stock > 0
-            ? Parameter("balance", "Наличие", $"В наличии: {product.Stock} шт.", ProductWidgetType.Balance)
-            : Parameter("expected_date", "Ожидается", $"Ожидается {product.ExpectedDate ?? "под заказ"}", ProductWidgetType.ExpectedDate));
-        if (product.Description != null)
-        {
-            parameters.Add(Parameter("description", "Описание", product.Description, ProductWidgetType.MultilineText));
-        }
-        return new ProductDetails { Parameters = parameters };
-    }
+    private static List<ProductParameter> Parameter(string? value) =>
+        new() { new() { Values = new List<ProductParameterValue> { new() { Value = value } } } };
 
     private static BasketItem ToBasketItem(ShopProduct product, float quantity)
     {
         var item = Fill(new BasketItem(), product);
         item.Parameters = new Dictionary<string, List<ProductParameter>>
         {
-            ["brand"] = new() { Parameter("brand", "Бренд", product.Params.GetValueOrDefault("brand")) },
-            ["full_kim"] = new() { Parameter("full_kim", "КИМ", product.Kim) }
+            ["brand"] = Parameter(product.Params.GetValueOrDefault("brand")),
+            ["full_kim"] = Parameter(product.Kim)
         };
         item.Quantity = quantity;
         item.OrderPrice = product.Price;
         item.OrderOldPrice = product.OldPrice;
-        item.ActionId = product.ActionId;
-        item.ActionDescription = product.ActionDescription;
         item.Categories = Path(product.CategoryId);
         return item;
     }

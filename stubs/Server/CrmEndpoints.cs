@@ -45,10 +45,8 @@ internal static class CrmEndpoints
             var created = new CrmOrder
             {
                 Id = S.CrmOrders.Count + 1001,
-                Site = c["site"],
                 ExternalId = externalId,
-                PartnerOrderId = (string?)order["customFields"]?["partner_order_id"],
-                Body = order.ToString()
+                PartnerOrderId = (string?)order["customFields"]?["partner_order_id"]
             };
             S.CrmOrders.Add(created);
             return Ok(new CreateOrderResponse { Success = true, Id = created.Id });
@@ -67,8 +65,7 @@ internal static class CrmEndpoints
             {
                 return Error(400, "В заказе нет товаров");
             }
-            S.Crm2Orders.Add(c.Body);
-            return Ok(new Talvotor.API.Models.CRM2.CreateOrderResponse { Number = "MA-" + S.Crm2Orders.Count.ToString("D6") });
+            return Ok(new Talvotor.API.Models.CRM2.CreateOrderResponse { Number = "MA-" + S.NextId() });
         });
     }
 }

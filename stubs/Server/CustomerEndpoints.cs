@@ -183,29 +183,19 @@ internal static class CustomerEndpoints
             }
         }
         var id = S.NextId();
-        var shop = S.Shops.FirstOrDefault();
+        var shop = (string?)order["Shop"];
         customer.Transactions.Add(new ShopTransaction
         {
             TransactionId = id,
             Occurrence = DateTime.Now,
-            ShopKey = (string?)order["Shop"],
+            ShopKey = shop,
             ShopName = "Интернет-магазин",
-            ShopBrand = "Меломан",
-            ShopAddress = shop?.address,
+            ShopAddress = shop,
             BonusCharge = bonusEarned,
             BonusWithdrawal = (int)bonusPaid,
             Total = details.Sum(d => d.InitialPrice),
             DiscountedTotal = total - bonusPaid,
             Details = details
-        });
-        S.Notifications.Add(new ShopNotification
-        {
-            Id = S.Notifications.Count + 1,
-            Uuid = Guid.NewGuid(),
-            CustomerId = int.Parse(customer.Id),
-            Title = "Заказ принят",
-            Text = $"Заказ IM{id} на {total:0} ₸ оформлен, начислено {bonusEarned} бонусов",
-            CreatedAt = DateTime.Now
         });
         return Ok(new CustomerOrder { OrderId = "IM" + id });
     }

@@ -26,12 +26,7 @@ internal static class ProductsEndpoints
                 && (categories.Length == 0 || p.Categories.Intersect(categories).Any())
                 && (parents.Length == 0 || S.PostCategories.Any(k => p.Categories.Contains(k.CategoryId) && parents.Contains(k.ParentId)))).ToList();
             var (page, size) = Page(c);
-            return Ok(new PostsResponse
-            {
-                Items = posts.Skip((page - 1) * size).Take(size).Select(WithDaysLeft).ToList(),
-                SearchCriteria = new SearchCriteria { CurrentPage = page, PageSize = size },
-                TotalCount = posts.Count
-            });
+            return Ok(new PostsResponse { Items = posts.Skip((page - 1) * size).Take(size).Select(WithDaysLeft).ToList() });
         });
         r.Map("GET", "/posts/categories", _ => Ok(S.PostCategories));
         r.Map("GET", "/posts/{id}", c =>
@@ -43,12 +38,7 @@ internal static class ProductsEndpoints
                 return Error(404, "Подборка товаров не найдена");
             }
             var (page, size) = Page(c);
-            return Ok(new ProductsResponse
-            {
-                Items = ids.Skip((page - 1) * size).Take(size).Select(id => ToProduct(S.Product(id)!)).ToList(),
-                SearchCriteria = new SearchCriteria { CurrentPage = page, PageSize = size },
-                TotalCount = ids.Count
-            });
+            return Ok(new ProductsResponse { Items = ids.Skip((page - 1) * size).Take(size).Select(id => ToProduct(S.Product(id)!)).ToList() });
         });
         r.Map("GET", "/products/{id}", c =>
             S.Product(c["id"]) is { } product ? Ok(ToProduct(product)) : Error(404, "Товар не найден"));
@@ -103,9 +93,8 @@ internal static class ProductsEndpoints
         });
         r.Map("GET", "/shipping/get-zone-shipping-price", c =>
         {
-            var house = c["search[house]"] ?? c["address[house]"];
             return Ok(int.TryParse(c["address[region_id]"], out var region) && S.DeliveryPrices.TryGetValue(region, out var price)
-                    && !string.IsNullOrWhiteSpace(c["address[street]"]) && !string.IsNullOrWhiteSpace(house)
+                    && !string.IsNullOrWhiteSpace(c["address[street]"]) && !string.IsNullOrWhiteSpace(c["search[house]"])
                 ? new DeliveryPriceModel { result = true, price = price }
                 : new DeliveryPriceModel { result = false });
         });

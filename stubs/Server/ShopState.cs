@@ -47,7 +47,6 @@ public class ShopState
     public Dictionary<string, Basket> Baskets { get; } = new();
     public List<CrmCustomer> CrmCustomers { get; } = new();
     public List<CrmOrder> CrmOrders { get; } = new();
-    public List<string> Crm2Orders { get; } = new();
     /// <summary>Favourite product ids by customer id.</summary>
     public Dictionary<string, List<string>> Favourites { get; } = new();
     public Random Random { get; } = new();
@@ -180,7 +179,6 @@ public class ShopCustomer
     public string? Gender { get; set; }
     public long Balance { get; set; }
     public int CardOrdinal { get; set; }
-    public string? Firebase { get; set; }
     public HashSet<string> Tokens { get; set; } = new();
     /// <summary>The ls_{sms,email,push}_{ballance,offers} switches.</summary>
     public Dictionary<string, bool> Options { get; set; } = new();
@@ -219,9 +217,7 @@ public class CrmCustomer
 public class CrmOrder
 {
     public int Id { get; set; }
-    public string? Site { get; set; }
     public string? PartnerOrderId { get; set; }
     public string? ExternalId { get; set; }
-    public string Body { get; set; } = string.Empty;
 }
 #endregion
