@@ -18,7 +18,6 @@ namespace Microsoft.Maui.Devices
         public bool Equals(DevicePlatform other) => _name == other._name;
         public override bool Equals(object? obj) => obj is DevicePlatform other && Equals(other);
         public override int GetHashCode() => _name?.GetHashCode() ?? 0;
-        public override string ToString() => _name ?? string.Empty;
 
         public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.Equals(right);
         public static bool operator !=(DevicePlatform left, DevicePlatform right) => !left.Equals(right);

@@ -3,12 +3,6 @@ namespace Microsoft.Maui.ApplicationModel
 {
     public static class MainThread
     {
-        public static Task InvokeOnMainThreadAsync(Action action)
-        {
-            action();
-            return Task.CompletedTask;
-        }
-
         public static Task InvokeOnMainThreadAsync(Func<Task> funcTask) => funcTask();
     }
 }

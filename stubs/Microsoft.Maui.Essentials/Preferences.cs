@@ -6,7 +6,7 @@ namespace Microsoft.Maui.Storage
 {
     public static class Preferences
     {
-        public const string FolderVariable = "MAUI_PREFERENCES_DIR";
+        private const string FolderVariable = "MAUI_PREFERENCES_DIR";
 
         private static readonly object s_lock = new();
         private static Dictionary<string, string> s_values = new();

@@ -5,7 +5,7 @@ namespace Geocoding.Yandex
 {
     public class YandexGeocoder
     {
-        public const string TableVariable = "GEOCODING_ADDRESSES";
+        private const string TableVariable = "GEOCODING_ADDRESSES";
 
         // Street kinds and "house"/"city" words in a query say nothing about which row is meant.
         private static readonly HashSet<string> s_kindWords = new()

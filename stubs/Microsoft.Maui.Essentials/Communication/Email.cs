@@ -1,15 +1,9 @@
-// Stand-in for MAUI Essentials' Email: no mail app here, so the last message composed is kept for a caller to read.
+// Stand-in for MAUI Essentials' Email: no mail app here, so composing a message does nothing.
 namespace Microsoft.Maui.ApplicationModel.Communication
 {
     public static class Email
     {
-        public static EmailMessage? LastComposed { get; private set; }
-
-        public static Task ComposeAsync(EmailMessage message)
-        {
-            LastComposed = message;
-            return Task.CompletedTask;
-        }
+        public static Task ComposeAsync(EmailMessage message) => Task.CompletedTask;
     }
 
     public class EmailMessage

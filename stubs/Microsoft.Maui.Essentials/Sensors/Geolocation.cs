@@ -5,7 +5,7 @@ namespace Microsoft.Maui.Devices.Sensors
 {
     public static class Geolocation
     {
-        public const string PositionVariable = "MAUI_GEOLOCATION";
+        private const string PositionVariable = "MAUI_GEOLOCATION";
         private const string DefaultPosition = "43.2383,76.9455";
 
         public static Task<Location?> GetLocationAsync()
