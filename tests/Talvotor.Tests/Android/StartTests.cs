@@ -9,9 +9,7 @@ using Talvotor.Android.Views.Home;
 using Talvotor.Android.Views.Main;
 using Talvotor.Android.Views.Onboarding;
 using Talvotor.Core;
-using Talvotor.Server;
 using Talvotor.Tests.Jobs;
-using Talvotor.Tests.Jobs.Cabinet;
 
 namespace Talvotor.Tests.Android;
 
@@ -77,8 +75,7 @@ public class StartTests
             RunUntil(looper, () => manager.Fragments.LastOrDefault() is CodeEnterFragment, TimeSpan.FromSeconds(10));
 
             var codeEnter = Assert.IsType<CodeEnterFragment>(manager.Fragments.Last());
-            lock (ShopServer.State)
-                activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = ShopServer.State.Codes["77011234567"];
+            activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = Customers.SentCode("77011234567");
             codeEnter.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
             RunUntil(looper, () => manager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
             // Home loads the customer's data meanwhile; it is let finish before the next start takes the settings.

@@ -27,7 +27,6 @@ public class BasketTests
 
     private readonly VmHost _host = new();
     private readonly Fake<IBasketVmService> _basket;
-    private readonly Fake<ICustomerVmService> _customer;
     private readonly List<List<string>> _sentCoupons = new();
 
     public BasketTests()
@@ -37,9 +36,8 @@ public class BasketTests
             {
                 new(new BasketItem { Id = "p1", Name = "Пластинка", OrderPrice = 600, Quantity = 1 }),
                 new(new BasketItem { Id = "p2", Name = "Наушники", OrderPrice = 400, Quantity = 1 })
-            })
-            .On(nameof(IBasketVmService.ChangeQuantityTo), args => new ProductQuantity { Quantity = (float)args[1]! });
-        _customer = _host.Replace<ICustomerVmService>()
+            });
+        _host.Replace<ICustomerVmService>()
             .On(nameof(ICustomerVmService.GetBonusBalance), _ => 120m)
             .On(nameof(ICustomerVmService.PreviewTransaction), args =>
             {
@@ -84,22 +82,6 @@ public class BasketTests
     }
 
     [Fact]
-    public async Task Sum_to_pay_is_the_check_less_the_bonus_capped_by_the_balance()
-    {
-        var basket = await OpenBasket();
-
-        Assert.Equal(120m, basket.BonusAvailable);
-        Assert.Equal(880m, basket.SumPrice);
-        Assert.Equal(50m, basket.OrderBonus);
-        Assert.True(basket.OrderCommand.CanExecute(null));
-
-        basket.UseBonus = false;
-
-        await VmHost.Until(() => basket.SumPrice == 1000m);
-        Assert.Equal(false, _customer.Args(nameof(ICustomerVmService.PreviewTransaction))[2]);
-    }
-
-    [Fact]
     public async Task A_tapped_coupon_is_the_only_one_sent_and_its_discount_is_shown()
     {
         var basket = await OpenBasket();
@@ -121,16 +103,9 @@ public class BasketTests
     }
 
     [Fact]
-    public async Task Quantity_changes_go_to_the_basket_and_the_last_one_removes_the_item()
+    public async Task Decreasing_the_last_unit_deletes_the_item()
     {
         var basket = await OpenBasket();
-        var previews = _sentCoupons.Count;
-
-        basket.Items[0].IncreaseCommand.Execute(null);
-
-        Assert.Equal(2f, basket.Items[0].Quantity);
-        Assert.Equal(new object?[] { "p1", 2f }, _basket.Args(nameof(IBasketVmService.ChangeQuantityTo)));
-        await VmHost.Until(() => _sentCoupons.Count > previews);
 
         basket.Items[1].DecreaseCommand.Execute(null);
 

@@ -15,14 +15,6 @@ namespace Talvotor.Tests.Jobs.Cabinet;
 [Collection("ApiSettings")]
 public class AccountJobs
 {
-    private static string SentCode(string phone)
-    {
-        lock (ShopServer.State)
-        {
-            return ShopServer.State.Codes[ShopState.Digits(phone)];
-        }
-    }
-
     [Fact]
     public async Task Sign_in_by_phone_sends_a_code_and_the_code_opens_the_main_screen()
     {
@@ -36,7 +28,7 @@ public class AccountJobs
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
 
         var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode("77011234567");
+        code.ConfirmCode = Customers.SentCode("77011234567");
         code.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<MainViewModel>().Any());
 
@@ -60,7 +52,7 @@ public class AccountJobs
         register.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
         var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode("77055550123");
+        code.ConfirmCode = Customers.SentCode("77055550123");
         code.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CityViewModel>().Any());
 
@@ -75,16 +67,20 @@ public class AccountJobs
     }
 
     [Fact]
-    public async Task Profile_shows_the_customer_and_saves_the_edit()
+    public async Task Profile_shows_the_customer_and_saves_the_edit_once_the_email_is_valid()
     {
         var host = await JobServer.StartAsync();
         var customer = Customers.SignIn(null);
+        customer.Birthdate = new DateTime(1988, 7, 21);
         await host.Ioc.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
         var profile = host.Last<FullProfileViewModel>();
         await VmHost.Until(() => profile.PhoneNumber == customer.Mobile && profile.NextEnabled);
+        Assert.Equal("21.07.1988", profile.BirthdateText);
 
+        profile.EmailValid = false;
+        Assert.False(profile.NextEnabled);
+        profile.EmailValid = true;
         profile.Surname = "Ахметов";
-        profile.Birthdate = new DateTime(1988, 7, 21);
         profile.NextCommand.Execute(null);
 
         await VmHost.Until(() => host.Closed.Contains(profile));
@@ -104,7 +100,7 @@ public class AccountJobs
         profile.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
         var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode(profile.PhoneNumber);
+        code.ConfirmCode = Customers.SentCode(profile.PhoneNumber);
         code.NextCommand.Execute(null);
 
         await VmHost.Until(() => host.Closed.Contains(code));

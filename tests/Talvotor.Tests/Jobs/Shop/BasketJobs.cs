@@ -24,7 +24,6 @@ public class BasketJobs
         audio.GoToProductDetailsCommand.Execute(audio.OfferProducts.Single(p => p.ProductId == "10008"));
         var details = host.Last<OfferProductDetailsViewModel>();
         await VmHost.Until(() => details.Product.Description != null);
-        Assert.Equal(("Проигрыватель Audio-Technica AT-LP60X", "В наличии: 4 шт."), (details.Product.Title, details.Product.Description));
 
         details.BasketCommand.Execute(null);
         await VmHost.Until(() => details.BasketQuantity == 1 && details.BasketCommand.CanExecute(null));

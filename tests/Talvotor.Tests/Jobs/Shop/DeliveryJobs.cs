@@ -8,34 +8,12 @@ namespace Talvotor.Tests.Jobs.Shop;
 [Collection("ApiSettings")]
 public class DeliveryJobs
 {
-    private static async Task<(VmHost Host, DeliveryViewModel Delivery)> OpenDelivery()
-    {
-        var (host, navigation) = await Shopper.StartAsync();
-        await navigation.Navigate<DeliveryViewModel, BasketOrderBundle>(new BasketOrderBundle { TotalPrice = 5000 });
-        return (host, host.Last<DeliveryViewModel>());
-    }
-
-    [Fact]
-    public async Task The_pickup_points_of_the_customer_s_city_are_offered_and_a_chosen_one_allows_payment()
-    {
-        var (host, delivery) = await OpenDelivery();
-
-        delivery.AddPickupAddressCommand.Execute(null);
-        var pickup = host.Last<SelectPickupAddressViewModel>();
-        await VmHost.Until(() => pickup.Items.Count > 0);
-        Assert.Equal(new[] { "Меломан, ТРЦ Mega Alma-Ata", "Меломан, ТРЦ Dostyk Plaza" }, pickup.Items.Select(i => i.Title));
-        pickup.ListItemSelectedCommand.Execute(pickup.Items[1]);
-        pickup.ConfirmSelectAddressCommand.Execute(null);
-
-        await VmHost.Until(() => delivery.AllowPaymentButtonPickup);
-        var chosen = Assert.Single(delivery.PickupItems);
-        Assert.Equal(("г. Алматы, мкр. Самал-2, 111", true), (chosen.AddressEntity.StreetAndBuilding, chosen.IsSelected));
-    }
-
     [Fact]
     public async Task A_courier_address_found_by_the_geocoder_gets_its_zone_s_price_up_to_the_order_screen()
     {
-        var (host, delivery) = await OpenDelivery();
+        var (host, navigation) = await Shopper.StartAsync();
+        await navigation.Navigate<DeliveryViewModel, BasketOrderBundle>(new BasketOrderBundle { TotalPrice = 5000 });
+        var delivery = host.Last<DeliveryViewModel>();
         delivery.IsPickupTabSelected = false;
 
         delivery.AddCourierAddressCommand.Execute(null);

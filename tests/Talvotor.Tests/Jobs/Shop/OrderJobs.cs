@@ -12,7 +12,7 @@ namespace Talvotor.Tests.Jobs.Shop;
 public class OrderJobs
 {
     [Fact]
-    public async Task An_order_from_the_basket_picked_up_and_paid_online_is_placed_and_empties_the_basket()
+    public async Task An_order_from_the_basket_picked_up_in_the_customer_s_city_and_paid_online_is_placed_and_empties_the_basket()
     {
         var (host, navigation) = await Shopper.StartAsync();
         await Shopper.Put(host, "10006");
@@ -28,12 +28,13 @@ public class OrderJobs
         delivery.AddPickupAddressCommand.Execute(null);
         var pickup = host.Last<SelectPickupAddressViewModel>();
         await VmHost.Until(() => pickup.Items.Count > 0);
+        Assert.Equal(new[] { "Меломан, ТРЦ Mega Alma-Ata", "Меломан, ТРЦ Dostyk Plaza" }, pickup.Items.Select(i => i.Title));
         pickup.ListItemSelectedCommand.Execute(pickup.Items[0]);
         pickup.ConfirmSelectAddressCommand.Execute(null);
         await VmHost.Until(() => delivery.AllowPaymentButtonPickup);
         delivery.ToPaymentCommand.Execute(null);
         var order = host.Last<BasketOrderViewModel>();
-        Assert.Equal(("Айгерим", "aigerim@example.kz", 2542m - bonus), (order.Name, order.Email, order.PriceTotal));
+        Assert.Equal(("Айгерим", "aigerim@example.kz", "г. Алматы, ул. Розыбакиева, 247А", 2542m - bonus), (order.Name, order.Email, order.Address, order.PriceTotal));
         order.ConfirmOrderCommand.Execute(null);
         var payment = host.Last<PaymentTypeViewModel>();
         payment.SelectPaymentTypeCommand.Execute(payment.PaymentTypes[1]);

@@ -1,7 +1,6 @@
-// Test helper: the app's container on the server stand-in, on a new device (its own basket), with the customer signed in as the app stores it.
+// Test helper: the app's container on the server stand-in, on a new device (its own basket), with the seeded customer signed in.
 using Talvotor.API;
 using Talvotor.API.Services.Basket;
-using Talvotor.API.Services.Cabinet;
 using Talvotor.Core;
 using Talvotor.Core.Services.Navigation;
 using Talvotor.Server;
@@ -11,30 +10,15 @@ namespace Talvotor.Tests.Jobs.Shop;
 
 internal static class Shopper
 {
-    public const string Phone = "77011234567";
-
     public static async Task<(VmHost Host, INavigationService Navigation)> StartAsync()
     {
         var host = await JobServer.StartAsync();
         AppSettings.DeviceToken = Guid.NewGuid();
-        // The code the server sent by SMS, exchanged for a token; the profile stored as CodeEnterViewModel stores it.
-        var cabinet = host.Ioc.Resolve<ICabinetService>();
-        await cabinet.AuthCodeSend(Phone, new());
-        string code;
-        lock (ShopServer.State)
-        {
-            code = ShopServer.State.Codes[ShopState.Digits(Phone)];
-        }
-        var auth = await cabinet.AcquireToken(code, AppSettings.DeviceId, Phone, null, new());
-        AppSettings.CustomerId = auth.CustomerId;
-        AppSettings.CustomerToken = auth.CustomerToken;
-        var info = await cabinet.Info(AppSettings.DeviceId, auth.CustomerToken, new());
-        (AppSettings.UsersName, AppSettings.UsersSurname, AppSettings.UsersEmail, AppSettings.UsersPhone, AppSettings.UsersCity) =
-            (info.Name, info.Surname, info.Email, info.Mobile, info.City);
+        Customers.SignIn();
         return (host, host.Ioc.Resolve<INavigationService>());
     }
 
-    public static ShopCustomer Customer => ShopServer.State.ByPhone(Phone)!;
+    public static ShopCustomer Customer => ShopServer.State.ById(Customers.SeededId)!;
 
     public static long Balance()
     {
