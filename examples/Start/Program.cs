@@ -89,7 +89,7 @@ bool Tap(string name)
         // Else a view of its content.
         return TapOn(button ?? Shown(dialog.Window!.DecorView).FirstOrDefault(v => IdName(v) == name || v is TextView t && t.Text == name));
     }
-    // A bottom navigation item is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
+    // A bottom navigation item or a tab is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
     foreach (var shown in Shown(activity.ContentFrame))
     {
         if (shown is NavigationBarView bar && Items(bar.Menu).FirstOrDefault(i => MenuName(i) == name) is { } tab)

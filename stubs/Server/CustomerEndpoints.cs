@@ -1,4 +1,4 @@
-// Stand-in for the loyalty gateway: balance, customer prices, the sale preview with promotions and coupons, orders.
+// Stand-in for the loyalty gateway: balance, customer prices, the sale preview with promotions and coupons, orders, profile deletion.
 using System.Globalization;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
