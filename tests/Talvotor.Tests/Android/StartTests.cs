@@ -9,6 +9,7 @@ using Talvotor.Android.Views.Home;
 using Talvotor.Android.Views.Main;
 using Talvotor.Android.Views.Onboarding;
 using Talvotor.Core;
+using Talvotor.Server;
 using Talvotor.Tests.Jobs;
 
 namespace Talvotor.Tests.Android;
@@ -62,7 +63,7 @@ public class StartTests
     }
 
     [Fact]
-    public async Task Signing_in_on_the_screens_with_the_code_sent_shows_the_main_tabs()
+    public async Task Signing_in_on_the_screens_with_the_code_sent_keeps_the_customer_and_shows_the_main_tabs()
     {
         await JobServer.StartAsync();
         RunApp(() => AppSettings.OnboardingShown = true, (activity, looper) =>
@@ -82,6 +83,8 @@ public class StartTests
             RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
 
             Assert.IsType<MainFragment>(manager.Fragments.Single());
+            Assert.Equal(("100001", "Айгерим", "Алматы"), (AppSettings.CustomerId, AppSettings.UsersName, AppSettings.UsersCity));
+            Assert.Contains(AppSettings.CustomerToken, ShopServer.State.ById("100001")!.Tokens);
         });
     }
 

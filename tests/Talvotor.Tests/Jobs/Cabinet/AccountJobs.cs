@@ -10,32 +10,11 @@ using Talvotor.Tests.Core.ViewModels;
 namespace Talvotor.Tests.Jobs.Cabinet;
 
 /// <summary>
-/// Sign-in, registration, city, profile and settings, through the view models over HTTP to the server stand-in.
+/// Registration, city, profile and settings, through the view models over HTTP to the server stand-in.
 /// </summary>
 [Collection("ApiSettings")]
 public class AccountJobs
 {
-    [Fact]
-    public async Task Sign_in_by_phone_sends_a_code_and_the_code_opens_the_main_screen()
-    {
-        var host = await JobServer.StartAsync();
-        await host.Ioc.Resolve<INavigationService>().Navigate<ByPhoneEnterViewModel>();
-        var enter = host.Last<ByPhoneEnterViewModel>();
-
-        enter.PhoneEditingCommand.Execute(null);
-        enter.PhoneNumber += " (701) 123-45-67";
-        enter.NextCommand.Execute(null);
-        await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
-
-        var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = Customers.SentCode("77011234567");
-        code.NextCommand.Execute(null);
-        await VmHost.Until(() => host.Shown.OfType<MainViewModel>().Any());
-
-        Assert.Contains(AppSettings.CustomerToken, ShopServer.State.ById("100001")!.Tokens);
-        Assert.Equal(("100001", "Айгерим", "Алматы"), (AppSettings.CustomerId, AppSettings.UsersName, AppSettings.UsersCity));
-    }
-
     [Fact]
     public async Task A_new_phone_registers_with_the_code_and_the_chosen_city()
     {
