@@ -1,6 +1,7 @@
 // The Android host's part, on this machine: it points the app at the backends' stand-in, creates the application and
 // the main activity and runs their lifecycle, runs the main thread, delivers the user's input read from standard input,
 // and prints the screen shown once the app is idle.
+using System.Globalization;
 using System.Reflection;
 using Android.App;
 using Android.OS;
@@ -21,6 +22,10 @@ const string Help = "commands: tap <view id, text or menu item>, type <view id> 
 
 var address = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
 ShopServer.PointApiSettingsAt(address);
+
+// The device's language, as a phone set to Russian gives it.
+CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture =
+    CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
 
 var mainLooper = Looper.PrepareMainLooper();
 var application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
