@@ -1,6 +1,7 @@
 // The Android host's part, on this machine: it points the app at the backends' stand-in, creates the application and
 // the main activity and runs their lifecycle, runs the main thread, delivers the user's input read from standard input,
 // and prints the screen shown once the app is idle.
+using System.Globalization;
 using System.Reflection;
 using Android.App;
 using Android.OS;
@@ -21,6 +22,10 @@ const string Help = "commands: tap <view id, text or menu item>, type <view id> 
 
 var address = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
 ShopServer.PointApiSettingsAt(address);
+
+// The device's language, as a phone set to Russian gives it.
+CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture =
+    CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
 
 var mainLooper = Looper.PrepareMainLooper();
 var application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
@@ -89,7 +94,7 @@ bool Tap(string name)
         // Else a view of its content.
         return TapOn(button ?? Shown(dialog.Window!.DecorView).FirstOrDefault(v => IdName(v) == name || v is TextView t && t.Text == name));
     }
-    // A bottom navigation item is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
+    // A bottom navigation item or a tab is selected, a toolbar's menu item clicked, a toolbar's own id taps its back arrow.
     foreach (var shown in Shown(activity.ContentFrame))
     {
         if (shown is NavigationBarView bar && Items(bar.Menu).FirstOrDefault(i => MenuName(i) == name) is { } tab)

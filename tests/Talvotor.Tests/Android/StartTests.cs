@@ -11,7 +11,6 @@ using Talvotor.Android.Views.Onboarding;
 using Talvotor.Core;
 using Talvotor.Server;
 using Talvotor.Tests.Jobs;
-using Talvotor.Tests.Jobs.Cabinet;
 
 namespace Talvotor.Tests.Android;
 
@@ -64,7 +63,7 @@ public class StartTests
     }
 
     [Fact]
-    public async Task Signing_in_on_the_screens_with_the_code_sent_shows_the_main_tabs()
+    public async Task Signing_in_on_the_screens_with_the_code_sent_keeps_the_customer_and_shows_the_main_tabs()
     {
         await JobServer.StartAsync();
         RunApp(() => AppSettings.OnboardingShown = true, (activity, looper) =>
@@ -77,14 +76,15 @@ public class StartTests
             RunUntil(looper, () => manager.Fragments.LastOrDefault() is CodeEnterFragment, TimeSpan.FromSeconds(10));
 
             var codeEnter = Assert.IsType<CodeEnterFragment>(manager.Fragments.Last());
-            lock (ShopServer.State)
-                activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = ShopServer.State.Codes["77011234567"];
+            activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = Customers.SentCode("77011234567");
             codeEnter.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
             RunUntil(looper, () => manager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
             // Home loads the customer's data meanwhile; it is let finish before the next start takes the settings.
             RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
 
             Assert.IsType<MainFragment>(manager.Fragments.Single());
+            Assert.Equal(("100001", "Айгерим", "Алматы"), (AppSettings.CustomerId, AppSettings.UsersName, AppSettings.UsersCity));
+            Assert.Contains(AppSettings.CustomerToken, ShopServer.State.ById("100001")!.Tokens);
         });
     }
 

@@ -10,40 +10,11 @@ using Talvotor.Tests.Core.ViewModels;
 namespace Talvotor.Tests.Jobs.Cabinet;
 
 /// <summary>
-/// Sign-in, registration, city, profile and settings, through the view models over HTTP to the server stand-in.
+/// Registration, city, profile and settings, through the view models over HTTP to the server stand-in.
 /// </summary>
 [Collection("ApiSettings")]
 public class AccountJobs
 {
-    private static string SentCode(string phone)
-    {
-        lock (ShopServer.State)
-        {
-            return ShopServer.State.Codes[ShopState.Digits(phone)];
-        }
-    }
-
-    [Fact]
-    public async Task Sign_in_by_phone_sends_a_code_and_the_code_opens_the_main_screen()
-    {
-        var host = await JobServer.StartAsync();
-        await host.Ioc.Resolve<INavigationService>().Navigate<ByPhoneEnterViewModel>();
-        var enter = host.Last<ByPhoneEnterViewModel>();
-
-        enter.PhoneEditingCommand.Execute(null);
-        enter.PhoneNumber += " (701) 123-45-67";
-        enter.NextCommand.Execute(null);
-        await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
-
-        var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode("77011234567");
-        code.NextCommand.Execute(null);
-        await VmHost.Until(() => host.Shown.OfType<MainViewModel>().Any());
-
-        Assert.Contains(AppSettings.CustomerToken, ShopServer.State.ById("100001")!.Tokens);
-        Assert.Equal(("100001", "Айгерим", "Алматы"), (AppSettings.CustomerId, AppSettings.UsersName, AppSettings.UsersCity));
-    }
-
     [Fact]
     public async Task A_new_phone_registers_with_the_code_and_the_chosen_city()
     {
@@ -60,7 +31,7 @@ public class AccountJobs
         register.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
         var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode("77055550123");
+        code.ConfirmCode = Customers.SentCode("77055550123");
         code.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CityViewModel>().Any());
 
@@ -75,16 +46,20 @@ public class AccountJobs
     }
 
     [Fact]
-    public async Task Profile_shows_the_customer_and_saves_the_edit()
+    public async Task Profile_shows_the_customer_and_saves_the_edit_once_the_email_is_valid()
     {
         var host = await JobServer.StartAsync();
         var customer = Customers.SignIn(null);
+        customer.Birthdate = new DateTime(1988, 7, 21);
         await host.Ioc.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
         var profile = host.Last<FullProfileViewModel>();
         await VmHost.Until(() => profile.PhoneNumber == customer.Mobile && profile.NextEnabled);
+        Assert.Equal("21.07.1988", profile.BirthdateText);
 
+        profile.EmailValid = false;
+        Assert.False(profile.NextEnabled);
+        profile.EmailValid = true;
         profile.Surname = "Ахметов";
-        profile.Birthdate = new DateTime(1988, 7, 21);
         profile.NextCommand.Execute(null);
 
         await VmHost.Until(() => host.Closed.Contains(profile));
@@ -104,7 +79,7 @@ public class AccountJobs
         profile.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
         var code = host.Last<CodeEnterViewModel>();
-        code.ConfirmCode = SentCode(profile.PhoneNumber);
+        code.ConfirmCode = Customers.SentCode(profile.PhoneNumber);
         code.NextCommand.Execute(null);
 
         await VmHost.Until(() => host.Closed.Contains(code));
