@@ -127,10 +127,12 @@ internal static class CabinetEndpoints
     }
 
     /// <summary>
-    /// Runs the handler for the customer whose token the request carries; an unknown token asks for a new login.
+    /// Runs the handler for the customer whose token the request carries; a request with no token may not be made,
+    /// an unknown token asks for a new login.
     /// </summary>
     internal static IResult Signed(Call c, Func<ShopCustomer, IResult> handler) =>
-        S.ByToken(c["customerToken"]) is { } customer ? handler(customer) : SessionExpired();
+        string.IsNullOrEmpty(c["customerToken"]) ? Error(403, "Войдите, чтобы продолжить")
+        : S.ByToken(c["customerToken"]) is { } customer ? handler(customer) : SessionExpired();
 
     private static IResult SessionExpired() => Error(422, "Сессия устарела, войдите снова");
 

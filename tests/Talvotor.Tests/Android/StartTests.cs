@@ -76,7 +76,15 @@ public class StartTests
             RunUntil(looper, () => manager.Fragments.LastOrDefault() is CodeEnterFragment, TimeSpan.FromSeconds(10));
 
             var codeEnter = Assert.IsType<CodeEnterFragment>(manager.Fragments.Last());
-            activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!.Text = Customers.SentCode("77011234567");
+            var code = activity.FindViewById<EditText>(Resource.Id.phone_confirm_code_input)!;
+            // A wrong code keeps the code screen for the right one.
+            code.Text = "000000";
+            codeEnter.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
+            RunUntil(looper, () => !codeEnter.ViewModel!.IsLoading, TimeSpan.FromSeconds(10));
+            RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
+            Assert.Same(codeEnter, manager.Fragments.Last());
+
+            code.Text = Customers.SentCode("77011234567");
             codeEnter.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
             RunUntil(looper, () => manager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
             // Home loads the customer's data meanwhile; it is let finish before the next start takes the settings.
