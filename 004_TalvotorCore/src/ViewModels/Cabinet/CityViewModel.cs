@@ -52,14 +52,14 @@ namespace Talvotor.Core.ViewModels.Cabinet
         {
             get => _chosenIndex;
             // Setting any index, null included, enables Next. When opened from registration, a
-            // value set here submits at once, so tapping a city completes the step.
+            // city's index set here submits at once, so tapping a city completes the step.
             set
             {
                 SetProperty(ref _chosenIndex, value);
 
                 NextEnabled = true;
 
-                if (_cameFromCity == CameFromCity.Registration)
+                if (_cameFromCity == CameFromCity.Registration && value != null)
                 {
                     OnNextExecute();
                 }

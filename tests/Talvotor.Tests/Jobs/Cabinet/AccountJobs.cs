@@ -37,7 +37,11 @@ public class AccountJobs
 
         var city = host.Last<CityViewModel>();
         await VmHost.Until(() => city.Items?.Count > 0);
-        city.SelectionChangedCommand.Execute(city.Items.First(c => c.Value == "Астана"));
+        // The search only filters the list and submits nothing: registration ends with the city tapped.
+        city.SearchText = "аст";
+        city.SearchCommand.Execute(null);
+        Assert.False(city.IsLoading);
+        city.SelectionChangedCommand.Execute(city.Items.Single());
         await VmHost.Until(() => host.Shown.OfType<MainViewModel>().Any());
 
         var customer = ShopServer.State.ByPhone("77055550123")!;
