@@ -167,12 +167,13 @@ internal static class CabinetEndpoints
 
     private static IResult Edit(Call c, ShopCustomer customer)
     {
-        SetProfile(c, customer);
         if (c["mobile"] == null || c["code"] == null)
         {
+            SetProfile(c, customer);
             return Ok(Info(customer));
         }
-        // A phone change, confirmed by the code sent to the new phone, answers with new auth data.
+        // A phone change, confirmed by the code sent to the new phone, saves the profile and answers with new auth data;
+        // a rejected one changes nothing.
         if (S.ByPhone(c["mobile"]) is { } other && other != customer)
         {
             return Error(409, "Этот номер уже зарегистрирован");
@@ -181,6 +182,7 @@ internal static class CabinetEndpoints
         {
             return Error(400, "Неверный код подтверждения");
         }
+        SetProfile(c, customer);
         customer.Mobile = ShopState.Digits(c["mobile"]);
         return Ok(NewToken(customer));
     }

@@ -80,14 +80,20 @@ public class AccountJobs
         await VmHost.Until(() => profile.NextEnabled);
 
         profile.PhoneNumber = "+ 7 (707) 000-" + customer.Id[..2] + "-" + customer.Id[^2..];
+        profile.Surname = "Ахметов";
         profile.NextCommand.Execute(null);
         await VmHost.Until(() => host.Shown.OfType<CodeEnterViewModel>().Any());
         var code = host.Last<CodeEnterViewModel>();
+        // A rejected code changes nothing.
+        code.ConfirmCode = "000000";
+        code.NextCommand.Execute(null);
+        await VmHost.Until(() => host.Dialogs.Calls.Any());
+        Assert.Null(customer.Surname);
         code.ConfirmCode = Customers.SentCode(profile.PhoneNumber);
         code.NextCommand.Execute(null);
 
         await VmHost.Until(() => host.Closed.Contains(code));
-        Assert.Equal(ShopState.Digits(profile.PhoneNumber), customer.Mobile);
+        Assert.Equal((ShopState.Digits(profile.PhoneNumber), "Ахметов"), (customer.Mobile, customer.Surname));
         Assert.Contains(AppSettings.CustomerToken, customer.Tokens);
     }
 
