@@ -14,7 +14,7 @@ namespace Talvotor.Android.Presenter;
 
 /// <summary>
 /// Shows the app's fragments in the content frame of the activity by their presentation attribute: a root replaces
-/// everything; a tab joins the tabs screen; a push goes on the current tab, or over the fragment on top when the tabs
+/// everything; a tab joins the tabs screen, or is selected when it is there; a push goes on the current tab, or over the fragment on top when the tabs
 /// screen is not on top; a modal goes over everything. A fragment over another hides it until it closes. The core's
 /// hints pop to the root, move to a tab or go back to the phone entry.
 /// </summary>
@@ -57,7 +57,10 @@ public class AppPresenter : MvxAndroidViewPresenter
             case TabFragmentPresentationAttribute tab:
                 if (tabs == null)
                     return Task.FromResult(false);
-                tabs.AddTab(CreateFragment(attribute.ViewType!, request), tab.Title, tab.IconRes);
+                if (tabs.TabOf(attribute.ViewType!) is var index and >= 0)
+                    tabs.MoveToTab(index);
+                else
+                    tabs.AddTab(CreateFragment(attribute.ViewType!, request), tab.Title, tab.IconRes);
                 break;
             case TabPushFragmentPresentationAttribute when tabs != null:
                 tabs.PushFragment(CreateFragment(attribute.ViewType!, request));

@@ -1,14 +1,17 @@
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
+using MvvmCross;
 using Talvotor.Android;
 using Talvotor.Android.Views;
 using Talvotor.Android.Views.Base.Fragment.Tabs;
 using Talvotor.Android.Views.Cabinet.Enter;
+using Talvotor.Android.Views.Coupons;
 using Talvotor.Android.Views.Home;
 using Talvotor.Android.Views.Main;
 using Talvotor.Android.Views.Onboarding;
 using Talvotor.Core;
+using Talvotor.Core.Services.DeeplinkNavigation;
 using Talvotor.Server;
 using Talvotor.Tests.Jobs;
 
@@ -59,6 +62,11 @@ public class StartTests
             Assert.Same(main, activity.SupportFragmentManager.Fragments.Single());
             Assert.Equal(5, main.ChildFragmentManager.Fragments.Count);
             Assert.IsType<HomeFragment>(((ITabsFragment)main).CurrentTabFragment);
+
+            // A link to a tab's screen (a notification's, a push's) selects that tab.
+            _ = Mvx.IoCProvider!.Resolve<IDeeplinkNavigationVmService>().NavigateTo("disclist://");
+            RunUntil(looper, () => ((ITabsFragment)main).CurrentTabFragment is CouponsRootFragment, TimeSpan.FromSeconds(10));
+            Assert.Equal((5, typeof(CouponsRootFragment)), (main.ChildFragmentManager.Fragments.Count, ((ITabsFragment)main).CurrentTabFragment!.GetType()));
         });
     }
 

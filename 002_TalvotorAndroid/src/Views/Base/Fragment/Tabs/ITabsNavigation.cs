@@ -7,6 +7,8 @@ public interface ITabsNavigation : ITabsFragment
 {
     void AddTab(AndroidX.Fragment.App.Fragment fragment, string title, int iconRes);
 
+    int TabOf(Type viewType);
+
     void PushFragment(AndroidX.Fragment.App.Fragment fragment);
 
     bool CloseFragment(AndroidX.Fragment.App.Fragment fragment);

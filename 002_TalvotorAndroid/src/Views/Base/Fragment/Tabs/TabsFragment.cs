@@ -84,6 +84,11 @@ public abstract class TabsFragment<TViewModel> : BaseFragment<TViewModel>, ITabs
     }
 
     /// <summary>
+    /// The tab whose root is of the view type; -1 when none is.
+    /// </summary>
+    public int TabOf(Type viewType) => _tabs.FindIndex(t => t.Fragments[0].GetType() == viewType);
+
+    /// <summary>
     /// Pushes the fragment on the current tab.
     /// </summary>
     public void PushFragment(Fragment fragment)
