@@ -1,5 +1,6 @@
 using Android.OS;
 using Android.Runtime;
+using Android.Views;
 using Android.Widget;
 using MvvmCross;
 using Talvotor.Android;
@@ -67,6 +68,14 @@ public class StartTests
             _ = Mvx.IoCProvider!.Resolve<IDeeplinkNavigationVmService>().NavigateTo("disclist://");
             RunUntil(looper, () => ((ITabsFragment)main).CurrentTabFragment is CouponsRootFragment, TimeSpan.FromSeconds(10));
             Assert.Equal((5, typeof(CouponsRootFragment)), (main.ChildFragmentManager.Fragments.Count, ((ITabsFragment)main).CurrentTabFragment!.GetType()));
+
+            // Back on the catalogue tab first clears the query typed, and the categories show again.
+            ((ITabsFragment)main).MoveToTab(1);
+            var catalogue = ((ITabsFragment)main).CurrentTabFragment!.View!;
+            var search = catalogue.FindViewById<SearchView>(Resource.Id.searchView)!;
+            search.SetQuery("муз", false);
+            activity.OnBackPressed();
+            Assert.Equal(("", ViewStates.Visible, false), (search.Query, catalogue.FindViewById(Resource.Id.catalogue_recycler_view)!.Visibility, activity.IsFinishing));
         });
     }
 

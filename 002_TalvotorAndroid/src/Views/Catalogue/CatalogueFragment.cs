@@ -29,6 +29,19 @@ public abstract class CatalogueFragment<T> : CatalogSearchFragment<T> where T : 
     }
 
     /// <summary>
+    /// Device back clears a non-empty query first, on a tab's root too.
+    /// </summary>
+    public override bool OnBackPressed()
+    {
+        if (_searchView!.Query.IsNullOrEmpty())
+        {
+            return false;
+        }
+        OnBackPressedCallback();
+        return true;
+    }
+
+    /// <summary>
     /// Back first clears a non-empty query, and only an empty search box lets back navigate away.
     /// </summary>
     protected override void OnBackPressedCallback()
