@@ -1,6 +1,8 @@
 using Talvotor.Core.Model.Bundle;
+using Talvotor.Core.Services.Navigation;
 using Talvotor.Core.ViewModels.Basket;
 using Talvotor.Core.ViewModels.Basket.Delivery;
+using Talvotor.Core.ViewModels.Cabinet;
 using Talvotor.Tests.Core.ViewModels;
 
 namespace Talvotor.Tests.Jobs.Shop;
@@ -32,5 +34,28 @@ public class DeliveryJobs
         delivery.ToPaymentCommand.Execute(null);
         var order = host.Last<BasketOrderViewModel>();
         Assert.Equal(("Казахстан, Алматы, проспект Абая, 52, кв./офис 12", 1000, 6000m), (order.Address, order.PriceDelivery, order.PriceTotal));
+    }
+
+    [Fact]
+    public async Task A_pickup_point_chosen_is_dropped_when_the_city_changes()
+    {
+        var host = await JobServer.StartAsync();
+        Customers.SignIn(null);
+        await host.Ioc.Resolve<INavigationService>().Navigate<DeliveryViewModel, BasketOrderBundle>(new BasketOrderBundle());
+        var delivery = host.Last<DeliveryViewModel>();
+        delivery.AddPickupAddressCommand.Execute(null);
+        var pickup = host.Last<SelectPickupAddressViewModel>();
+        await VmHost.Until(() => pickup.Items.Count > 0);
+        pickup.ListItemSelectedCommand.Execute(pickup.Items[0]);
+        pickup.ConfirmSelectAddressCommand.Execute(null);
+        await VmHost.Until(() => delivery.AllowPaymentButtonPickup);
+
+        delivery.ChangeCityCommand.Execute(null);
+        var city = host.Last<CityViewModel>();
+        await VmHost.Until(() => city.Items?.Count > 0);
+        city.SelectionChangedCommand.Execute(city.Items.Single(c => c.Value == "Астана"));
+        city.NextCommand.Execute(null);
+
+        await VmHost.Until(() => delivery.CityString == "Астана" && delivery.PickupItems.Count == 0 && !delivery.AllowPaymentButtonPickup);
     }
 }

@@ -416,6 +416,7 @@ namespace Talvotor.Core.ViewModels.Basket.Delivery
         private async Task ResetPickupItems()
         {
             PickupItems.Clear();
+            _selectedItems[0] = null;
 
             PreferencesProvider.SaveIEnumerable(
                 PickupItems.Select((item) => item.AddressEntity),
