@@ -139,7 +139,7 @@ internal static class CustomerEndpoints
     }
 
     /// <summary>
-    /// Records the purchase: prices as in the preview, bonuses paid and earned, coupons used, stock taken.
+    /// Records the purchase once for its order id: prices as in the preview, bonuses paid and earned, coupons used, stock taken.
     /// </summary>
     private static IResult MakeOrder(Call c)
     {
@@ -149,6 +149,11 @@ internal static class CustomerEndpoints
             return Error(404, "Клиент не найден");
         }
         var order = JObject.Parse(c.Body);
+        var saleId = (string?)order["SaleID"];
+        if (S.SaleIds.Contains(saleId))
+        {
+            return Error(400, "Заказ с таким SaleID уже существует");
+        }
         var (applied, percent) = Applied(customer, (order["Coupons"] as JArray ?? new JArray()).Select(k => (string?)k));
         var details = (order["Items"] as JArray ?? new JArray()).Select(i => new TransactionDetailsItem
         {
@@ -182,6 +187,7 @@ internal static class CustomerEndpoints
                 product.Stock = Math.Max(0, product.Stock - item.Quantity);
             }
         }
+        S.SaleIds.Add(saleId);
         var id = S.NextId();
         var shop = (string?)order["Shop"];
         customer.Transactions.Add(new ShopTransaction

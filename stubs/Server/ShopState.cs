@@ -47,6 +47,8 @@ public class ShopState
     public Dictionary<string, Basket> Baskets { get; } = new();
     public List<CrmCustomer> CrmCustomers { get; } = new();
     public List<CrmOrder> CrmOrders { get; } = new();
+    /// <summary>Order ids (SaleID) of the purchases the loyalty gateway has recorded.</summary>
+    public HashSet<string?> SaleIds { get; } = new();
     /// <summary>Favourite product ids by customer id.</summary>
     public Dictionary<string, List<string>> Favourites { get; } = new();
     public Random Random { get; } = new();

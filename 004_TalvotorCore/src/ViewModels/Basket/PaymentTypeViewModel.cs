@@ -24,6 +24,10 @@ namespace Talvotor.Core.ViewModels.Basket;
 public class PaymentTypeViewModel : BaseViewModel<BasketOrderBundle>
 {
     private BasketOrderBundle _order;
+    /// <summary>
+    /// The order once made: a retry after a payment page that could not open goes on with it.
+    /// </summary>
+    private OrderCreatedResult _createdOrder;
     private IMvxCommand _selectPaymentTypeCommand;
     private IMvxCommand _payCommand;
 
@@ -75,7 +79,7 @@ public class PaymentTypeViewModel : BaseViewModel<BasketOrderBundle>
         PayCommand.RaiseCanExecuteChanged();
         try
         {
-            var result = await BasketVmService.CreateOrder(new OrderEntity
+            var result = _createdOrder ?? await BasketVmService.CreateOrder(new OrderEntity
             {
                 OrderId = AppSettings.OrderId.ToString(),
                 CustomerId = AppSettings.CustomerId,
@@ -101,6 +105,7 @@ public class PaymentTypeViewModel : BaseViewModel<BasketOrderBundle>
                 return;
             }
 
+            _createdOrder = result;
             AppSettings.IsDoneFirstOrder = true;
             AnalyticsService.OnPurchaseEvent(_order.Items.Select(item => item.ToAnalyticsProduct()), (double)_order.TotalPrice);
 

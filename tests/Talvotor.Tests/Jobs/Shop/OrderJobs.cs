@@ -3,6 +3,7 @@ using Talvotor.API;
 using Talvotor.Core;
 using Talvotor.Core.ViewModels.Basket;
 using Talvotor.Core.ViewModels.Basket.Delivery;
+using Talvotor.Core.ViewModels.Basket.Payment;
 using Talvotor.Server;
 using Talvotor.Tests.Core.ViewModels;
 
@@ -38,6 +39,12 @@ public class OrderJobs
         order.ConfirmOrderCommand.Execute(null);
         var payment = host.Last<PaymentTypeViewModel>();
         payment.SelectPaymentTypeCommand.Execute(payment.PaymentTypes[1]);
+        var purchases = Shopper.Customer.Transactions.Count;
+        // A device without a browser can't open the payment page; paying again goes on with the order made.
+        Environment.SetEnvironmentVariable("MAUI_BROWSER", "none");
+        payment.PayCommand.Execute(null);
+        await VmHost.Until(() => host.Shown.Last() is FailPaymentViewModel && payment.PayCommand.CanExecute(null));
+        Environment.SetEnvironmentVariable("MAUI_BROWSER", null);
         payment.PayCommand.Execute(null);
 
         await VmHost.Until(() => host.Shown.Last() is BasketThankYouViewModel);
@@ -53,6 +60,7 @@ public class OrderJobs
         Assert.False(thanks.IsOfflinePayment);
         Assert.Equal($"https://payment.shop.example/?order={crmOrder.Id}&amount={2542 - bonus}", Browser.LastOpened!.ToString());
         Assert.Equal(("10006", bonus, 2542m - bonus), (purchase.Details.Single().ItemId, purchase.BonusWithdrawal, purchase.DiscountedTotal));
+        Assert.Equal(purchases + 1, Shopper.Customer.Transactions.Count);
         await VmHost.Until(() => Shopper.Basket(device).Count == 0 && ApiSettings.DeviceToken != device);
     }
 }
