@@ -1,4 +1,5 @@
 using Android.OS;
+using Android.Views;
 using Android.Runtime;
 using Android.Widget;
 using Talvotor.Android;
@@ -8,7 +9,11 @@ using Talvotor.Android.Views.Cabinet.Enter;
 using Talvotor.Android.Views.Home;
 using Talvotor.Android.Views.Main;
 using Talvotor.Android.Views.Onboarding;
+using MvvmCross;
+using Talvotor.API.Services.Basket;
 using Talvotor.Core;
+using Talvotor.Core.Services.Navigation;
+using Talvotor.Core.ViewModels.Basket;
 using Talvotor.Server;
 using Talvotor.Tests.Jobs;
 
@@ -87,6 +92,37 @@ public class StartTests
             Assert.Contains(AppSettings.CustomerToken, ShopServer.State.ById("100001")!.Tokens);
         });
     }
+
+    [Fact]
+    public async Task An_emptied_basket_hides_its_coupons_and_bonus_line()
+    {
+        await JobServer.StartAsync();
+        RunApp(() =>
+        {
+            AppSettings.OnboardingShown = true;
+            AppSettings.DeviceToken = Guid.NewGuid();
+            Customers.SignIn();
+            Task.Run(() => new BasketService().AddProductToBasket(null, "10001")).Wait();
+        }, (activity, looper) =>
+        {
+            RunUntil(looper, () => activity.SupportFragmentManager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
+            _ = Mvx.IoCProvider.Resolve<INavigationService>().Navigate<BasketViewModel>();
+            string[] Texts() => Shown(activity.ContentFrame).OfType<TextView>().Select(t => t.Text ?? "").ToArray();
+            RunUntil(looper, () => Texts().Contains("Скидка 10% на винил") && Texts().Any(t => t.StartsWith("Бонусов на счёте")), TimeSpan.FromSeconds(10));
+
+            Shown(activity.ContentFrame).OfType<Button>().Single(b => b.Text == "Удалить").PerformClick();
+            RunUntil(looper, () => Texts().Contains("В корзине пока пусто"), TimeSpan.FromSeconds(10));
+
+            Assert.DoesNotContain("Скидка 10% на винил", Texts());
+            Assert.DoesNotContain(Texts(), t => t.StartsWith("Бонусов на счёте"));
+        });
+    }
+
+    /// <summary>
+    /// The views on screen: the view and its children, unless hidden.
+    /// </summary>
+    private static IEnumerable<View> Shown(View view) => view.Visibility != ViewStates.Visible ? []
+        : view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Shown(group.GetChildAt(i)!)).Prepend(view) : [view];
 
     /// <summary>
     /// Prepares the settings in a fresh preferences folder, starts the app, runs the check, then closes the activity.
