@@ -21,11 +21,12 @@ namespace Talvotor.Core.ViewModels.Favourites
         }
 
         /// <summary>
-        /// Only forwards to the base, which keeps the base appearance handling intact.
+        /// Loads the list again each time the tab is shown, so products added or removed elsewhere show.
         /// </summary>
         public override void ViewAppearing()
         {
             base.ViewAppearing();
+            ReloadCommand.Execute(null);
         }
 
         public override void ViewDisappearing()

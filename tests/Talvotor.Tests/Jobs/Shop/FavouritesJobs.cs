@@ -19,9 +19,13 @@ public class FavouritesJobs
     }
 
     [Fact]
-    public async Task A_product_marked_in_its_category_is_listed_in_favourites_and_unmarked_there()
+    public async Task A_product_marked_in_its_category_is_listed_when_the_favourites_tab_is_shown_and_unmarked_there()
     {
         var (host, navigation) = await Shopper.StartAsync();
+        // The tab is made, and has loaded, before anything is marked.
+        await navigation.Navigate<FavouritesViewModel>();
+        var favourites = host.Last<FavouritesViewModel>();
+        await VmHost.Until(() => !favourites.IsLoading);
         await navigation.Navigate<CatalogueRootViewModel>();
         var root = host.Last<CatalogueRootViewModel>();
         await VmHost.Until(() => root.Items!.Count > 0);
@@ -32,8 +36,7 @@ public class FavouritesJobs
         audio.OfferProducts.Single(p => p.ProductId == "10007").SwitchFavouritesCommand.Execute(null);
         await VmHost.Until(() => Favourites().Contains("10007"));
 
-        await navigation.Navigate<FavouritesViewModel>();
-        var favourites = host.Last<FavouritesViewModel>();
+        favourites.ViewAppearing();
         await VmHost.Until(() => favourites.OfferProducts.Count > 0);
         var marked = Assert.Single(favourites.OfferProducts);
         Assert.Equal(("Наушники Sony WH-1000XM5", 179990m, true), (marked.Title, marked.Price, marked.IsFavouriteClick));
