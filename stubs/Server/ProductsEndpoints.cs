@@ -123,7 +123,7 @@ internal static class ProductsEndpoints
     }
 
     /// <summary>
-    /// The offer shape of a product: int id, the catalogue id as sku, the rest as custom attributes.
+    /// The offer shape of a product: int id, the catalogue id as sku, the rest as custom attributes (only those it has).
     /// </summary>
     internal static Product ToProduct(ShopProduct product) => new()
     {
@@ -138,6 +138,6 @@ internal static class ProductsEndpoints
             new() { AttributeCode = "description", Value = product.Description },
             new() { AttributeCode = Product.KimParam, Value = product.Kim },
             new() { AttributeCode = Product.BrandParam, Value = product.Params.GetValueOrDefault("brand") }
-        }
+        }.Where(a => a.Value != null).ToList()
     };
 }

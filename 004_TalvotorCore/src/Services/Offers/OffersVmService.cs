@@ -73,6 +73,7 @@ namespace Talvotor.Core.Services.Offers
                     Conditions = StringHelper.StripTagsCharArray(p.FullContent),
                     ImageUrl = p.ListThumbnailSrc,
                     Date = p.SpecialBefore,
+                    DaysBeforeEnd = p.DaysBeforeEnd,
                     StoreType = SetupStoreType(p.StoreId),
                     StoreIds = p.StoreId,
                 }).ToList();

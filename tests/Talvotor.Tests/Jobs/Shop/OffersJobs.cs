@@ -15,13 +15,14 @@ namespace Talvotor.Tests.Jobs.Shop;
 public class OffersJobs
 {
     [Fact]
-    public async Task The_published_offers_are_listed_and_a_category_filter_narrows_them()
+    public async Task The_published_offers_are_listed_with_their_days_left_and_a_category_filter_narrows_them()
     {
         var (host, navigation) = await Shopper.StartAsync();
         await navigation.Navigate<OffersListViewModel>();
         var offers = host.Last<OffersListViewModel>();
         await VmHost.Until(() => offers.OfferItems?.Count > 0);
         Assert.Equal(new[] { "Скидка 10% на винил Pink Floyd", "Книги для всей семьи", "Неделя аудиотехники" }, offers.OfferItems!.Select(o => o.Title));
+        Assert.Equal((new DateTime(2030, 6, 30) - DateTime.Today).Days.ToString(), offers.OfferItems![1].DaysBeforeEnd);
 
         offers.FiltersCommand.Execute(null);
         var filters = host.Last<OffersFiltersViewModel>();
@@ -57,21 +58,21 @@ public class OffersJobs
     }
 
     [Fact]
-    public async Task An_offer_s_products_come_at_the_customer_s_prices_and_one_opens_with_its_description()
+    public async Task An_offer_s_products_all_list_at_the_customer_s_prices_and_one_opens_with_its_description()
     {
-        var (host, details) = await OpenOffer("101");
+        var (host, details) = await OpenOffer("102");
 
         details.GoToOfferProductsCommand.Execute(null);
         var products = host.Last<ProductsOfferViewModel>();
-        await VmHost.Until(() => products.OfferProducts.Count == 2);
-        Assert.Equal("Винил со скидкой", products.Title);
-        Assert.Equal(new[] { ("10001", 14990m, (decimal?)null), ("10002", 17991m, 22990m) }, products.OfferProducts.Select(p => (p.Sku, p.Price, p.OldPrice)));
+        await VmHost.Until(() => products.OfferProducts.Count == 3);
+        Assert.Equal("Книги со скидкой", products.Title);
+        Assert.Equal(new[] { ("10004", 3902m, (decimal?)4590m), ("10005", 3990m, null), ("10006", 2542m, 2990m) }, products.OfferProducts.Select(p => (p.Sku, p.Price, p.OldPrice)));
 
-        var chosen = products.OfferProducts[1];
+        var chosen = products.OfferProducts[0];
         products.GoToProductDetailsCommand.Execute(chosen);
         var product = host.Last<OfferProductDetailsViewModel>();
         await VmHost.Until(() => product.Product != chosen);
-        Assert.Equal(("Pink Floyd — The Dark Side of the Moon (LP)", 17991m, "Юбилейное издание, ремастеринг."),
+        Assert.Equal(("Абай — Слова назидания", 3902m, "Твёрдый переплёт, 224 страницы."),
             (product.Product.Title, product.Product.Price, product.Product.Description));
     }
 }
