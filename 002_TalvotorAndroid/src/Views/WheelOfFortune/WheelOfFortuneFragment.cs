@@ -134,6 +134,7 @@ public class WheelOfFortuneFragment : BaseModalFragment<WheelOfFortuneViewModel>
                     { WheelOfFortuneAward.PointsWithdrawalWin, WheelOfFortuneResources.AllTransactions.ToUpper() },
                     { WheelOfFortuneAward.PointsDropWin, WheelOfFortuneResources.AllTransactions.ToUpper() },
                     { WheelOfFortuneAward.SuperPrize, WheelOfFortuneResources.AllTransactions.ToUpper() },
+                    { WheelOfFortuneAward.Bonus, WheelOfFortuneResources.AllTransactions.ToUpper() },
                 });
 
             view.FindViewById(Resource.Id.shareButton)!.Click += (_, _) => CloseAwardView();

@@ -8,8 +8,5 @@ public enum CouponType
     Promo,
     Contest,
     Gift,
-    Universal,
-    Coupon,
-    Discount,
-    PhysicalGift
+    Universal
 }

@@ -1,5 +1,7 @@
 using Talvotor.API.Models.WheelOfFortune.Award;
 using Talvotor.Core.Services.Navigation;
+using Talvotor.Core.ViewModels.Coupons;
+using Talvotor.Core.ViewModels.Coupons.Details;
 using Talvotor.Core.ViewModels.WheelOfFortune.Details;
 using Talvotor.Core.ViewModels.WheelOfFortune.History;
 using Talvotor.Core.ViewModels.WheelOfFortune.Wheel;
@@ -15,7 +17,7 @@ namespace Talvotor.Tests.Jobs.Cabinet;
 public class WheelJobs
 {
     [Fact]
-    public async Task A_spin_stops_on_the_sector_won_locks_the_wheel_and_its_history_entry_opens_the_award()
+    public async Task A_spin_stops_on_the_sector_won_its_coupon_opens_it_locks_the_wheel_and_its_history_entry_opens_the_award()
     {
         var host = await JobServer.StartAsync();
         var customer = Customers.SignIn(null);
@@ -33,8 +35,18 @@ public class WheelJobs
 
             wheel.SpinWheelCommand.Execute(null);
             await VmHost.Until(() => stopAt != null);
-            Assert.Equal((604, WheelOfFortuneAward.DiscountCode), (wheel.Items[stopAt!.Value].Id, wheel.Award.AwardType));
-            Assert.Equal(customer.Id, ShopServer.State.Coupons.Single(k => k.Key == wheel.Award.Coupons.Single().Key).CustomerId.ToString());
+            Assert.Equal((604, WheelOfFortuneAward.Coupon), (wheel.Items[stopAt!.Value].Id, wheel.Award.AwardType));
+            var key = wheel.Award.Coupons.Single().Key;
+            Assert.Equal(customer.Id, ShopServer.State.Coupons.Single(k => k.Key == key).CustomerId.ToString());
+
+            wheel.ToAwardsListCommand.Execute(null);
+            await VmHost.Until(() => host.Shown.Last() is CouponsInnerViewModel);
+            wheel.ToAwardDetailsCommand.Execute(null);
+            await VmHost.Until(() => host.Shown.Last() is WheelOfFortuneAwardDetailsViewModel);
+            var award = host.Last<WheelOfFortuneAwardDetailsViewModel>();
+            // "Открыть приз" does nothing until the award's coupon has loaded.
+            await VmHost.Until(() => { award.ToAwardListDetailsCommand.Execute(null); return host.Shown.Last() is CouponDetailsViewModel; });
+            Assert.Equal(key, host.Last<CouponDetailsViewModel>().Coupon!.Id);
 
             wheel.OnAwardClosedCommand.Execute(null);
             await VmHost.Until(() => !wheel.WheelIsAvailable && wheel.WheelOfFortuneTimer.BannerActive);

@@ -59,11 +59,11 @@ public class WheelOfFortuneAwardDetailsViewModel : BaseViewModel<WheelOfFortuneW
                         // Coupon types not listed here lead nowhere.
                         switch (_couponItemVm.Type)
                         {
-                            case CouponType.Coupon:
-                            case CouponType.Discount:
+                            case CouponType.Promo:
+                            case CouponType.Contest:
                                 await NavigationService.Navigate<CouponDetailsViewModel, CouponItemVm>(_couponItemVm);
                                 break;
-                            case CouponType.PhysicalGift:
+                            case CouponType.Gift:
                                 await NavigationService.Navigate<CouponGiftDetailsViewModel, CouponItemVm>(_couponItemVm);
                                 break;
                         }

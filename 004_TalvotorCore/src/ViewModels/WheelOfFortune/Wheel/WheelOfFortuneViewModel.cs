@@ -179,6 +179,7 @@ public class WheelOfFortuneViewModel : BaseViewModel, IWheelOfFortuneTimerViewMo
         {
             switch (Award?.AwardType)
             {
+                case WheelOfFortuneAward.Coupon:
                 case WheelOfFortuneAward.CouponForBonus:
                     await NavigationService.Navigate<CouponsInnerViewModel>();
                     break;
