@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using MvvmCross;
 using Talvotor.API.Exceptions;
 using Talvotor.API.Services.Products;
+using Talvotor.Core.Helpers;
 using Talvotor.Core.ViewModels.Base.Services;
 using Talvotor.Core.ViewModels.Help.Faq.Items;
 
@@ -27,7 +28,7 @@ public class HelpVmService : BaseVMService, IHelpVmService
     {
         try
         {
-            return await _productsApiService.GetTerms(cancellationTokenSource);
+            return StringHelper.StripTagsCharArray(await _productsApiService.GetTerms(cancellationTokenSource));
         }
         catch (ConnectionException ex)
         {

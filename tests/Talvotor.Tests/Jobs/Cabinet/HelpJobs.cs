@@ -50,7 +50,7 @@ public class HelpJobs
         var terms = host.Last<HelpTermsViewModel>();
 
         await VmHost.Until(() => terms.TermsText != null);
-        Assert.Contains("Правила программы лояльности", terms.TermsText);
+        Assert.StartsWith("Правила программы лояльности\nУчастником программы", terms.TermsText);
     }
 
     [Fact]
