@@ -7,16 +7,6 @@ namespace Talvotor.API.Models.Coupons
         /// </summary>
         OneTime = 1,
         MultiTime,
-        Group,
-        /// <summary>
-        /// Kinds the app shows, mapped from the coupon's CouponType text.
-        /// </summary>
-        Promo,
-        Contest,
-        Gift,
-        Universal,
-        Coupon,
-        Discount,
-        PhysicalGift
+        Group
     }
 }
