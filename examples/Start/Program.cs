@@ -18,7 +18,7 @@ using Talvotor.Android;
 using Talvotor.Android.Views;
 using Talvotor.Server;
 
-const string Help = "commands: tap <view id, text or menu item>, type <view id> <text>, back, quit";
+const string Help = "commands: tap <view id, text or menu item>, type <view id> <text>, date <dd.MM.yyyy>, back, quit";
 
 var address = args.Length > 0 ? args[0] : "http://127.0.0.1:5080";
 ShopServer.PointApiSettingsAt(address);
@@ -67,6 +67,15 @@ while (!activity.IsFinishing && Console.ReadLine() is { } line)
             }
             field.RequestFocus();
             field.Text = text;
+            break;
+        // The open dialog's date picker is turned to the date.
+        case ["date", var text] when DateTime.TryParseExact(text, "dd.MM.yyyy", null, DateTimeStyles.None, out var date):
+            if (Dialog.Showing.LastOrDefault() is not { } dateDialog || Shown(dateDialog.Window!.DecorView).OfType<DatePicker>().FirstOrDefault() is not { } picker)
+            {
+                Console.WriteLine("no date picker");
+                continue;
+            }
+            picker.UpdateDate(date.Year, date.Month - 1, date.Day);
             break;
         default:
             Console.WriteLine(Help);
@@ -195,6 +204,7 @@ void PrintViews(View view, int depth)
         Toolbar toolbar => string.Join(" ", new[] { toolbar.NavigationIcon != null ? "<-" : null, toolbar.Title }
             .Concat(Items(toolbar.Menu).Select(i => $"[{MenuName(i)}]")).OfType<string>()),
         TabLayout tabs => string.Join(" ", Tabs(tabs).Select(t => t.Position == tabs.SelectedTabPosition ? $"[{t.Text}]*" : $"[{t.Text}]")),
+        DatePicker picker => new DateTime(picker.Year, picker.Month + 1, picker.DayOfMonth).ToString("dd.MM.yyyy"),
         TextView { Text: null or "", Hint: { Length: > 0 } hint } => $"({hint})",
         TextView t => t.Text,
         TextInputLayout { Hint: { Length: > 0 } hint } => $"({hint})",
@@ -202,7 +212,7 @@ void PrintViews(View view, int depth)
     };
     if (id != null || !string.IsNullOrEmpty(text))
     {
-        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "") + (view is CompoundButton { Checked: true } ? " (checked)" : "");
+        var state = (view.Enabled ? "" : " (disabled)") + (view.Selected ? " (selected)" : "") + (view is CompoundButton { Checked: true } || view.Parent is ListView list && list.GetChildAt(list.CheckedItemPosition) == view ? " (checked)" : "");
         Console.WriteLine($"{new string(' ', 2 * depth)}{view.GetType().Name}{(id != null ? " #" + id : "")}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}{state}");
         depth++;
     }

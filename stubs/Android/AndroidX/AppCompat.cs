@@ -20,8 +20,9 @@ namespace AndroidX.AppCompat.App
         }
     }
 
-    // Keeps its title, message, buttons and single-choice items (in ListView, where nothing picks one here); press a
-    // button with GetButton(which).PerformClick().
+    // Keeps its title, message, buttons and single-choice items (a row each in ListView, in its content); press a
+    // button with GetButton(which).PerformClick(); a tap on a row checks it and hands the dialog and the row to the
+    // items' handler.
     public class AlertDialog : AppCompatDialog
     {
         AlertDialog(Context context, int theme) : base(context, theme)
@@ -39,6 +40,7 @@ namespace AndroidX.AppCompat.App
             string? _message;
             string[]? _items;
             int _checkedItem;
+            EventHandler<DialogClickEventArgs>? _itemsHandler;
 
             public Builder(Context context, int themeResId)
             {
@@ -68,6 +70,7 @@ namespace AndroidX.AppCompat.App
             {
                 _items = items;
                 _checkedItem = checkedItem;
+                _itemsHandler = handler;
                 return this;
             }
 
@@ -79,9 +82,19 @@ namespace AndroidX.AppCompat.App
                 if (_items != null)
                 {
                     var list = new ListView(_context) { CheckedItemPosition = _checkedItem };
-                    foreach (var item in _items)
-                        list.AddView(new TextView(_context) { Text = item });
+                    for (var i = 0; i < _items.Length; i++)
+                    {
+                        var row = new TextView(_context) { Text = _items[i] };
+                        var position = i;
+                        row.Click += (_, _) =>
+                        {
+                            list.CheckedItemPosition = position;
+                            _itemsHandler?.Invoke(dialog, new DialogClickEventArgs(position));
+                        };
+                        list.AddView(row);
+                    }
                     dialog.ListView = list;
+                    ((ViewGroup)dialog.Window!.DecorView).AddView(list);
                 }
                 return dialog;
             }

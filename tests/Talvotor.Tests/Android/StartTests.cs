@@ -1,3 +1,4 @@
+using Android.App;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -6,6 +7,7 @@ using MvvmCross;
 using Talvotor.Android;
 using Talvotor.Android.Views;
 using Talvotor.Android.Views.Base.Fragment.Tabs;
+using Talvotor.Android.Views.Cabinet;
 using Talvotor.Android.Views.Cabinet.Enter;
 using Talvotor.Android.Views.Coupons;
 using Talvotor.Android.Views.Home;
@@ -16,6 +18,7 @@ using Talvotor.Core;
 using Talvotor.Core.Services.DeeplinkNavigation;
 using Talvotor.Core.Services.Navigation;
 using Talvotor.Core.ViewModels.Basket;
+using Talvotor.Core.ViewModels.Cabinet;
 using Talvotor.Server;
 using Talvotor.Tests.Jobs;
 
@@ -138,6 +141,38 @@ public class StartTests
 
             Assert.DoesNotContain("Скидка 10% на винил", Texts());
             Assert.DoesNotContain(Texts(), t => t.StartsWith("Бонусов на счёте"));
+        });
+    }
+
+    [Fact]
+    public async Task The_profile_takes_the_gender_and_birthdate_picked_in_its_dialogs()
+    {
+        await JobServer.StartAsync();
+        ShopCustomer customer = null!;
+        RunApp(() =>
+        {
+            AppSettings.OnboardingShown = true;
+            customer = Customers.SignIn(null);
+        }, (activity, looper) =>
+        {
+            RunUntil(looper, () => activity.SupportFragmentManager.Fragments.FirstOrDefault() is MainFragment { ChildFragmentManager.Fragments.Count: 5 }, TimeSpan.FromSeconds(10));
+            _ = Mvx.IoCProvider.Resolve<INavigationService>().Navigate<FullProfileViewModel>();
+            RunUntil(looper, () => activity.FindViewById(Resource.Id.form_gender_click) != null, TimeSpan.FromSeconds(10));
+            RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
+
+            activity.FindViewById(Resource.Id.form_gender_click)!.PerformClick();
+            var genders = Dialog.Showing.Last();
+            Shown(genders.Window!.DecorView).OfType<TextView>().Single(t => t.Text == "Женский").PerformClick();
+            activity.FindViewById(Resource.Id.form_birthdate_click)!.PerformClick();
+            var date = Assert.IsType<DatePickerDialog>(Dialog.Showing.Last());
+            date.DatePicker.UpdateDate(1992, 2, 15);
+            date.GetButton((int)DialogButtonType.Positive)!.PerformClick();
+            var profile = activity.SupportFragmentManager.Fragments.Single().ChildFragmentManager.Fragments.OfType<FullProfileFragment>().Single();
+            profile.Toolbar!.Menu.PerformIdentifierAction(Resource.Id.action_next, 0);
+            RunUntil(looper, () => customer.Birthdate != null, TimeSpan.FromSeconds(10));
+
+            Assert.Equal(("f", new DateTime(1992, 3, 15)), (customer.Gender, customer.Birthdate));
+            Assert.False(genders.IsShowing);
         });
     }
 

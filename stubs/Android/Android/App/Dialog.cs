@@ -89,7 +89,7 @@ namespace Android.App
         }
     }
 
-    // Its positive button sets the date in the picker (UpdateDate first to pick another one).
+    // Its content is the picker (UpdateDate picks another date); its positive button sets the picker's date.
     public class DatePickerDialog : Dialog
     {
         public DatePickerDialog(Context context, int themeResId, EventHandler<DateSetEventArgs>? callBack, int year, int monthOfYear, int dayOfMonth)
@@ -97,6 +97,7 @@ namespace Android.App
         {
             DatePicker = new DatePicker(context);
             DatePicker.UpdateDate(year, monthOfYear, dayOfMonth);
+            ((ViewGroup)Window!.DecorView).AddView(DatePicker);
             SetButton(DialogButtonType.Positive, "OK", (_, _) =>
                 callBack?.Invoke(this, new DateSetEventArgs(new DateTime(DatePicker.Year, DatePicker.Month + 1, DatePicker.DayOfMonth))));
             SetButton(DialogButtonType.Negative, "Cancel", null);

@@ -243,7 +243,19 @@ namespace Android.Widget
         {
         }
 
-        public long MaxDate { get; set; } = long.MaxValue;
+        long _maxDate = long.MaxValue;
+
+        // The latest date it takes, in milliseconds since the epoch; a later date is moved back to it.
+        public long MaxDate
+        {
+            get => _maxDate;
+            set
+            {
+                _maxDate = value;
+                if (Year > 0)
+                    UpdateDate(Year, Month, DayOfMonth);
+            }
+        }
 
         public int Year { get; private set; }
         public int Month { get; private set; }
@@ -251,9 +263,10 @@ namespace Android.Widget
 
         public void UpdateDate(int year, int month, int dayOfMonth)
         {
-            Year = year;
-            Month = month;
-            DayOfMonth = dayOfMonth;
+            var date = new DateTime(year, month + 1, dayOfMonth);
+            if (_maxDate != long.MaxValue && new DateTimeOffset(date).ToUnixTimeMilliseconds() > _maxDate)
+                date = DateTimeOffset.FromUnixTimeMilliseconds(_maxDate).LocalDateTime.Date;
+            (Year, Month, DayOfMonth) = (date.Year, date.Month - 1, date.Day);
         }
     }
 }
