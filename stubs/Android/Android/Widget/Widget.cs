@@ -239,11 +239,11 @@ namespace Android.Widget
 
     public class DatePicker : FrameLayout
     {
+        long _maxDate = long.MaxValue;
+
         public DatePicker(Context? context) : base(context)
         {
         }
-
-        long _maxDate = long.MaxValue;
 
         // The latest date it takes, in milliseconds since the epoch; a later date is moved back to it.
         public long MaxDate
@@ -252,8 +252,7 @@ namespace Android.Widget
             set
             {
                 _maxDate = value;
-                if (Year > 0)
-                    UpdateDate(Year, Month, DayOfMonth);
+                UpdateDate(Year, Month, DayOfMonth);
             }
         }
 
@@ -264,7 +263,7 @@ namespace Android.Widget
         public void UpdateDate(int year, int month, int dayOfMonth)
         {
             var date = new DateTime(year, month + 1, dayOfMonth);
-            if (_maxDate != long.MaxValue && new DateTimeOffset(date).ToUnixTimeMilliseconds() > _maxDate)
+            if (new DateTimeOffset(date).ToUnixTimeMilliseconds() > _maxDate)
                 date = DateTimeOffset.FromUnixTimeMilliseconds(_maxDate).LocalDateTime.Date;
             (Year, Month, DayOfMonth) = (date.Year, date.Month - 1, date.Day);
         }
