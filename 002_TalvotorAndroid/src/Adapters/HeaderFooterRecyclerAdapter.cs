@@ -129,7 +129,7 @@ public class HeaderFooterRecyclerAdapter : MvxRecyclerAdapter
     {
         // The footer follows all items plus the header slot, e.g. 10 items with a header put it at
         // position 11.
-        return position == (ItemsSource.Count() + (UseHeader ? 1 : 0));
+        return position == (ItemsSource.Count() + (UseHeader && (ShowHeaderWhenEmpty || ItemsSource.Count() > 0) ? 1 : 0));
     }
 
     /// <summary>
@@ -198,9 +198,7 @@ public class HeaderFooterRecyclerAdapter : MvxRecyclerAdapter
                 case NotifyCollectionChangedAction.Move:
                     for (var i = 0; i < ev.NewItems.Count; i++)
                     {
-                        var oldItem = ev.OldItems![i];
-                        var newItem = ev.NewItems![i];
-                        NotifyItemMoved(GetViewPosition(oldItem), GetViewPosition(newItem));
+                        NotifyItemMoved(GetViewPosition(ev.OldStartingIndex + i), GetViewPosition(ev.NewStartingIndex + i));
                     }
                     break;
                 case NotifyCollectionChangedAction.Replace:
