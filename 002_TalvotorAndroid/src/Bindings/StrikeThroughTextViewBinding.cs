@@ -14,8 +14,8 @@ public class StrikeThroughTextViewBinding : MvxAndroidTargetBinding
     }
 
     /// <summary>
-    /// Only a true value adds the strike-through flag; false or null leaves the paint flags as they
-    /// are.
+    /// Only a true value adds the strike-through flag; false or null clears it and leaves the other
+    /// paint flags as they are.
     /// </summary>
     protected override void SetValueImpl(object? target, object? value)
     {
@@ -27,6 +27,10 @@ public class StrikeThroughTextViewBinding : MvxAndroidTargetBinding
         if (value is true)
         {
             textView.PaintFlags |= global::Android.Graphics.PaintFlags.StrikeThruText;
+        }
+        else
+        {
+            textView.PaintFlags &= ~global::Android.Graphics.PaintFlags.StrikeThruText;
         }
     }
 }
