@@ -27,6 +27,8 @@ namespace Talvotor.Android.Views.Coupons
 
         private int _insetPaddingBottom;
 
+        private int? _basePaddingBottom;
+
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
@@ -43,9 +45,10 @@ namespace Talvotor.Android.Views.Coupons
         private void OnMvxViewHolderBound(MvxViewHolderBoundEventArgs e)
         {
             var recyclerView = e.Holder.ItemView.FindViewById<MvxRecyclerView>(Resource.Id.coupon_page_fragment_recyclerView);
-            // Adds to the existing bottom padding, so a holder bound again gains the inset a
-            // second time. For example, 16 px padding with a 48 px inset becomes 64, then 112.
-            recyclerView.SetPadding(recyclerView.PaddingLeft, recyclerView.PaddingTop, recyclerView.PaddingRight, recyclerView.PaddingBottom + _insetPaddingBottom);
+            // Adds the inset to the layout's original bottom padding, so a holder bound again
+            // keeps the same padding. For example, 16 px padding with a 48 px inset stays 64.
+            _basePaddingBottom ??= recyclerView.PaddingBottom;
+            recyclerView.SetPadding(recyclerView.PaddingLeft, recyclerView.PaddingTop, recyclerView.PaddingRight, _basePaddingBottom.Value + _insetPaddingBottom);
         }
 
         public override MvxBasePresentationAttribute PresentationAttribute(MvxViewModelRequest request)
