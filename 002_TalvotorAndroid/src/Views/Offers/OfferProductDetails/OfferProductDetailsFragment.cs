@@ -57,6 +57,7 @@ public class OfferProductDetailsFragment : BaseTabPushFragment<OfferProductDetai
 
         // The bottom system-bar inset is added to the bottom margin only in modal presentation, so
         // the content stays clear of the navigation bar.
+        int? initialBottomMargin = null;
         ViewCompat.SetOnApplyWindowInsetsListener(view, new OnApplyWindowInsetsListener(applyBottomInset: inset =>
         {
             var hasModalPresentation = ViewModel.ShowModal;
@@ -65,9 +66,10 @@ public class OfferProductDetailsFragment : BaseTabPushFragment<OfferProductDetai
             
             // Only the bottom margin changes; the other margins are written back unchanged.
             layoutParams!.TopMargin = layoutParams.TopMargin;
-            // Each time insets are applied, the inset is added to the current margin. Two passes
-            // with a 48 px inset and a 0 margin give 96.
-            layoutParams.BottomMargin = layoutParams.BottomMargin + (hasModalPresentation ? inset : 0);
+            // Each time insets are applied, the inset is added to the original bottom margin, so
+            // repeated passes give the same result.
+            initialBottomMargin ??= layoutParams.BottomMargin;
+            layoutParams.BottomMargin = initialBottomMargin.Value + (hasModalPresentation ? inset : 0);
             layoutParams.LeftMargin = layoutParams.LeftMargin;
             layoutParams.RightMargin = layoutParams.RightMargin;
             
