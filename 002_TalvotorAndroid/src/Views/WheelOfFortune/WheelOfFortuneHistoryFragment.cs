@@ -31,6 +31,7 @@ public class WheelOfFortuneHistoryFragment : BaseModalFragment<WheelOfFortuneHis
     private TabLayout? _tabLayout;
     private TabLayoutMediator? _mediator;
     private int _insetPaddingBottom;
+    private int? _basePaddingBottom;
 
     public override void OnViewCreated(View view, Bundle savedInstanceState)
     {
@@ -75,9 +76,10 @@ public class WheelOfFortuneHistoryFragment : BaseModalFragment<WheelOfFortuneHis
     private void OnMvxViewHolderBound(MvxViewHolderBoundEventArgs e)
     {
         var recyclerView = e.Holder.ItemView.FindViewById<MvxRecyclerView>(Resource.Id.collectionView)!;
-        // Padding is added on top of the existing value, so a holder bound again gains the inset
-        // again.
-        recyclerView.SetPadding(recyclerView.PaddingLeft, recyclerView.PaddingTop, recyclerView.PaddingRight, recyclerView.PaddingBottom + _insetPaddingBottom);
+        // Padding is the layout's own bottom padding plus the inset, so a holder bound again keeps
+        // the same padding.
+        _basePaddingBottom ??= recyclerView.PaddingBottom;
+        recyclerView.SetPadding(recyclerView.PaddingLeft, recyclerView.PaddingTop, recyclerView.PaddingRight, _basePaddingBottom.Value + _insetPaddingBottom);
     }
 
     private void ItemsOnCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
