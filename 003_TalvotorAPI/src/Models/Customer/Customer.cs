@@ -112,10 +112,11 @@ namespace Talvotor.API.Models.Customer
     public class AvailableCoupons
     {
         /// <summary>
-        /// Here "Coupon" is read as a plain list, without the converter that CouponsObject and
+        /// Here "Coupon" is read with the same converter that CouponsObject and
         /// UsedCouponsObject use.
         /// </summary>
         [JsonProperty("Coupon")]
+        [JsonConverter(typeof(SingleOrArrayConverter<Coupon>))]
         public List<Coupon> Coupons { get; set; }
     }
 
