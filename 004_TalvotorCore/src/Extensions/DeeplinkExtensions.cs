@@ -38,11 +38,15 @@ namespace Talvotor.Core.Extensions
             var urlParameters = new Dictionary<string, string>();
             if (!urlEncodedParams.IsNullOrEmpty() && urlEncodedParams.Contains('='))
             {
-                // A repeated key throws, and a pair without '=' throws on index 1.
-                urlParameters = urlEncodedParams.Split('&').ToDictionary(
-                    x => HttpUtility.UrlDecode(x.Split('=')[0]),
-                    x => HttpUtility.UrlDecode(x.Split('=')[1])
-                );
+                // A repeated key keeps its first value, and a pair without '=' is skipped.
+                foreach (var pair in urlEncodedParams.Split('&').Where(x => x.Contains('=')))
+                {
+                    var key = HttpUtility.UrlDecode(pair.Split('=')[0]);
+                    if (!urlParameters.ContainsKey(key))
+                    {
+                        urlParameters[key] = HttpUtility.UrlDecode(pair.Split('=')[1]);
+                    }
+                }
             }
             return new Tuple<string, List<string>, Dictionary<string, string>>(urlScheme, routing, urlParameters);
         }
@@ -83,10 +87,14 @@ namespace Talvotor.Core.Extensions
             urlParameters = new Dictionary<string, string>();
             if (!urlEncodedParams.IsNullOrEmpty() && urlEncodedParams.Contains('='))
             {
-                urlParameters = urlEncodedParams.Split('&').ToDictionary(
-                    x => x.Split('=')[0],
-                    x => x.Split('=')[1]
-                );
+                foreach (var pair in urlEncodedParams.Split('&').Where(x => x.Contains('=')))
+                {
+                    var key = pair.Split('=')[0];
+                    if (!urlParameters.ContainsKey(key))
+                    {
+                        urlParameters[key] = pair.Split('=')[1];
+                    }
+                }
             }
         }
     }

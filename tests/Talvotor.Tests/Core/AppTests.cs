@@ -45,6 +45,7 @@ public class AppTests
     [Theory]
     [InlineData("offer://id=42&name=a%20b", "offer", "", "id=42;name=a b")]
     [InlineData("dir://music/vinyl/id=7", "dir", "music|vinyl|id=7", "id=7")]
+    [InlineData("offer://id=42&id=7&utm", "offer", "", "id=42")]
     [InlineData("key=1", "key=1", "", "")]
     [InlineData("a", "a", "", "")]
     public void Deeplink_splits_into_scheme_segments_and_query(string deeplink, string scheme, string segments, string query)
