@@ -242,6 +242,7 @@ public class BasketVmService : BaseVMService, IBasketVmService {
                 return result;
             }
             catch (ConnectionException err) {
+                needRepeat = false;
                 // Only a failed HTTP status leads to a retry. First the same OrderId is searched
                 // for after two seconds, because the order may have been created despite the
                 // error. A valid duplicate is reported as success, so it is not submitted twice.
