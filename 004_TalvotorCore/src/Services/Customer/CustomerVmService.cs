@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Talvotor.API.Services.Customer;
 using Talvotor.Core.ViewModels.Base.Services;
 using MvvmCross;
@@ -21,9 +22,10 @@ public class CustomerVmService : BaseVMService, ICustomerVmService
     {
         try
         {
-            // A null response or an unparsable Balance gives 0. TryParse uses the current culture,
-            // so "12.5" versus "12,5" depends on the device locale.
-            return decimal.TryParse((await ApiService.GetBalance(customerId))?.Balance, out var balance)
+            // A null response or an unparsable Balance gives 0. TryParse uses the invariant culture,
+            // so "12.5" is read the same way on every device locale.
+            return decimal.TryParse((await ApiService.GetBalance(customerId))?.Balance, NumberStyles.Number,
+                    CultureInfo.InvariantCulture, out var balance)
                 ? balance
                 : 0;
         }
