@@ -35,6 +35,8 @@ namespace Talvotor.Core.ViewModels.Basket
         private MvxSubscriptionToken _itemDeletedToken;
         private MvxSubscriptionToken _orderCreatedToken;
         private CustomerTransactionPreview _transactionPreview;
+        private readonly object _previewLock = new object();
+        private bool _previewPending;
 
         private IMvxCommand _selectionChangedCommand;
         private IMvxCommand _couponSelectionCommand;
@@ -285,14 +287,19 @@ namespace Talvotor.Core.ViewModels.Basket
                 return;
             }
 
-            // A preview requested while another preview or the initial load is running returns
-            // without doing anything, so at most one request is in flight.
-            if (IsLoading)
+            // A preview requested while another preview or the initial load is running is queued
+            // and runs after the current one finishes, so at most one request is in flight.
+            lock (_previewLock)
             {
-                return;
-            }
+                if (IsLoading)
+                {
+                    _previewPending = true;
+                    return;
+                }
 
-            IsLoading = true;
+                _previewPending = false;
+                IsLoading = true;
+            }
 
             try
             {
@@ -312,9 +319,6 @@ namespace Talvotor.Core.ViewModels.Basket
                 // The balance fetched above is passed on, so the bonus cap uses the current
                 // balance.
                 ApplyChanges(newTrPreview, BonusTotal);
-
-                IsLoading = false;
-                OrderCommand.RaiseCanExecuteChanged();
             }
             catch (Exception ex)
             {
@@ -325,7 +329,17 @@ namespace Talvotor.Core.ViewModels.Basket
             finally
             {
                 // The flag is cleared on both the success and the failure path.
-                IsLoading = false;
+                bool runAgain;
+                lock (_previewLock)
+                {
+                    IsLoading = false;
+                    runAgain = _previewPending;
+                }
+                OrderCommand.RaiseCanExecuteChanged();
+                if (runAgain)
+                {
+                    await PreviewTransaction();
+                }
             }
         }
 

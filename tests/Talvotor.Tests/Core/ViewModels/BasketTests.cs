@@ -27,6 +27,7 @@ public class BasketTests
 
     private readonly VmHost _host = new();
     private readonly Fake<IBasketVmService> _basket;
+    private readonly Fake<ICustomerVmService> _customer;
     private readonly List<List<string>> _sentCoupons = new();
 
     public BasketTests()
@@ -37,7 +38,7 @@ public class BasketTests
                 new(new BasketItem { Id = "p1", Name = "Пластинка", OrderPrice = 600, Quantity = 1 }),
                 new(new BasketItem { Id = "p2", Name = "Наушники", OrderPrice = 400, Quantity = 1 })
             });
-        _host.Replace<ICustomerVmService>()
+        _customer = _host.Replace<ICustomerVmService>()
             .On(nameof(ICustomerVmService.GetBonusBalance), _ => 120m)
             .On(nameof(ICustomerVmService.PreviewTransaction), args =>
             {
@@ -100,6 +101,25 @@ public class BasketTests
 
         await VmHost.Until(() => basket.CouponsDiscount == 0m);
         Assert.Equal(new[] { "B" }, _sentCoupons.Last());
+    }
+
+    [Fact]
+    public async Task A_bonus_switch_while_a_preview_runs_is_previewed_after_it()
+    {
+        var basket = await OpenBasket();
+        var running = new TaskCompletionSource();
+        _customer.On(nameof(ICustomerVmService.PreviewTransaction), _ => running.Task.ContinueWith(_ => Preview(false)));
+        int Previews() => _customer.Calls.Count(c => c.Method == nameof(ICustomerVmService.PreviewTransaction));
+
+        basket.UseBonus = true;
+        await VmHost.Until(() => Previews() == 2);
+        basket.UseBonus = false;
+        // Lets the second preview find the first one still running.
+        await Task.Delay(100);
+        running.SetResult();
+
+        await VmHost.Until(() => Previews() == 3);
+        Assert.Equal(false, _customer.Args(nameof(ICustomerVmService.PreviewTransaction))[2]);
     }
 
     [Fact]
