@@ -267,7 +267,20 @@ public class SelectCourierAddressViewModel : BaseViewModel<AddressEntityBundle>,
 
         if (token.IsCancellationRequested) return;
 
-        var result = await _geocoder.GeocodeAsync(SearchText, token);
+        IEnumerable<YandexAddress> result;
+        try
+        {
+            result = await _geocoder.GeocodeAsync(SearchText, token);
+        }
+        catch (Exception)
+        {
+            if (!token.IsCancellationRequested)
+            {
+                IsLoading = false;
+            }
+
+            return;
+        }
 
         if (token.IsCancellationRequested) return;
         
@@ -320,7 +333,15 @@ public class SelectCourierAddressViewModel : BaseViewModel<AddressEntityBundle>,
     
     private async Task OnLocateAsync()
     {
-        var location = await Geolocation.GetLocationAsync();
+        Microsoft.Maui.Devices.Sensors.Location location;
+        try
+        {
+            location = await Geolocation.GetLocationAsync();
+        }
+        catch (Exception)
+        {
+            return;
+        }
 
         if (location != null)
         {
