@@ -150,7 +150,7 @@ public class SelectPickupAddressViewModel : BaseViewModel<AddressEntityBundle>, 
         // A faulted location task leaves UserPosition unchanged.
         await Geolocation.GetLocationAsync().ContinueWith(location =>
         {
-            if (location != null && location.Status != TaskStatus.Faulted)
+            if (location != null && location.Status != TaskStatus.Faulted && location.Result != null)
             {
                 UserPosition = new PointModel
                 {
