@@ -160,6 +160,8 @@ public class ByPhoneEnterViewModel : NextViewModel
 
     private void StartTimer(int timerSeconds)
     {
+        _timer?.Stop();
+        _timer?.Dispose();
         _timerLeftSeconds = timerSeconds;
         // System.Timers.Timer raises Elapsed on a thread-pool thread, here once per second.
         _timer = new Timer(1000);
