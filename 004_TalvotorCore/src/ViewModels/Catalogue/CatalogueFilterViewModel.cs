@@ -143,8 +143,8 @@ public class CatalogueFilterViewModel : BaseViewModel<CatalogueAppliedFiltersPar
             filter.ResetFilterItem();
         });
 
-        // Throws if called before LoadData has set _filters.
-        var f = _filters.FirstOrDefault(f => f.WidgetType == FilterWidgetType.MinMax);
+        // Prices fall back to 0 if called before LoadData has set _filters.
+        var f = _filters?.FirstOrDefault(f => f.WidgetType == FilterWidgetType.MinMax);
         if (f != null)
         {
             // Each bound falls back to the category default, or to 0 when that default is missing
