@@ -39,6 +39,7 @@ public class CouponDetailsViewModel : BaseViewModel, IMvxViewModel<CouponItemVm>
         private set
         {
             SetProperty(ref _coupon, value, nameof(Coupon));
+            RaisePropertyChanged(nameof(DetailsDescription));
         }
     }
 
