@@ -62,8 +62,16 @@ public class CouponGiftDetailsViewModel : BaseViewModel, IMvxViewModel<CouponIte
         get => _coupon;
         private set
         {
-            SetProperty(ref _coupon, value, nameof(Coupon));
+            if (SetProperty(ref _coupon, value, nameof(Coupon)))
+                RaisePropertyChanged(nameof(CanRequestGift));
         }
+    }
+
+    public override void ViewAppearing()
+    {
+        base.ViewAppearing();
+        RaisePropertyChanged(nameof(IsAuthorized));
+        RaisePropertyChanged(nameof(CanRequestGift));
     }
 
     private readonly ICouponsVmService _couponsVmService = Mvx.IoCProvider!.Resolve<ICouponsVmService>();
