@@ -463,7 +463,13 @@ namespace Talvotor.Core.ViewModels.Home
                 To = new List<string> { "appfeedback@store.example" }
             };
 
-            await Email.ComposeAsync(message);
+            try
+            {
+                await Email.ComposeAsync(message);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
