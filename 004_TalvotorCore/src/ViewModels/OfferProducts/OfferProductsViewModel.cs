@@ -318,7 +318,7 @@ namespace Talvotor.Core.ViewModels.OfferProducts
             {
                 // The offer service pages from 1, derived from how many items are loaded, e.g. 100
                 // loaded gives page 3.
-                int productsPage = OfferProducts.Count / PRODUCTS_PAGE_SIZE + 1;
+                int productsPage = (OfferProducts.Count + PRODUCTS_PAGE_SIZE - 1) / PRODUCTS_PAGE_SIZE + 1;
                 // Uses only the first store id; First throws if StoreIds is empty.
                 var offerProductsList = await _offersVmService.GetOfferProducts(_offer, _offer.StoreIds.First()?.ToString(), productsPage, PRODUCTS_PAGE_SIZE, OnUnbindCTS);
                 if (offerProductsList?.Products != null)
@@ -409,9 +409,9 @@ namespace Talvotor.Core.ViewModels.OfferProducts
                 if (newFilters.AppliedFilters.Count > 0 || !AppliedFilters.IsNullOrEmpty())
                 {
                     AppliedFilters = newFilters.AppliedFilters;
-                    // Not awaited so the result callback returns at once; the reload then runs in
-                    // the background.
-                    Task.Run((async () =>
+                    // Not awaited so the result callback returns at once; the reload then runs on
+                    // the main thread.
+                    InvokeOnMainThread((async () =>
                     {
                         await LoadProducts(LoadProductsRequest.Initial);
                     }));
