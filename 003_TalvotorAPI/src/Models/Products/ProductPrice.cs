@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Talvotor.API.Models.Products
 {
@@ -8,12 +9,13 @@ namespace Talvotor.API.Models.Products
         public string NewPrice { get; set; }
 
         /// <summary>
-        /// Parsing follows the current culture's number format. Null, empty or unreadable text
-        /// returns 0, so a 0 result may also mean the text could not be read.
+        /// Parsing uses the invariant culture, so "12.5" is read the same way on every device
+        /// locale. Null, empty or unreadable text returns 0, so a 0 result may also mean the text
+        /// could not be read.
         /// </summary>
         public decimal GetNewPrice()
         {
-            if (decimal.TryParse(NewPrice, out var result))
+            if (decimal.TryParse(NewPrice, NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
             {
                 return result;
             }

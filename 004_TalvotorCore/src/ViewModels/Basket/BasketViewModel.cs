@@ -17,6 +17,7 @@ using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Talvotor.Core.Services.Basket;
@@ -352,10 +353,10 @@ namespace Talvotor.Core.ViewModels.Basket
                 // The bonus that can be spent is the lower of the server's maximum bonus payment
                 // and the balance just fetched. A missing or unparsable maximum counts as zero.
                 // Example: maximum 300, balance 120 gives 120.
-                BonusAvailable = Math.Min(decimal.TryParse(_transactionPreview.LS?.Sale?.MaxBonusPayment, out decimal maxBonusPayment) ? maxBonusPayment : decimal.Zero, bounsTotal);
+                BonusAvailable = Math.Min(decimal.TryParse(_transactionPreview.LS?.Sale?.MaxBonusPayment, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal maxBonusPayment) ? maxBonusPayment : decimal.Zero, bounsTotal);
                 // A missing or unparsable total bonus counts as zero.
-                OrderBonus = decimal.TryParse(_transactionPreview.LS?.Sale?.TotalBonus, out decimal totalBonus) ? totalBonus : decimal.Zero;
-                var totalCheck = decimal.TryParse(_transactionPreview.LS?.Sale?.TotalCheck, out decimal sumPrice) ? sumPrice : decimal.Zero;
+                OrderBonus = decimal.TryParse(_transactionPreview.LS?.Sale?.TotalBonus, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal totalBonus) ? totalBonus : decimal.Zero;
+                var totalCheck = decimal.TryParse(_transactionPreview.LS?.Sale?.TotalCheck, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal sumPrice) ? sumPrice : decimal.Zero;
                 // The amount to pay is the total check minus the spendable bonus when bonus use is
                 // on. Example: 1000 - 120 = 880. With bonus off it is 1000.
                 SumPrice = totalCheck - (UseBonus ? BonusAvailable : decimal.Zero);
@@ -383,8 +384,8 @@ namespace Talvotor.Core.ViewModels.Basket
                 var currentItem = currentItems.FirstOrDefault(it => it.BasketItem.Id == item.Id);
                 if (currentItem != null)
                 {
-                    var newPrice = decimal.TryParse(item.NewPrice, out var newDecimal) ? newDecimal : decimal.Zero;
-                    var pastPrice = decimal.TryParse(item.Price, out var pastDecimal) ? pastDecimal : decimal.Zero;
+                    var newPrice = decimal.TryParse(item.NewPrice, NumberStyles.Number, CultureInfo.InvariantCulture, out var newDecimal) ? newDecimal : decimal.Zero;
+                    var pastPrice = decimal.TryParse(item.Price, NumberStyles.Number, CultureInfo.InvariantCulture, out var pastDecimal) ? pastDecimal : decimal.Zero;
 
                     // A zero or unparsable new price leaves the shown price unchanged.
                     if (newPrice != decimal.Zero)
@@ -475,7 +476,7 @@ namespace Talvotor.Core.ViewModels.Basket
                         // Each LP entry whose used coupons include an applied key adds its
                         // ResultValue; entries with unparsable values add nothing. Example: two
                         // items each with an entry of 50 for the applied coupon give 100.
-                        if (lp.UsedCoupons?.Any(c => appliedCouponKeys.Contains(c.Key)) == true && decimal.TryParse(lp.ResultValue, out decimal discount))
+                        if (lp.UsedCoupons?.Any(c => appliedCouponKeys.Contains(c.Key)) == true && decimal.TryParse(lp.ResultValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal discount))
                         {
                             totalCouponDiscount += discount;
                         }
