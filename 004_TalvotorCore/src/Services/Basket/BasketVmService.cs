@@ -248,7 +248,7 @@ public class BasketVmService : BaseVMService, IBasketVmService {
                 // error. A valid duplicate is reported as success, so it is not submitted twice.
                 // Errors in the search are ignored.
                 if (err.RequestResult != null && !err.RequestResult.IsSuccessStatusCode()) {
-                    await Task.Delay(TimeSpan.FromSeconds(2));
+                    await Task.Delay(TimeSpan.FromSeconds(DelayRepeatSec));
                     try {
                         var ordersResult = await CRMVmService.FindDuplicateOrders(AppSettings.OrderId.ToString());
                         if (ordersResult != null) {
