@@ -16,7 +16,7 @@ namespace Android.Content.Res
         static Dictionary<(string Kind, string Name), string>? _values;
 
         // The app's resource folder: Resources/ in the app's output (the resource designer project copies
-        // 002_TalvotorAndroid/Resources there).
+        // Talvotor.Android/Resources there).
         internal static string Folder { get; } = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
         // The display has a density of 1 (see ParseDimension).
