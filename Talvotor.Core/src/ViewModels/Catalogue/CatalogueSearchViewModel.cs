@@ -167,8 +167,9 @@ public abstract class CatalogueSearchViewModel : BaseViewModel, ICatalogueSearch
             return;
 
         // Results are assigned on the main thread because views bind to them. The token is checked
-        // again because cancellation can arrive while this is queued.
-        InvokeOnMainThread(() =>
+        // again because cancellation can arrive while this is queued. It is awaited, so NothingFound
+        // and the analytics below read these results.
+        await InvokeOnMainThreadAsync(() =>
         {
             if (token.IsCancellationRequested)
                 return;

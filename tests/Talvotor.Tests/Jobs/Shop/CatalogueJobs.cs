@@ -1,3 +1,6 @@
+using MvvmCross.Views;
+using Talvotor.Core.Model.Analytics;
+using Talvotor.Core.Services;
 using Talvotor.Core.ViewModels.Catalogue;
 using Talvotor.Core.ViewModels.Catalogue.Items;
 using Talvotor.Core.ViewModels.OfferProductDetails;
@@ -36,6 +39,7 @@ public class CatalogueJobs
     public async Task A_product_found_by_search_opens_with_its_price_and_stock()
     {
         var (host, navigation) = await Shopper.StartAsync();
+        host.Ioc.RegisterSingleton<IMvxViewDispatcher>(new BusyMainThread(host));
         await navigation.Navigate<CatalogueRootViewModel>();
         var root = host.Last<CatalogueRootViewModel>();
 
@@ -43,6 +47,9 @@ public class CatalogueJobs
         await VmHost.Until(() => root.SearchItems.Count > 0);
         var found = Assert.Single(root.SearchItems);
         Assert.Equal(("Абай — Слова назидания", false), (found.Name, found.IsCategory));
+        // The results shown are the ones counted as shown, though the main thread took them a moment later.
+        await VmHost.Until(() => host.Analytics.Calls.Any(c => c.Method == nameof(IAnalyticsService.OnShowProductsInCategoryEvent)));
+        Assert.Single((IEnumerable<AnalyticsProduct>)host.Analytics.Args(nameof(IAnalyticsService.OnShowProductsInCategoryEvent))[0]!);
 
         root.SearchSelectionChangedCommand.Execute(found);
         var details = host.Last<OfferProductDetailsViewModel>();
@@ -78,5 +85,14 @@ public class CatalogueJobs
 
         await VmHost.Until(() => listing.OfferProducts.Count == 1 && !listing.IsLoading);
         Assert.Equal("10005", listing.OfferProducts[0].ProductId);
+    }
+
+    /// <summary>
+    /// A main thread with other work queued: what is handed to it runs a moment later, as on Android.
+    /// </summary>
+    private sealed class BusyMainThread(VmHost host) : MvxViewDispatcher(host)
+    {
+        public override Task ExecuteOnMainThreadAsync(Action action, bool maskExceptions = true)
+            => Task.Delay(50).ContinueWith(_ => base.ExecuteOnMainThreadAsync(action, maskExceptions)).Unwrap();
     }
 }
