@@ -145,11 +145,14 @@ public class UserDialogs : IUserDialogs
 
         var td = await CreateAlertDialog(top, AlertTitle, message, buttonTitle, ok: (sender, ev) => tcs.TrySetResult(true));
 
-        if (td is not null)
-            top.RunOnUiThread(td.Show);
+        // Only the OK handler answers true. Dismissing the dialog another way answers false, as
+        // does a dialog that failed to build. The OK handler runs before the dismissal.
+        if (td is null)
+            return false;
 
-        // This waits only for the OK handler. Cancelling or dismissing the dialog another way, or
-        // a dialog that failed to build, leaves this task pending for good.
+        td.DismissEvent += (sender, ev) => tcs.TrySetResult(false);
+        top.RunOnUiThread(td.Show);
+
         return await tcs.Task;
     }
 
@@ -190,11 +193,14 @@ public class UserDialogs : IUserDialogs
             tcs.TrySetResult(isLeftPositive);
         });
 
-        if (td is not null)
-            top.RunOnUiThread(td.Show);
+        // Any other dismissal, or a null dialog, answers false: no positive choice was made. A
+        // button's handler runs before the dismissal.
+        if (td is null)
+            return false;
 
-        // This completes only when one of the two buttons is pressed. Any other dismissal, or a
-        // null dialog, leaves the task pending.
+        td.DismissEvent += (sender, ev) => tcs.TrySetResult(false);
+        top.RunOnUiThread(td.Show);
+
         return await tcs.Task;
     }
     

@@ -160,6 +160,14 @@ public class StartTests
             RunUntil(looper, () => activity.FindViewById(Resource.Id.form_gender_click) != null, TimeSpan.FromSeconds(10));
             RunUntil(looper, () => false, TimeSpan.FromSeconds(1));
 
+            // The deletion's question, dismissed without a button, answers no: the profile stays and can be deleted later.
+            var delete = Shown(activity.ContentFrame).OfType<Button>().Single(b => b.Text == "Удалить профиль");
+            delete.PerformClick();
+            Dialog.Showing.Last().Dismiss();
+            RunUntil(looper, () => delete.Enabled, TimeSpan.FromSeconds(10));
+            Assert.True(delete.Enabled);
+            Assert.NotNull(ShopServer.State.ById(customer.Id));
+
             activity.FindViewById(Resource.Id.form_gender_click)!.PerformClick();
             var genders = Dialog.Showing.Last();
             Shown(genders.Window!.DecorView).OfType<TextView>().Single(t => t.Text == "Женский").PerformClick();

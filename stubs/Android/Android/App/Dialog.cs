@@ -1,4 +1,4 @@
-// Stand-in for Android.App dialogs (Mono.Android): a dialog keeps its title, message, buttons and content views (in its window's decor view); pressing a button (GetButton(which).PerformClick()) runs its handler and dismisses it; nothing is drawn.
+// Stand-in for Android.App dialogs (Mono.Android): a dialog keeps its title, message, buttons and content views (in its window's decor view); pressing a button (GetButton(which).PerformClick()) runs its handler and dismisses it (then DismissEvent); nothing is drawn.
 using Android.Content;
 using Android.OS;
 using Android.Views;
@@ -67,10 +67,16 @@ namespace Android.App
             Showing.Add(this);
         }
 
+        // Raised when a showing dialog goes, by a button or otherwise.
+        public event EventHandler? DismissEvent;
+
         public virtual void Dismiss()
         {
+            if (!IsShowing)
+                return;
             IsShowing = false;
             Showing.Remove(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual void OnCreate(Bundle? savedInstanceState)
