@@ -76,12 +76,13 @@ namespace Talvotor.Android.Views.CodeScanner
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            // The callback ignores the granted flag and calls StartScanning again, which checks
-            // the permission itself and either starts the camera or asks again.
+            // A granted permission starts the camera. A denial asks nothing more here: asking again
+            // at once would be denied at once, for good, once the user chose "don't ask again".
             _cameraPermissionActivityResultLauncher = RegisterForActivityResult(new ActivityResultContracts.RequestPermission(),
                 new ActivityResultCallback<Java.Lang.Boolean>(granted =>
                 {
-                    StartScanning();
+                    if (granted.BooleanValue())
+                        StartScanning();
                 }));
 
             // Darkens everything except a rounded window. With a 1080 px wide view and 32 dp = 96
@@ -123,7 +124,8 @@ namespace Talvotor.Android.Views.CodeScanner
         }
 
         /// <summary>
-        /// Unsubscribes so the handler no longer refers to a destroyed view.
+        /// Unsubscribes so the handler no longer refers to a destroyed view, and lets go of the
+        /// preview that was in it, so the next view gets a preview of its own.
         /// </summary>
         public override void OnDestroyView()
         {
@@ -132,6 +134,7 @@ namespace Talvotor.Android.Views.CodeScanner
                 _flashButton.Click -= FlashClicked;
                 _flashButton = null;
             }
+            _cameraView = null;
 
             base.OnDestroyView();
         }
@@ -142,8 +145,8 @@ namespace Talvotor.Android.Views.CodeScanner
 
             try
             {
-                // The preview is created once and kept across pause and resume; it is only rebuilt
-                // if the field is null.
+                // The preview is created once per view and kept across pause and resume; it is only
+                // rebuilt if the field is null.
                 if (_cameraView == null)
                 {
                     _cameraView = new PreviewView(Context);
